@@ -1,0 +1,13 @@
+namespace SELRIVAN.Common.ValmeRix.My
+{
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    internal sealed partial class MySettings : global::System.Configuration.ApplicationSettingsBase
+    {
+        private static MySettings defaultInstance = ((MySettings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new MySettings())));
+
+        public static MySettings Default
+        {
+            get { return defaultInstance; }
+        }
+    }
+}
