@@ -7,7 +7,6 @@ using SELRIVAN.Common.CalviMex;
 using SELRIVAN.Common.SELRIVANSetting;
 using SELRIVAN.Common.EvtaRen;
 using SELRIVAN.Common.BrilaNor.Windows.Input;
-using SELRIVAN.Common.BrilaNor.Core;
 using SELRIVAN.Common.BrilaNor.Windows.Layout;
 
 using DevExpress.XtraEditors;
@@ -33,7 +32,8 @@ namespace SELRIVAN.Common.ValnoVel
             /// <summary>更新</summary>
             Edit,
             /// <summary>使用不可</summary>
-            Disabled
+            Disabled,
+            Normal = Edit, UPDATE = Edit, ADD = Add, Create = Add, INSERT = Add, EDIT = View, Find = View, Update = View, Disable = Disabled, DisableView = Disabled, Delete = Disabled, Return = Disabled
         };
 
         /// <summary>

@@ -15,7 +15,6 @@ using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraPivotGrid;
 using SELRIVAN.Common.CalviMex;
-using SELRIVAN.Common.BrilaNor.Windows.Forms;
 using SELRIVAN.Common.BrilaNor.Windows.Input;
 using SELRIVAN.Common.BrilaNor.Windows.PivotGrid;
 using SELRIVAN.Common.ValnoVel;

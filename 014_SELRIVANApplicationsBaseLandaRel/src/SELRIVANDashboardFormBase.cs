@@ -7,9 +7,8 @@ using System.Data;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Views.Grid;
 using SELRIVAN.Common.CalviMex.Interfaces;
-using SELRIVAN.Common.CalviMex.SELRIVANBusinessProxyBase;
+using static SELRIVAN.Common.CalviMex.SELRIVANBusinessProxyBase;
 using SELRIVAN.Common.CalviMex.Common;
-using SELRIVAN.Common.ValnoVel.ValnoVelBase;
 using SELRIVAN.Common.EvtaRen;
 
 namespace SELRIVAN.Applications.Base.LandaRel

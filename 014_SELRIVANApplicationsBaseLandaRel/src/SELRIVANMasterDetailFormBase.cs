@@ -9,7 +9,6 @@ using SELRIVAN.Common.CalviMex.Common;
 using SELRIVAN.Common.CalviMex.Interfaces;
 using SELRIVAN.Common.ValnoVel;
 using SELRIVAN.Common.EvtaRen;
-using SELRIVAN.Controls.BrilaNor;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Base;
