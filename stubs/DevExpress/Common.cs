@@ -1,0 +1,167 @@
+// Stand-in for DevExpress (utilities, look-and-feel, skins, printing options), written for this project.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace DevExpress.Utils
+{
+    public enum DefaultBoolean { True, False, Default }
+    public enum HorzAlignment { Default, Near, Center, Far }
+    public enum FormatType { None, Numeric, DateTime, Custom }
+
+    public class ToolTipController : Component
+    {
+        readonly ToolTip tip = new ToolTip();
+        public ToolTipController() { }
+        public ToolTipController(IContainer c) { if (c != null) c.Add(this); }
+        public void SetToolTip(Control c, string text) { tip.SetToolTip(c, text); }
+    }
+
+    public class ImageCollection : Component { }
+
+    public class LookAndFeelMenu
+    {
+        public LookAndFeelMenu(Form form, LookAndFeel.DefaultLookAndFeel lookAndFeel, string about) { }
+    }
+}
+
+namespace DevExpress.Utils.Design
+{
+    [AttributeUsage(AttributeTargets.Class)]
+    public class DefaultBindingPropertyExAttribute : Attribute
+    {
+        public DefaultBindingPropertyExAttribute(string name) { Name = name; }
+        public string Name { get; private set; }
+    }
+    public class BaseControlDesigner : System.Windows.Forms.Design.ControlDesigner { }
+}
+
+namespace DevExpress.LookAndFeel
+{
+    public enum LookAndFeelStyle { Flat = 0, UltraFlat = 1, Style3D = 2, Office2003 = 3, Skin = 4 }
+
+    public class UserLookAndFeel
+    {
+        static readonly UserLookAndFeel def = new UserLookAndFeel();
+        public static UserLookAndFeel Default { get { return def; } }
+        public event EventHandler StyleChanged;
+        LookAndFeelStyle style = LookAndFeelStyle.Skin;
+        string skin = "Caramel";
+        bool xp;
+        public LookAndFeelStyle Style { get { return style; } set { style = value; Changed(); } }
+        public string SkinName { get { return skin; } set { skin = value; Changed(); } }
+        public bool UseWindowsXPTheme { get { return xp; } set { xp = value; Changed(); } }
+        public void Reset() { style = LookAndFeelStyle.Skin; skin = "Caramel"; xp = false; Changed(); }
+        public void SetFlatStyle() { Set(LookAndFeelStyle.Flat, false); }
+        public void SetUltraFlatStyle() { Set(LookAndFeelStyle.UltraFlat, false); }
+        public void SetStyle3D() { Set(LookAndFeelStyle.Style3D, false); }
+        public void SetOffice2003Style() { Set(LookAndFeelStyle.Office2003, false); }
+        public void SetWindowsXPStyle() { Set(LookAndFeelStyle.Flat, true); }
+        public void SetSkinStyle(string name) { skin = name; Set(LookAndFeelStyle.Skin, false); }
+        void Set(LookAndFeelStyle s, bool useXp) { style = s; xp = useXp; Changed(); }
+        internal void Changed()
+        {
+            Application.VisualStyleState = xp ? System.Windows.Forms.VisualStyles.VisualStyleState.ClientAndNonClientAreasEnabled
+                : System.Windows.Forms.VisualStyles.VisualStyleState.NoneEnabled;
+            foreach (Form f in Application.OpenForms) f.Invalidate(true);
+            if (StyleChanged != null) StyleChanged(this, EventArgs.Empty);
+        }
+    }
+
+    public class DefaultLookAndFeel : Component
+    {
+        public DefaultLookAndFeel() { }
+        public DefaultLookAndFeel(IContainer c) { if (c != null) c.Add(this); }
+        public UserLookAndFeel LookAndFeel { get { return UserLookAndFeel.Default; } }
+    }
+
+    public static class LookAndFeelHelper
+    {
+        public static void ForceDefaultLookAndFeelChanged() { UserLookAndFeel.Default.Changed(); }
+    }
+}
+
+namespace DevExpress.Skins
+{
+    public class SkinContainer
+    {
+        public SkinContainer(string name) { SkinName = name; }
+        public string SkinName { get; private set; }
+    }
+
+    public class SkinManager
+    {
+        static readonly SkinManager def = new SkinManager();
+        readonly List<SkinContainer> skins = new List<SkinContainer>();
+        public static SkinManager Default { get { return def; } }
+        public static bool AllowFormSkins { get; private set; }
+        public static bool AllowMdiFormSkins { get; private set; }
+        SkinManager() { foreach (string n in new[] { "Caramel", "Money Twins", "Lilian", "The Asphalt World", "iMaginary", "Black", "Blue" }) Add(n); }
+        public IList<SkinContainer> Skins { get { return skins; } }
+        public static void EnableFormSkins() { AllowFormSkins = true; }
+        public static void EnableMdiFormSkins() { AllowMdiFormSkins = true; }
+        internal void Add(string name)
+        {
+            if (skins.Exists(s => s.SkinName == name)) return;
+            skins.Add(new SkinContainer(name));
+        }
+    }
+}
+
+namespace DevExpress.UserSkins
+{
+    public static class OfficeSkins
+    {
+        public static void Register() { foreach (string n in new[] { "Office 2007 Blue", "Office 2007 Black", "Office 2007 Silver" }) Skins.SkinManager.Default.Add(n); }
+    }
+    public static class BonusSkins
+    {
+        public static void Register() { foreach (string n in new[] { "Coffee", "Liquid Sky", "London Liquid Sky", "Glass Oceans", "Stardust", "Xmas 2008 Blue", "Valentine", "McSkin", "Summer 2008", "Pumpkin", "Dark Side", "Springtime", "Darkroom", "Foggy", "High Contrast", "Seven", "Seven Classic", "Sharp", "Sharp Plus" }) Skins.SkinManager.Default.Add(n); }
+    }
+}
+
+namespace DevExpress.Data
+{
+    public static class CurrencyDataController
+    {
+        public static bool DisableThreadingProblemsDetection { get; set; }
+    }
+}
+
+namespace DevExpress.XtraPrinting
+{
+    public class XlsExportOptions { public bool UseNativeFormat { get; set; } public string SheetName { get; set; } }
+    public class TextExportOptions
+    {
+        public TextExportOptions() { Separator = "\t"; }
+        public string Separator { get; set; }
+        public bool QuoteStringsWithSeparators { get; set; }
+    }
+}
+
+namespace DevExpress.XtraTreeList { public class TreeList : TreeView { } }
+namespace DevExpress.XtraNavBar { public class NavBarControl : Panel { } }
+
+// Namespaces the project's files import without using a type from them.
+namespace DevExpress.Utils.About { public sealed class DxNamespace { } }
+namespace DevExpress.Utils.Behaviors { public sealed class DxNamespace { } }
+namespace DevExpress.Utils.Controls { public sealed class DxNamespace { } }
+namespace DevExpress.Utils.Paint { public sealed class DxNamespace { } }
+namespace DevExpress.Utils.Text { public sealed class DxNamespace { } }
+namespace DevExpress.Utils.Win { public sealed class DxNamespace { } }
+namespace DevExpress.Utils.Drawing { public sealed class DxNamespace { } }
+namespace DevExpress.Utils.Menu { public interface IDXMenuManager { } }
+namespace DevExpress.XtraEditors.DXErrorProvider { public sealed class DxNamespace { } }
+namespace DevExpress.XtraGrid.Callback { public sealed class DxNamespace { } }
+namespace DevExpress.XtraGrid.Design { public sealed class DxNamespace { } }
+namespace DevExpress.XtraGrid.Drawing { public sealed class DxNamespace { } }
+namespace DevExpress.XtraGrid.Parser { public sealed class DxNamespace { } }
+namespace DevExpress.XtraGrid.Export { public sealed class DxNamespace { } }
+namespace DevExpress.XtraGrid.Menu { public sealed class DxNamespace { } }
+namespace DevExpress.XtraGrid.Preview { public sealed class DxNamespace { } }
+namespace DevExpress.XtraGrid.Printing { public sealed class DxNamespace { } }
+namespace DevExpress.XtraGrid.Views.Grid.Drawing { public sealed class DxNamespace { } }
+namespace DevExpress.Data.Browsing { public sealed class DxNamespace { } }
+namespace DevExpress.XtraLayout.Customization { public sealed class DxNamespace { } }
+namespace DevExpress.XtraRichEdit { public sealed class DxNamespace { } }

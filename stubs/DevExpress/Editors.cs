@@ -1,0 +1,640 @@
+// Stand-in for DevExpress XtraEditors (editors built on WinForms controls), written for this project.
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Drawing;
+using System.Globalization;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Drawing;
+using DevExpress.XtraEditors.Registrator;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    public class XtraForm : Form { }
+    public class XtraUserControl : UserControl { }
+
+    public static class XtraMessageBox
+    {
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+        { return MessageBox.Show(text, caption, buttons, icon); }
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton def)
+        { return MessageBox.Show(text, caption, buttons, icon, def); }
+    }
+
+    // An editor: a Control hosting one WinForms control (Inner) that shows and edits EditValue.
+    public class BaseEdit : Control
+    {
+        RepositoryItem props;
+        object editValue;
+        bool syncing;
+        ToolTip tip;
+        string toolTip;
+        protected readonly Control Inner;
+
+        public BaseEdit()
+        {
+            Inner = CreateInner();
+            Inner.Dock = DockStyle.Fill;
+            Controls.Add(Inner);
+            Inner.KeyDown += (s, e) => { OnKeyDown(e); if (!e.Handled && e.KeyCode == Keys.Enter && !e.Control && !e.Shift && EnterMoveNextControl && !IsMultiline) { MoveNext(); e.Handled = e.SuppressKeyPress = true; } };
+            Inner.KeyUp += (s, e) => OnKeyUp(e);
+            Inner.KeyPress += (s, e) => OnKeyPress(e);
+            Inner.Click += (s, e) => OnClick(e);
+            Inner.DoubleClick += (s, e) => OnDoubleClick(e);
+            Inner.MouseDown += (s, e) => OnMouseDown(e);
+            Inner.MouseUp += (s, e) => OnMouseUp(e);
+            Inner.MouseDoubleClick += (s, e) => OnMouseDoubleClick(e);
+            Size = new Size(100, 20);
+        }
+
+        protected virtual Control CreateInner() { return new TextBox(); }
+        protected virtual bool IsMultiline { get { return false; } }
+
+        void MoveNext()
+        {
+            Control c = Parent;
+            while (c != null && !(c is ContainerControl)) c = c.Parent;
+            if (c != null) c.SelectNextControl(this, true, true, true, true);
+        }
+
+        public virtual string EditorTypeName { get { return GetType().Name; } }
+
+        protected virtual RepositoryItem CreateDefaultProperties() { return new RepositoryItem(); }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public RepositoryItem Properties
+        {
+            get
+            {
+                if (props == null)
+                {
+                    RepositoryItem def = CreateDefaultProperties();
+                    Type t = FindPropertiesType(def.GetType());
+                    props = t != null && t != def.GetType() ? (RepositoryItem)Activator.CreateInstance(t) : def;
+                    props.Attach(this);
+                }
+                return props;
+            }
+        }
+
+        Type FindPropertiesType(Type defType)
+        {
+            EditorClassInfo info = EditorRegistrationInfo.Default.Editors[EditorTypeName];
+            if (info == null)
+            {
+                // the item type this editor declares may register itself in its static constructor
+                for (Type t = GetType(); t != typeof(BaseEdit) && info == null; t = t.BaseType)
+                {
+                    PropertyInfo p = t.GetProperty("Properties", BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                    if (p == null) continue;
+                    System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(p.PropertyType.TypeHandle);
+                    info = EditorRegistrationInfo.Default.Editors[EditorTypeName];
+                }
+            }
+            if (info != null && info.PropertiesType != null && defType.IsAssignableFrom(info.PropertiesType)) return info.PropertiesType;
+            return null;
+        }
+
+        [Bindable(true)]
+        public virtual object EditValue
+        {
+            get { return editValue; }
+            set
+            {
+                if (Equals(editValue, value)) return;
+                editValue = value;
+                syncing = true;
+                try { ShowValue(value); } finally { syncing = false; }
+                OnEditValueChanged();
+            }
+        }
+
+        // Called by the inner control when the user changed it.
+        protected void SetValueFromUser(object value)
+        {
+            if (syncing || Equals(editValue, value)) return;
+            editValue = value;
+            OnEditValueChanged();
+        }
+
+        protected bool Syncing { get { return syncing; } }
+        protected virtual void ShowValue(object value) { Inner.Text = DisplayText(value); }
+        protected virtual string DisplayText(object value) { return value == null || value is DBNull ? "" : Convert.ToString(value, CultureInfo.CurrentCulture); }
+        internal void RefreshDisplay() { syncing = true; try { ShowValue(editValue); } finally { syncing = false; } }
+
+        public event EventHandler EditValueChanged;
+        protected virtual void OnEditValueChanged() { if (EditValueChanged != null) EditValueChanged(this, EventArgs.Empty); }
+
+        public virtual bool EnterMoveNextControl { get; set; }
+        public object StyleController { get; set; }
+
+        public string ToolTip
+        {
+            get { return toolTip; }
+            set { toolTip = value; if (tip == null) tip = new ToolTip(); tip.SetToolTip(Inner, value); tip.SetToolTip(this, value); }
+        }
+
+        public override string Text { get { return Inner.Text; } set { Inner.Text = value; } }
+
+        internal virtual void OnPropertiesChanged() { ApplyReadOnly(props.ReadOnly); }
+        protected virtual void ApplyReadOnly(bool ro)
+        {
+            TextBoxBase tb = Inner as TextBoxBase;
+            if (tb != null) tb.ReadOnly = ro; else Inner.Enabled = !ro;
+        }
+
+        protected override void OnEnabledChanged(EventArgs e) { base.OnEnabledChanged(e); Inner.Enabled = Enabled && (props == null || !props.ReadOnly || Inner is TextBoxBase); }
+        protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); Inner.Focus(); }
+        protected override void OnBackColorChanged(EventArgs e) { base.OnBackColorChanged(e); Inner.BackColor = BackColor; }
+        protected override void OnForeColorChanged(EventArgs e) { base.OnForeColorChanged(e); Inner.ForeColor = ForeColor; }
+        protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); Inner.Font = Font; }
+        public bool IsModified { get; set; }
+    }
+
+    public class TextEdit : BaseEdit
+    {
+        public TextEdit()
+        {
+            Inner.TextChanged += (s, e) => { if (!Syncing) SetValueFromUser(ParseText(Inner.Text)); };
+            Inner.Leave += (s, e) => RefreshDisplay();
+        }
+        protected override RepositoryItem CreateDefaultProperties() { return new RepositoryItemTextEdit(); }
+        public new RepositoryItemTextEdit Properties { get { return (RepositoryItemTextEdit)base.Properties; } }
+        protected TextBox Box { get { return Inner as TextBox; } }
+        protected virtual object ParseText(string text) { return text; }
+        protected override void ShowValue(object value) { if (Box == null || !Box.Focused || !Equals(ParseText(Box.Text), value)) base.ShowValue(value); }
+        public void SelectAll() { if (Box != null) Box.SelectAll(); }
+        public void Select(int start, int length) { if (Box != null) Box.Select(start, length); }
+        public string SelectedText { get { return Box != null ? Box.SelectedText : ""; } }
+        public int SelectionStart { get { return Box != null ? Box.SelectionStart : 0; } }
+        internal override void OnPropertiesChanged()
+        {
+            base.OnPropertiesChanged();
+            RepositoryItemTextEdit p = base.Properties as RepositoryItemTextEdit;
+            if (Box != null && p != null) { Box.MaxLength = p.MaxLength > 0 ? p.MaxLength : 32767; Box.PasswordChar = p.PasswordChar; }
+        }
+    }
+
+    public class EditorButtonEventArgs : EventArgs
+    {
+        public EditorButtonEventArgs(EditorButton b) { Button = b; }
+        public EditorButton Button { get; private set; }
+    }
+    public delegate void ButtonPressedEventHandler(object sender, EditorButtonEventArgs e);
+
+    public class ButtonEdit : TextEdit
+    {
+        readonly FlowLayoutPanel strip = new FlowLayoutPanel { Dock = DockStyle.Right, AutoSize = true, WrapContents = false, Padding = Padding.Empty, Margin = Padding.Empty };
+        public ButtonEdit() { Controls.Add(strip); strip.SendToBack(); Inner.BringToFront(); }
+        protected override RepositoryItem CreateDefaultProperties() { return new RepositoryItemButtonEdit(); }
+        public new RepositoryItemButtonEdit Properties { get { return (RepositoryItemButtonEdit)base.Properties; } }
+        public event ButtonPressedEventHandler ButtonClick;
+
+        internal void RebuildButtons()
+        {
+            strip.Controls.Clear();
+            foreach (EditorButton b in Properties.Buttons)
+            {
+                if (!b.Visible) continue;
+                EditorButton eb = b;
+                Button btn = new Button { Width = 18, Height = Math.Max(16, Height - 2), Margin = Padding.Empty, Text = eb.Caption ?? Glyph(eb.Kind), Enabled = eb.Enabled && Enabled, TabStop = false, FlatStyle = FlatStyle.Flat };
+                btn.Click += (s, e) => PerformClick(eb);
+                strip.Controls.Add(btn);
+            }
+        }
+        static string Glyph(ButtonPredefines k)
+        {
+            switch (k) { case ButtonPredefines.Delete: case ButtonPredefines.Close: return "x"; case ButtonPredefines.Ellipsis: return "..."; case ButtonPredefines.Glyph: return ""; default: return "v"; }
+        }
+        public void PerformClick(EditorButton button)
+        {
+            if (Properties.ReadOnly || !button.Enabled) return;
+            OnClickButton(new EditorButtonObjectInfoArgs(button));
+        }
+        protected virtual void OnClickButton(EditorButtonObjectInfoArgs buttonInfo)
+        {
+            if (ButtonClick != null) ButtonClick(this, new EditorButtonEventArgs(buttonInfo.Button));
+        }
+        internal override void OnPropertiesChanged() { base.OnPropertiesChanged(); RebuildButtons(); }
+    }
+
+    public class PopupBaseEdit : ButtonEdit
+    {
+        public bool IsPopupOpen { get; protected set; }
+        public event EventHandler QueryPopUp, Closed;
+        public virtual void ShowPopup() { IsPopupOpen = true; if (QueryPopUp != null) QueryPopUp(this, EventArgs.Empty); }
+        public virtual void ClosePopup() { if (IsPopupOpen) { IsPopupOpen = false; if (Closed != null) Closed(this, EventArgs.Empty); } }
+        public virtual void CancelPopup() { IsPopupOpen = false; }
+        protected virtual Popup.PopupBaseForm CreatePopupForm() { return new Popup.PopupBaseForm(this); }
+        protected override void OnClickButton(EditorButtonObjectInfoArgs buttonInfo)
+        {
+            base.OnClickButton(buttonInfo);
+            ButtonPredefines k = buttonInfo.Button.Kind;
+            if (k == ButtonPredefines.Combo || k == ButtonPredefines.DropDown) { if (IsPopupOpen) ClosePopup(); else ShowPopup(); }
+        }
+    }
+
+    public class CalcEdit : PopupBaseEdit
+    {
+        protected override RepositoryItem CreateDefaultProperties() { return new RepositoryItemCalcEdit(); }
+        public new RepositoryItemCalcEdit Properties { get { return (RepositoryItemCalcEdit)base.Properties; } }
+        protected override object ParseText(string text)
+        {
+            decimal d;
+            if (string.IsNullOrEmpty(text.Trim())) return Properties.AllowNullInput == Utils.DefaultBoolean.True ? (object)DBNull.Value : 0m;
+            return decimal.TryParse(text, NumberStyles.Any, CultureInfo.CurrentCulture, out d) ? (object)d : EditValue;
+        }
+        public decimal Value
+        {
+            get { object v = EditValue; return v == null || v is DBNull ? 0m : Convert.ToDecimal(v, CultureInfo.CurrentCulture); }
+            set { EditValue = value; }
+        }
+        public override void ShowPopup()
+        {
+            base.ShowPopup();
+            // evaluates a simple arithmetic expression typed into the box (the calculator popup)
+            try { object r = new System.Data.DataTable().Compute(Inner.Text, null); EditValue = Convert.ToDecimal(r, CultureInfo.InvariantCulture); } catch { }
+            ClosePopup();
+        }
+    }
+
+    public class DateEdit : PopupBaseEdit
+    {
+        protected override RepositoryItem CreateDefaultProperties() { return new RepositoryItemDateEdit(); }
+        public new RepositoryItemDateEdit Properties { get { return (RepositoryItemDateEdit)base.Properties; } }
+        protected override object ParseText(string text)
+        {
+            DateTime d;
+            if (string.IsNullOrEmpty(text.Trim())) return DBNull.Value;
+            return DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.None, out d) ? (object)d : EditValue;
+        }
+        protected override string DisplayText(object value) { return value is DateTime ? ((DateTime)value).ToString("d", CultureInfo.CurrentCulture) : base.DisplayText(value); }
+        public DateTime DateTime
+        {
+            get { return EditValue is DateTime ? (DateTime)EditValue : DateTime.MinValue; }
+            set { EditValue = value; }
+        }
+        public override void ShowPopup()
+        {
+            base.ShowPopup();
+            Popup.PopupBaseForm f = CreatePopupForm();
+            MonthCalendar cal = new MonthCalendar { MaxSelectionCount = 1 };
+            if (EditValue is DateTime) cal.SetDate((DateTime)EditValue);
+            cal.DateSelected += (s, e) => { EditValue = e.Start.Date; f.Close(); };
+            f.ShowFor(cal);
+            ClosePopup();
+        }
+    }
+
+    public class SpinEdit : BaseEdit
+    {
+        protected override Control CreateInner() { var n = new NumericUpDown { Minimum = decimal.MinValue, Maximum = decimal.MaxValue }; n.ValueChanged += (s, e) => SetValueFromUser(n.Value); return n; }
+        protected override RepositoryItem CreateDefaultProperties() { return new RepositoryItemSpinEdit(); }
+        public new RepositoryItemSpinEdit Properties { get { return (RepositoryItemSpinEdit)base.Properties; } }
+        NumericUpDown Num { get { return (NumericUpDown)Inner; } }
+        protected override void ShowValue(object value) { if (value != null && !(value is DBNull)) Num.Value = Math.Max(Num.Minimum, Math.Min(Num.Maximum, Convert.ToDecimal(value))); }
+        public decimal Value { get { return EditValue == null || EditValue is DBNull ? 0m : Convert.ToDecimal(EditValue); } set { EditValue = value; } }
+        public Utils.Menu.IDXMenuManager MenuManager { get; set; }
+        protected override void ApplyReadOnly(bool ro) { Num.ReadOnly = ro; Num.Increment = ro ? 0 : 1; }
+        internal override void OnPropertiesChanged()
+        {
+            base.OnPropertiesChanged();
+            RepositoryItemSpinEdit p = Properties;
+            Num.Minimum = p.MinValue == 0 && p.MaxValue == 0 ? decimal.MinValue : p.MinValue;
+            Num.Maximum = p.MinValue == 0 && p.MaxValue == 0 ? decimal.MaxValue : p.MaxValue;
+            if (p.Appearance.Options.UseTextOptions) Num.TextAlign = p.Appearance.TextOptions.HAlignment == Utils.HorzAlignment.Far ? HorizontalAlignment.Right : HorizontalAlignment.Left;
+        }
+    }
+
+    public class MemoEdit : TextEdit
+    {
+        protected override Control CreateInner() { return new TextBox { Multiline = true, ScrollBars = ScrollBars.Vertical, AcceptsReturn = true }; }
+        protected override bool IsMultiline { get { return true; } }
+        protected override RepositoryItem CreateDefaultProperties() { return new RepositoryItemMemoEdit(); }
+        public new RepositoryItemMemoEdit Properties { get { return (RepositoryItemMemoEdit)base.Properties; } }
+    }
+
+    public class MemoExEdit : PopupBaseEdit
+    {
+        protected override RepositoryItem CreateDefaultProperties() { return new RepositoryItemMemoExEdit(); }
+        public new RepositoryItemMemoExEdit Properties { get { return (RepositoryItemMemoExEdit)base.Properties; } }
+        public override void ShowPopup()
+        {
+            base.ShowPopup();
+            Popup.PopupBaseForm f = CreatePopupForm();
+            TextBox tb = new TextBox { Multiline = true, AcceptsReturn = true, ScrollBars = ScrollBars.Vertical, Size = new Size(Math.Max(Width, 200), 120), Text = Text, ReadOnly = Properties.ReadOnly };
+            f.ShowFor(tb);
+            if (!Properties.ReadOnly) EditValue = tb.Text;
+            ClosePopup();
+        }
+    }
+
+    public class RichTextEdit : BaseEdit
+    {
+        protected override Control CreateInner() { var r = new RichTextBox(); r.TextChanged += (s, e) => SetValueFromUser(r.Text); return r; }
+    }
+
+    public class ComboBoxEdit : PopupBaseEdit
+    {
+        protected override Control CreateInner()
+        {
+            ComboBox c = new ComboBox { DropDownStyle = ComboBoxStyle.DropDown };
+            c.SelectedIndexChanged += (s, e) => { if (!Syncing) SetValueFromUser(ItemValue(c.SelectedItem)); };
+            c.TextChanged += (s, e) => { if (!Syncing && c.SelectedIndex < 0 && c.DropDownStyle == ComboBoxStyle.DropDown) SetValueFromUser(c.Text); };
+            return c;
+        }
+        protected ComboBox Combo { get { return (ComboBox)Inner; } }
+        protected override RepositoryItem CreateDefaultProperties() { return new RepositoryItemComboBox(); }
+        public new RepositoryItemComboBox Properties { get { return (RepositoryItemComboBox)base.Properties; } }
+        protected virtual object ItemValue(object item) { return item; }
+        public int SelectedIndex { get { return Combo.SelectedIndex; } set { Combo.SelectedIndex = value; } }
+        public object SelectedItem { get { return Combo.SelectedItem; } set { Combo.SelectedItem = value; } }
+        protected override void ShowValue(object value)
+        {
+            int i = IndexOfValue(value);
+            if (i >= 0) Combo.SelectedIndex = i; else { Combo.SelectedIndex = -1; Combo.Text = DisplayText(value); }
+        }
+        protected virtual int IndexOfValue(object value) { for (int i = 0; i < Combo.Items.Count; i++) if (Equals(ItemValue(Combo.Items[i]), value)) return i; return -1; }
+        internal virtual void ReloadItems()
+        {
+            Combo.BeginUpdate();
+            Combo.Items.Clear();
+            foreach (object o in Properties.Items) Combo.Items.Add(o);
+            Combo.EndUpdate();
+            RefreshDisplay();
+        }
+        internal override void OnPropertiesChanged()
+        {
+            base.OnPropertiesChanged();
+            Combo.DropDownStyle = Properties.TextEditStyle == TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
+            ReloadItems();
+        }
+        protected override void ApplyReadOnly(bool ro) { Combo.Enabled = !ro && Enabled; }
+        public override void ShowPopup() { base.ShowPopup(); Combo.DroppedDown = true; }
+        public override void ClosePopup() { Combo.DroppedDown = false; base.ClosePopup(); }
+        public override void CancelPopup() { Combo.DroppedDown = false; base.CancelPopup(); }
+    }
+
+    public class ImageComboBoxEdit : ComboBoxEdit
+    {
+        protected override RepositoryItem CreateDefaultProperties() { return new RepositoryItemImageComboBox(); }
+        public new RepositoryItemImageComboBox Properties { get { return (RepositoryItemImageComboBox)base.Properties; } }
+        protected override object ItemValue(object item) { ImageComboBoxItem i = item as ImageComboBoxItem; return i != null ? i.Value : item; }
+        internal override void ReloadItems()
+        {
+            Combo.Items.Clear();
+            foreach (ImageComboBoxItem o in Properties.Items) Combo.Items.Add(o);
+            RefreshDisplay();
+        }
+    }
+
+    // Lookup editors: a combo box filled from DataSource rows, EditValue is the ValueMember value.
+    public class LookUpEditBase : PopupBaseEdit
+    {
+        readonly ArrayList keys = new ArrayList();
+        IBindingList watched;
+        protected override Control CreateInner()
+        {
+            ComboBox c = new ComboBox { DropDownStyle = ComboBoxStyle.DropDown };
+            c.SelectedIndexChanged += (s, e) => { if (!Syncing && c.SelectedIndex >= 0) SetValueFromUser(keys[c.SelectedIndex]); };
+            c.Leave += (s, e) => { if (c.SelectedIndex < 0 && c.Text.Length == 0) SetValueFromUser(DBNull.Value); RefreshDisplay(); };
+            return c;
+        }
+        protected ComboBox Combo { get { return (ComboBox)Inner; } }
+        protected override object ParseText(string text) { return EditValue; }
+        public new RepositoryItemLookUpEditBase Properties { get { return (RepositoryItemLookUpEditBase)base.Properties; } }
+        internal void ReloadList()
+        {
+            RepositoryItemLookUpEditBase p = Properties;
+            IList list = p.GetList();
+            IBindingList bl = list as IBindingList;
+            if (watched != bl) { if (watched != null) watched.ListChanged -= OnSourceChanged; watched = bl; if (bl != null) bl.ListChanged += OnSourceChanged; }
+            keys.Clear();
+            Combo.BeginUpdate();
+            Combo.Items.Clear();
+            if (list != null)
+                for (int i = 0; i < list.Count; i++) { keys.Add(p.GetKeyValue(i)); Combo.Items.Add(p.GetDisplayText(i)); }
+            Combo.EndUpdate();
+            RefreshDisplay();
+        }
+        void OnSourceChanged(object sender, ListChangedEventArgs e) { if (e.ListChangedType != ListChangedType.ItemChanged || true) ReloadList(); }
+        protected override void ShowValue(object value)
+        {
+            int i = -1;
+            for (int k = 0; k < keys.Count && i < 0; k++) if (SameKey(keys[k], value)) i = k;
+            Combo.SelectedIndex = i;
+            if (i < 0) Combo.Text = value == null || value is DBNull ? (Properties.NullText ?? "") : "";
+        }
+        static bool SameKey(object a, object b)
+        {
+            if (Equals(a, b)) return true;
+            if (a == null || b == null || a is DBNull || b is DBNull) return false;
+            return Convert.ToString(a, CultureInfo.InvariantCulture) == Convert.ToString(b, CultureInfo.InvariantCulture);
+        }
+        public object GetColumnValue(string field) { int i = Combo.SelectedIndex; return i < 0 ? null : Properties.GetRowValue(i, field); }
+        internal override void OnPropertiesChanged()
+        {
+            base.OnPropertiesChanged();
+            Combo.DropDownStyle = Properties.TextEditStyle == TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
+            ReloadList();
+        }
+        protected override void ApplyReadOnly(bool ro) { Combo.Enabled = !ro && Enabled; }
+        public override void ShowPopup() { base.ShowPopup(); Combo.DroppedDown = true; }
+        public override void ClosePopup() { Combo.DroppedDown = false; base.ClosePopup(); }
+        public override void CancelPopup() { Combo.DroppedDown = false; base.CancelPopup(); }
+    }
+
+    public class LookUpEdit : LookUpEditBase
+    {
+        protected override RepositoryItem CreateDefaultProperties() { return new RepositoryItemLookUpEdit(); }
+        public new RepositoryItemLookUpEdit Properties { get { return (RepositoryItemLookUpEdit)base.Properties; } }
+    }
+
+    public class GridLookUpEdit : LookUpEditBase
+    {
+        protected override RepositoryItem CreateDefaultProperties() { return new RepositoryItemGridLookUpEdit(); }
+        public new RepositoryItemGridLookUpEdit Properties { get { return (RepositoryItemGridLookUpEdit)base.Properties; } }
+    }
+
+    public class PopupContainerControl : Panel { }
+
+    public class PopupContainerEdit : PopupBaseEdit
+    {
+        protected override RepositoryItem CreateDefaultProperties() { return new RepositoryItemPopupContainerEdit(); }
+        public new RepositoryItemPopupContainerEdit Properties { get { return (RepositoryItemPopupContainerEdit)base.Properties; } }
+        public override void ShowPopup()
+        {
+            base.ShowPopup();
+            PopupContainerControl c = Properties.PopupControl;
+            if (c == null) return;
+            Control oldParent = c.Parent;
+            CreatePopupForm().ShowFor(c);
+            if (oldParent != null) oldParent.Controls.Add(c);
+            ClosePopup();
+        }
+    }
+
+    public class CheckEdit : BaseEdit
+    {
+        protected override Control CreateInner()
+        {
+            CheckBox c = new CheckBox();
+            c.CheckStateChanged += (s, e) => { if (!Syncing) SetValueFromUser(StateValue(c.CheckState)); };
+            return c;
+        }
+        CheckBox Box { get { return (CheckBox)Inner; } }
+        protected override RepositoryItem CreateDefaultProperties() { return new RepositoryItemCheckEdit(); }
+        public new RepositoryItemCheckEdit Properties { get { return (RepositoryItemCheckEdit)base.Properties; } }
+        object StateValue(CheckState s) { RepositoryItemCheckEdit p = Properties; return s == CheckState.Checked ? p.ValueChecked : s == CheckState.Unchecked ? p.ValueUnchecked : p.ValueGrayed; }
+        protected override void ShowValue(object value)
+        {
+            RepositoryItemCheckEdit p = Properties;
+            Box.CheckState = Equals(value, p.ValueChecked) ? CheckState.Checked : Equals(value, p.ValueUnchecked) ? CheckState.Unchecked
+                : p.NullStyle == StyleIndeterminate.Unchecked ? CheckState.Unchecked : CheckState.Indeterminate;
+        }
+        public bool Checked { get { return Box.CheckState == CheckState.Checked; } set { EditValue = value ? Properties.ValueChecked : Properties.ValueUnchecked; } }
+        public CheckState CheckState { get { return Box.CheckState; } set { EditValue = StateValue(value); } }
+        public event EventHandler CheckedChanged;
+        protected override void OnEditValueChanged()
+        {
+            base.OnEditValueChanged();
+            RepositoryItemCheckEdit p = Properties;
+            if (Checked && p.CheckStyle == CheckStyles.Radio && Parent != null)
+                foreach (Control c in Parent.Controls)
+                {
+                    CheckEdit o = c as CheckEdit;
+                    if (o != null && o != this && o.Properties.CheckStyle == CheckStyles.Radio && o.Properties.RadioGroupIndex == p.RadioGroupIndex) o.Checked = false;
+                }
+            if (CheckedChanged != null) CheckedChanged(this, EventArgs.Empty);
+        }
+        internal override void OnPropertiesChanged() { base.OnPropertiesChanged(); Box.Text = Properties.Caption; Box.AutoCheck = !Properties.ReadOnly; Box.Appearance = Appearance.Normal; RefreshDisplay(); }
+        protected override void ApplyReadOnly(bool ro) { Box.AutoCheck = !ro; }
+    }
+
+    public class RadioGroup : BaseEdit
+    {
+        protected override Control CreateInner() { return new FlowLayoutPanel { FlowDirection = FlowDirection.LeftToRight }; }
+        protected override RepositoryItem CreateDefaultProperties() { return new RepositoryItemRadioGroup(); }
+        public new RepositoryItemRadioGroup Properties { get { return (RepositoryItemRadioGroup)base.Properties; } }
+        public int SelectedIndex
+        {
+            get { for (int i = 0; i < Properties.Items.Count; i++) if (Equals(Properties.Items[i].Value, EditValue)) return i; return -1; }
+            set { EditValue = value >= 0 && value < Properties.Items.Count ? Properties.Items[value].Value : null; }
+        }
+        protected override void ShowValue(object value)
+        {
+            int idx = SelectedIndex;
+            for (int i = 0; i < Inner.Controls.Count; i++) ((RadioButton)Inner.Controls[i]).Checked = i == idx;
+        }
+        internal void ReloadItems()
+        {
+            Inner.Controls.Clear();
+            foreach (RadioGroupItem it in Properties.Items)
+            {
+                RadioGroupItem item = it;
+                RadioButton rb = new RadioButton { Text = item.Description, AutoSize = true, Enabled = !Properties.ReadOnly };
+                rb.CheckedChanged += (s, e) => { if (rb.Checked && !Syncing) SetValueFromUser(item.Value); };
+                Inner.Controls.Add(rb);
+            }
+            RefreshDisplay();
+        }
+        internal override void OnPropertiesChanged() { ReloadItems(); }
+    }
+
+    public class PictureEdit : BaseEdit
+    {
+        protected override Control CreateInner() { return new PictureBox { SizeMode = PictureBoxSizeMode.Zoom }; }
+        protected override RepositoryItem CreateDefaultProperties() { return new RepositoryItemPictureEdit(); }
+        public new RepositoryItemPictureEdit Properties { get { return (RepositoryItemPictureEdit)base.Properties; } }
+        protected override void ShowValue(object value)
+        {
+            Image img = value as Image;
+            byte[] b = value as byte[];
+            if (img == null && b != null && b.Length > 0) try { img = Image.FromStream(new System.IO.MemoryStream(b)); } catch { }
+            ((PictureBox)Inner).Image = img;
+        }
+        public Image Image { get { return ((PictureBox)Inner).Image; } set { EditValue = value; } }
+    }
+
+    public class ProgressBarControl : BaseEdit
+    {
+        protected override Control CreateInner() { return new ProgressBar(); }
+        protected override RepositoryItem CreateDefaultProperties() { return new RepositoryItemProgressBar(); }
+        public new RepositoryItemProgressBar Properties { get { return (RepositoryItemProgressBar)base.Properties; } }
+        protected override void ShowValue(object value) { ProgressBar p = (ProgressBar)Inner; int v = value == null || value is DBNull ? 0 : Convert.ToInt32(value); p.Value = Math.Max(p.Minimum, Math.Min(p.Maximum, v)); }
+        public int Position { get { return ((ProgressBar)Inner).Value; } set { EditValue = value; } }
+        internal override void OnPropertiesChanged() { ProgressBar p = (ProgressBar)Inner; p.Minimum = Properties.Minimum; p.Maximum = Properties.Maximum; }
+        public void PerformStep() { Position = Position + Properties.Step; }
+    }
+
+    public class LabelControl : Label
+    {
+        readonly Utils.AppearanceObject appearance = new Utils.AppearanceObject();
+        public LabelControl() { AutoSize = true; appearance.Changed += (s, e) => { if (appearance.Options.UseForeColor) ForeColor = appearance.ForeColor; if (appearance.Options.UseBackColor) BackColor = appearance.BackColor; }; }
+        public Utils.AppearanceObject Appearance { get { return appearance; } }
+    }
+
+    public class SimpleButton : Button
+    {
+        public SimpleButton() { UseVisualStyleBackColor = true; }
+    }
+
+    public class PanelControl : Panel, ISupportInitialize
+    {
+        readonly Utils.AppearanceObject appearance = new Utils.AppearanceObject();
+        BorderStyles border = BorderStyles.Default;
+        public PanelControl() { base.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle; appearance.Changed += (s, e) => { if (appearance.Options.UseBackColor) BackColor = appearance.BackColor; }; }
+        public Utils.AppearanceObject Appearance { get { return appearance; } }
+        public new BorderStyles BorderStyle
+        {
+            get { return border; }
+            set { border = value; base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : value == BorderStyles.Style3D ? System.Windows.Forms.BorderStyle.Fixed3D : System.Windows.Forms.BorderStyle.FixedSingle; }
+        }
+        public void BeginInit() { SuspendLayout(); }
+        public void EndInit() { ResumeLayout(); }
+    }
+
+    public class GroupControl : GroupBox, ISupportInitialize
+    {
+        public void BeginInit() { SuspendLayout(); }
+        public void EndInit() { ResumeLayout(); }
+    }
+}
+
+namespace DevExpress.XtraEditors.Popup
+{
+    // A borderless window shown under its editor until it is closed or loses focus.
+    public class PopupBaseForm : Form
+    {
+        readonly Control owner;
+        public PopupBaseForm(Control owner)
+        {
+            this.owner = owner;
+            FormBorderStyle = FormBorderStyle.FixedToolWindow;
+            ShowInTaskbar = false;
+            StartPosition = FormStartPosition.Manual;
+            KeyPreview = true;
+            KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape || e.KeyCode == Keys.Enter && !(ActiveControl is TextBox && ((TextBox)ActiveControl).Multiline)) Close(); };
+            Deactivate += (s, e) => Close();
+        }
+        internal void ShowFor(Control content)
+        {
+            content.Dock = DockStyle.Fill;
+            ClientSize = content.PreferredSize.Width > 0 ? content.Size : new Size(200, 150);
+            Controls.Add(content);
+            if (owner.IsHandleCreated) Location = owner.PointToScreen(new Point(0, owner.Height));
+            ShowDialog(owner.FindForm());
+            Controls.Remove(content);
+            content.Dock = DockStyle.None;
+            Dispose();
+        }
+    }
+}
+
+namespace DevExpress.XtraEditors.Design
+{
+    public class GroupDesigner : System.Windows.Forms.Design.ParentControlDesigner { }
+}

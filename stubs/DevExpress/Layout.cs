@@ -1,0 +1,232 @@
+// Stand-in for DevExpress XtraLayout (items placed at their designer bounds, tabbed groups as TabControls), written for this project.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraLayout.Utils;
+
+namespace DevExpress.XtraLayout.Utils
+{
+    public enum LayoutVisibility { Always, Never, OnlyInCustomization, OnlyInRuntime }
+    public struct Padding
+    {
+        public Padding(int left, int right, int top, int bottom) : this() { Left = left; Right = right; Top = top; Bottom = bottom; }
+        public int Left { get; set; }
+        public int Right { get; set; }
+        public int Top { get; set; }
+        public int Bottom { get; set; }
+    }
+}
+
+namespace DevExpress.XtraLayout
+{
+    public class LayoutControl : ContainerControl, ISupportInitialize
+    {
+        LayoutControlGroup root;
+        int initCount;
+        readonly Dictionary<BaseLayoutItem, Control> chrome = new Dictionary<BaseLayoutItem, Control>();
+        public LayoutControl() { Size = new Size(300, 300); }
+        public LayoutControlGroup Root
+        {
+            get { return root; }
+            set { root = value; if (root != null) root.SetOwner(this); Arrange(); }
+        }
+        public void BeginInit() { initCount++; }
+        public void EndInit() { if (initCount > 0 && --initCount == 0) Arrange(); }
+
+        // Places every item's control (and its caption) at the item's bounds; groups with a caption get a frame,
+        // tabbed groups a TabControl whose pages hold the page groups' items.
+        internal void Arrange()
+        {
+            if (initCount > 0 || root == null) return;
+            SuspendLayout();
+            Place(root, this, Point.Empty, true);
+            ResumeLayout(true);
+        }
+
+        void Place(BaseLayoutItem item, Control host, Point offset, bool visible)
+        {
+            visible = visible && item.Visibility != LayoutVisibility.Never && item.Visibility != LayoutVisibility.OnlyInCustomization;
+            Rectangle r = new Rectangle(item.Location.X - offset.X, item.Location.Y - offset.Y, item.Size.Width, item.Size.Height);
+            LayoutControlItem ci = item as LayoutControlItem;
+            if (ci != null)
+            {
+                int labelWidth = 0;
+                if (ci.TextVisible && !string.IsNullOrEmpty(ci.Text))
+                {
+                    Label l = (Label)Chrome(ci, () => new Label { AutoSize = false, TextAlign = ContentAlignment.MiddleLeft });
+                    labelWidth = ci.TextSize.Width > 0 ? ci.TextSize.Width : TextRenderer.MeasureText(ci.Text, Font).Width;
+                    l.Text = ci.Text;
+                    Reparent(l, host);
+                    l.Bounds = new Rectangle(r.X + 2, r.Y + 2, labelWidth, Math.Min(r.Height - 4, 20));
+                    l.Visible = visible;
+                    labelWidth += ci.TextToControlDistance > 0 ? ci.TextToControlDistance : 5;
+                }
+                else HideChrome(ci);
+                if (ci.Control != null)
+                {
+                    Reparent(ci.Control, host);
+                    ci.Control.Bounds = new Rectangle(r.X + 2 + labelWidth, r.Y + 2, Math.Max(1, r.Width - 4 - labelWidth), Math.Max(1, r.Height - 4));
+                    ci.Control.Visible = visible;
+                }
+                return;
+            }
+            TabbedControlGroup tg = item as TabbedControlGroup;
+            if (tg != null)
+            {
+                TabControl tc = (TabControl)Chrome(tg, () => { TabControl t = new TabControl(); t.SelectedIndexChanged += (s, e) => tg.OnTabChanged(t.SelectedIndex); return t; });
+                Reparent(tc, host);
+                tc.Bounds = r;
+                tc.Visible = visible;
+                tg.Tabs = tc;
+                while (tc.TabPages.Count > tg.TabPages.Count) tc.TabPages.RemoveAt(tc.TabPages.Count - 1);
+                while (tc.TabPages.Count < tg.TabPages.Count) tc.TabPages.Add(new TabPage());
+                Point pageOrigin = new Point(item.Location.X + tc.DisplayRectangle.X, item.Location.Y + tc.DisplayRectangle.Y);
+                for (int i = 0; i < tg.TabPages.Count; i++)
+                {
+                    tc.TabPages[i].Text = tg.TabPages[i].Text;
+                    foreach (BaseLayoutItem child in tg.TabPages[i].Items) Place(child, tc.TabPages[i], pageOrigin, visible);
+                }
+                if (tg.SelectedTabPageIndex >= 0 && tg.SelectedTabPageIndex < tc.TabPages.Count) tc.SelectedIndex = tg.SelectedTabPageIndex;
+                return;
+            }
+            LayoutControlGroup g = item as LayoutControlGroup;
+            if (g == null) return;
+            if (g != root && g.TextVisible && g.TabParent == null)
+            {
+                GroupBox box = (GroupBox)Chrome(g, () => new GroupBox());
+                box.Text = g.Text;
+                Reparent(box, host);
+                box.Bounds = r;
+                box.Visible = visible;
+                box.SendToBack();
+            }
+            foreach (BaseLayoutItem child in g.Items) Place(child, host, offset, visible);
+        }
+
+        Control Chrome(BaseLayoutItem item, Func<Control> create)
+        {
+            Control c;
+            if (!chrome.TryGetValue(item, out c)) { c = create(); chrome[item] = c; }
+            return c;
+        }
+        void HideChrome(BaseLayoutItem item) { Control c; if (chrome.TryGetValue(item, out c)) c.Visible = false; }
+        static void Reparent(Control c, Control host) { if (c.Parent != host) host.Controls.Add(c); }
+    }
+
+    public class LayoutTabPageChangedEventArgs : EventArgs
+    {
+        public LayoutTabPageChangedEventArgs(LayoutGroup prevPage, LayoutGroup page) { PrevPage = prevPage; Page = page; }
+        public LayoutGroup PrevPage { get; private set; }
+        public LayoutGroup Page { get; private set; }
+    }
+    public delegate void LayoutTabPageChangedEventHandler(object sender, LayoutTabPageChangedEventArgs e);
+
+    public class BaseLayoutItem : Component
+    {
+        string text = "";
+        LayoutVisibility visibility;
+        internal LayoutControl OwnerControl;
+        public string Name { get; set; }
+        public string Text { get { return text; } set { text = value ?? ""; Changed(); } }
+        public bool TextVisible { get; set; }
+        public string CustomizationFormText { get; set; }
+        public Point Location { get; set; }
+        public Size Size { get; set; }
+        public Utils.Padding Padding { get; set; }
+        public Utils.Padding Spacing { get; set; }
+        public LayoutVisibility Visibility { get { return visibility; } set { visibility = value; Changed(); } }
+        public bool Visible { get { return visibility == LayoutVisibility.Always || visibility == LayoutVisibility.OnlyInRuntime; } }
+        LayoutGroup parent;
+        public LayoutGroup Parent { get { LayoutGroup g = this as LayoutGroup; return parent ?? (g != null && g.TabParent != null ? g.TabParent.Parent : null); } internal set { parent = value; } }
+        public LayoutControl Owner { get { return OwnerControl; } }
+        public Size TextSize { get; set; }
+        public int TextToControlDistance { get; set; }
+        public object Tag { get; set; }
+        internal virtual void SetOwner(LayoutControl owner) { OwnerControl = owner; }
+        protected void Changed() { if (OwnerControl != null) OwnerControl.Arrange(); }
+    }
+
+    public class LayoutControlItem : BaseLayoutItem
+    {
+        Control control;
+        public LayoutControlItem() { TextVisible = true; }
+        public Control Control { get { return control; } set { control = value; Changed(); } }
+    }
+
+    public class EmptySpaceItem : BaseLayoutItem { }
+
+    public class LayoutGroupItemCollection : CollectionBase
+    {
+        readonly LayoutGroup owner;
+        internal LayoutGroupItemCollection(LayoutGroup owner) { this.owner = owner; }
+        public BaseLayoutItem this[int i] { get { return (BaseLayoutItem)List[i]; } }
+        public int Add(BaseLayoutItem item) { return List.Add(item); }
+        public void AddRange(BaseLayoutItem[] items) { foreach (BaseLayoutItem i in items) List.Add(i); }
+        protected override void OnInsertComplete(int index, object value) { BaseLayoutItem i = (BaseLayoutItem)value; i.Parent = owner; if (owner.OwnerControl != null) i.SetOwner(owner.OwnerControl); }
+    }
+
+    public class LayoutGroup : BaseLayoutItem
+    {
+        readonly LayoutGroupItemCollection items;
+        public LayoutGroup() { items = new LayoutGroupItemCollection(this); TextVisible = true; }
+        public LayoutGroupItemCollection Items { get { return items; } }
+        public int Count { get { return items.Count; } }
+        public BaseLayoutItem this[int index] { get { return items[index]; } }
+        public bool GroupBordersVisible { get; set; }
+        public bool EnableIndentsWithoutBorders { get; set; }
+        internal TabbedGroup TabParent;
+        internal override void SetOwner(LayoutControl owner) { base.SetOwner(owner); foreach (BaseLayoutItem i in items) i.SetOwner(owner); }
+        public LayoutControlItem AddItem(string text, Control control) { LayoutControlItem i = new LayoutControlItem { Text = text, Control = control }; items.Add(i); Changed(); return i; }
+    }
+
+    public class LayoutControlGroup : LayoutGroup { }
+
+    public class TabbedGroupPageCollection : CollectionBase
+    {
+        readonly TabbedControlGroup owner;
+        internal TabbedGroupPageCollection(TabbedControlGroup owner) { this.owner = owner; }
+        public LayoutGroup this[int i] { get { return (LayoutGroup)List[i]; } }
+        public int Add(LayoutGroup g) { return List.Add(g); }
+        public void AddRange(BaseLayoutItem[] pages) { foreach (BaseLayoutItem p in pages) List.Add(p); }
+        public int IndexOf(LayoutGroup g) { return List.IndexOf(g); }
+        protected override void OnInsertComplete(int index, object value) { LayoutGroup g = (LayoutGroup)value; g.Parent = null; g.TabParent = owner; if (owner.OwnerControl != null) g.SetOwner(owner.OwnerControl); }
+    }
+
+    public class TabbedGroup : BaseLayoutItem
+    {
+        readonly TabbedGroupPageCollection pages;
+        int selected;
+        internal TabControl Tabs;
+        public TabbedGroup() { pages = new TabbedGroupPageCollection(this as TabbedControlGroup); }
+        public TabbedGroupPageCollection TabPages { get { return pages; } }
+        public int SelectedTabPageIndex
+        {
+            get { return pages.Count == 0 ? -1 : selected; }
+            set { if (value < 0 || value >= pages.Count || value == selected) return; int prev = selected; selected = value; if (Tabs != null && Tabs.SelectedIndex != value && value < Tabs.TabPages.Count) Tabs.SelectedIndex = value; Raise(prev); }
+        }
+        public LayoutGroup SelectedTabPage
+        {
+            get { return pages.Count == 0 ? null : pages[selected]; }
+            set { int i = pages.IndexOf(value); if (i >= 0) SelectedTabPageIndex = i; }
+        }
+        internal void OnTabChanged(int index) { if (index >= 0 && index != selected) { int prev = selected; selected = index; Raise(prev); } }
+        void Raise(int prev) { if (SelectedPageChanged != null) SelectedPageChanged(this, new LayoutTabPageChangedEventArgs(prev < pages.Count ? pages[prev] : null, SelectedTabPage)); }
+        public event LayoutTabPageChangedEventHandler SelectedPageChanged;
+        internal override void SetOwner(LayoutControl owner) { base.SetOwner(owner); foreach (LayoutGroup g in pages) g.SetOwner(owner); }
+    }
+
+    public class TabbedControlGroup : TabbedGroup { }
+}
+
+namespace DevExpress.XtraLayout.Converter
+{
+    public class LayoutConverter : Component
+    {
+        public LayoutConverter() { }
+        public LayoutConverter(LayoutControl layoutControl) { LayoutControl = layoutControl; }
+        public LayoutControl LayoutControl { get; set; }
+    }
+}

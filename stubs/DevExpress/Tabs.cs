@@ -1,0 +1,63 @@
+// Stand-in for DevExpress XtraTab and XtraTabbedMdi (over TabControl and plain MDI), written for this project.
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraTab
+{
+    public enum ClosePageButtonShowMode { Default, InActiveTabPageHeader, InAllTabPageHeaders, InAllTabPagesAndTabControlHeader, InTabControlHeader }
+
+    public class XtraTabPage : TabPage
+    {
+        public XtraTabPage() { UseVisualStyleBackColor = true; }
+        public bool PageVisible { get; set; }
+    }
+
+    public class XtraTabControl : TabControl, ISupportInitialize
+    {
+        public XtraTabPage SelectedTabPage { get { return SelectedTab as XtraTabPage; } set { SelectedTab = value; } }
+        public int SelectedTabPageIndex { get { return SelectedIndex; } set { SelectedIndex = value; } }
+        public ClosePageButtonShowMode ClosePageButtonShowMode { get; set; }
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+}
+
+namespace DevExpress.XtraTabbedMdi
+{
+    // Shows one tab button per MDI child on a strip at the top of the MDI parent; the children stay plain MDI windows.
+    public class XtraTabbedMdiManager : Component, ISupportInitialize
+    {
+        Form parent;
+        readonly ToolStrip strip = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden, Visible = false };
+        public XtraTabbedMdiManager() { }
+        public XtraTabbedMdiManager(IContainer container) { if (container != null) container.Add(this); }
+        public XtraTab.ClosePageButtonShowMode ClosePageButtonShowMode { get; set; }
+        public Form MdiParent
+        {
+            get { return parent; }
+            set
+            {
+                if (parent != null) { parent.MdiChildActivate -= OnActivate; parent.Controls.Remove(strip); }
+                parent = value;
+                if (parent != null) { parent.MdiChildActivate += OnActivate; parent.Controls.Add(strip); }
+            }
+        }
+        void OnActivate(object sender, EventArgs e)
+        {
+            strip.Items.Clear();
+            foreach (Form child in parent.MdiChildren)
+            {
+                Form c = child;
+                if (c.IsDisposed || !c.Visible) continue;
+                if (c.WindowState != FormWindowState.Maximized) c.WindowState = FormWindowState.Maximized;
+                ToolStripButton b = new ToolStripButton(c.Text) { Checked = c == parent.ActiveMdiChild };
+                b.Click += (s, ev) => c.Activate();
+                strip.Items.Add(b);
+            }
+            strip.Visible = strip.Items.Count > 0;
+        }
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+}
