@@ -6,7 +6,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using System.Collections;
-using SELRIVAN.Common.BrilaNor.Windows.Grid.Constants;
+
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors;
@@ -14,7 +14,7 @@ using System.Globalization;
 using DevExpress.Utils;
 using SELRIVAN.Common.BrilaNor.Properties;
 using SELRIVAN.Common.BrilaNor.Windows.Input;
-using SELRIVAN.Common.BrilaNor.Windows.Grid.Enumerations;
+
 using DevExpress.XtraGrid.Columns;
 using System.Data;
 

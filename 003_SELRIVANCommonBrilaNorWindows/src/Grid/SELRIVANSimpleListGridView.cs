@@ -5,7 +5,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors;
-using SELRIVAN.Common.BrilaNor.Windows.Constant;
+
 using DevExpress.XtraLayout.Customization;
 using System.Drawing;
 using System.Windows.Forms;
