@@ -118,6 +118,9 @@ namespace DevExpress.XtraEditors
             if (syncing || Equals(editValue, value)) return;
             editValue = value;
             OnEditValueChanged();
+            // a value the user entered reaches the bound row at once, as bar clicks take no focus to validate
+            foreach (Binding b in DataBindings)
+                if (b.PropertyName == "EditValue" && b.DataSourceUpdateMode != DataSourceUpdateMode.Never && b.IsBinding) b.WriteValue();
         }
 
         protected bool Syncing { get { return syncing; } }

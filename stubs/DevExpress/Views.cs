@@ -440,9 +440,11 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             object row = GetRow(rowHandle); PropertyDescriptor p = Prop(fieldName);
             if (row == null || p == null) return;
+            IEditableObject eo = row as IEditableObject;
+            bool focused = rowHandle == FocusedRowHandle;
+            if (focused && eo != null) eo.BeginEdit();
             p.SetValue(row, value ?? DBNull.Value);
-            if (rowHandle == FocusedRowHandle) rowDirty = true;
-            else { IEditableObject eo = row as IEditableObject; if (eo != null) eo.EndEdit(); }
+            if (focused) rowDirty = true; else if (eo != null) eo.EndEdit();
             Grid.InvalidateRow(rowHandle < Grid.Rows.Count ? rowHandle : 0);
             RaiseCellEvent(CellValueChanged, rowHandle, column ?? new GridColumn { FieldName = fieldName }, value);
         }
