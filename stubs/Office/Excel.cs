@@ -96,6 +96,7 @@ namespace Office.Excel
             string pw = Password == null ? null : Convert.ToString(Password);
             if (!string.IsNullOrEmpty(pw) && Book is HSSFWorkbook) ((HSSFWorkbook)Book).WriteProtectWorkbook(pw, Environment.UserName);
             string path = Path.GetFullPath(Convert.ToString(Filename));
+            for (int i = 0; i < Book.NumberOfSheets; i++) Book.GetSheetAt(i).ForceFormulaRecalculation = true;
             using (var fs = new FileStream(path, FileMode.Create, FileAccess.Write)) Book.Write(fs);
             FullName = path; ReadOnly = false; Password = string.IsNullOrEmpty(pw) ? null : pw;
         }
@@ -227,13 +228,15 @@ namespace Office.Excel
         }
 
         /// <summary>The first cell's value: null when empty, DateTime for a date-formatted number, double, string, bool,
-        /// or the CVErr number of an error; a formula gives its cached result.</summary>
+        /// or the CVErr number of an error; a formula gives its result.</summary>
         public object Value
         {
             get
             {
                 ICell cell = Get(r1, c1);
                 if (cell == null) return null;
+                if (cell.CellType == CellType.Formula)
+                    try { ws.Wb.Book.GetCreationHelper().CreateFormulaEvaluator().EvaluateFormulaCell(cell); } catch (Exception) { }
                 CellType t = cell.CellType == CellType.Formula ? cell.CachedFormulaResultType : cell.CellType;
                 switch (t)
                 {
