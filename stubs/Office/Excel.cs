@@ -6,7 +6,8 @@
 //   encrypted, open-password file); on .xlsx it is only kept in Workbook.Password.
 // - Strings written through Value2 become numbers when they read as one (as Excel's entry does), formulas when they
 //   start with "="; copied formulas keep their text (references are not shifted).
-// - PrintOut prints nothing: it records the request in Application.PrintJobs.
+// - PrintOut prints nothing: it records the request in Application.PrintJobs; Visible shows nothing.
+// - Callers' Marshal.ReleaseComObject throws ArgumentException under Mono for these plain objects.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -320,8 +321,10 @@ namespace Office.Excel
             if (d.ws.Wb != ws.Wb) throw new NotSupportedException("The stand-in copies cells only within one workbook.");
             bool wholeRows = c1 == 1 && c2 == ws.Wb.Book.SpreadsheetVersion.MaxColumns;
             int lastRow = Math.Min(r2, ws.Sheet.LastRowNum + 1);
-            for (int r = r1; r <= lastRow; r++)
+            bool down = d.ws == ws && d.r1 > r1;
+            for (int k = 0; k <= lastRow - r1; k++)
             {
+                int r = down ? lastRow - k : r1 + k;
                 IRow src = ws.Sheet.GetRow(r - 1);
                 int dr = d.r1 + r - r1;
                 IRow dst = d.ws.Sheet.GetRow(dr - 1) ?? d.ws.Sheet.CreateRow(dr - 1);
