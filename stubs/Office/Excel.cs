@@ -99,7 +99,7 @@ namespace Office.Excel
             string path = Path.GetFullPath(Convert.ToString(Filename));
             for (int i = 0; i < Book.NumberOfSheets; i++) Book.GetSheetAt(i).ForceFormulaRecalculation = true;
             using (var fs = new FileStream(path, FileMode.Create, FileAccess.Write)) Book.Write(fs);
-            FullName = path; ReadOnly = false; Password = string.IsNullOrEmpty(pw) ? null : pw;
+            FullName = path; ReadOnly = false; this.Password = string.IsNullOrEmpty(pw) ? null : pw;
         }
 
         /// <summary>Saves only when SaveChanges is true (no prompt: changes are dropped otherwise).</summary>
