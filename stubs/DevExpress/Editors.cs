@@ -203,7 +203,7 @@ namespace DevExpress.XtraEditors
             {
                 if (!b.Visible) continue;
                 EditorButton eb = b;
-                Button btn = new Button { Width = 18, Height = Math.Max(16, Height - 2), Margin = Padding.Empty, Text = eb.Caption ?? Glyph(eb.Kind), Enabled = eb.Enabled && Enabled, TabStop = false, FlatStyle = FlatStyle.Flat };
+                Button btn = new Button { Width = 18, Height = Math.Max(16, Height - 2), Margin = Padding.Empty, Padding = Padding.Empty, Font = new Font(FontFamily.GenericSansSerif, 6.5f), Text = eb.Caption ?? Glyph(eb.Kind), Enabled = eb.Enabled && Enabled, TabStop = false, FlatStyle = FlatStyle.Flat };
                 btn.Click += (s, e) => PerformClick(eb);
                 strip.Controls.Add(btn);
             }

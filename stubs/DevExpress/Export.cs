@@ -108,46 +108,57 @@ namespace DevExpress.XtraGrid.Views.Base
             File.WriteAllText(file, sb.Append("</table></body></html>").ToString(), Encoding.UTF8);
         }
 
-        // A plain PDF 1.4 file: A4 pages of text lines in Helvetica, one line per row, columns padded.
+        // A plain PDF 1.4 file: A4 pages of text lines, one line per row, columns padded. Latin text uses Courier;
+        // a table holding other characters uses the Japanese CID font (half-width Latin, full-width CJK), not embedded.
         public static void ToPdf(ExportTable t, string file)
         {
             int n = t.Headers.Count;
+            bool cjk = false;
+            Func<string, int> w = s => { int k = 0; foreach (char ch in s) { k += ch > 255 && !(ch >= '\uFF61' && ch <= '\uFF9F') ? 2 : 1; if (ch > 255) cjk = true; } return k; };
+            Func<string, string> cut = s => s.Length > 40 ? s.Substring(0, 40) : s;
             int[] width = new int[n];
-            for (int c = 0; c < n; c++) { width[c] = (t.Headers[c] ?? "").Length; for (int r = 0; r < t.Rows.Count; r++) width[c] = Math.Max(width[c], t.Text(r, c).Length); width[c] = Math.Min(width[c], 40); }
+            for (int c = 0; c < n; c++) { width[c] = w(cut(t.Headers[c] ?? "")); for (int r = 0; r < t.Rows.Count; r++) width[c] = Math.Max(width[c], w(cut(t.Text(r, c)))); }
             List<string> lines = new List<string>();
-            Func<Func<int, string>, string> line = cell => { StringBuilder sb = new StringBuilder(); for (int c = 0; c < n; c++) { string s = cell(c); if (s.Length > 40) s = s.Substring(0, 40); sb.Append(s.PadRight(width[c] + 2)); } return sb.ToString().TrimEnd(); };
+            Func<Func<int, string>, string> line = cell => { StringBuilder sb = new StringBuilder(); for (int c = 0; c < n; c++) { string s = cut(cell(c)); sb.Append(s).Append(' ', width[c] - w(s) + 2); } return sb.ToString().TrimEnd(); };
             lines.Add(line(c => t.Headers[c] ?? ""));
             for (int r = 0; r < t.Rows.Count; r++) { int rr = r; lines.Add(line(c => t.Text(rr, c))); }
             const int perPage = 60;
-            List<string> objs = new List<string>();
             int pages = Math.Max(1, (lines.Count + perPage - 1) / perPage);
-            // 1 catalog, 2 pages, 3 font, then page/content pairs
+            List<string> objs = new List<string>();
             StringBuilder kids = new StringBuilder();
             for (int p = 0; p < pages; p++) kids.Append(4 + p * 2).Append(" 0 R ");
             objs.Add("<< /Type /Catalog /Pages 2 0 R >>");
             objs.Add("<< /Type /Pages /Kids [" + kids + "] /Count " + pages + " >>");
-            objs.Add("<< /Type /Font /Subtype /Type1 /BaseFont /Courier /Encoding /WinAnsiEncoding >>");
+            objs.Add(cjk ? "<< /Type /Font /Subtype /Type0 /BaseFont /KozMinPr6N-Regular /Encoding /UniJIS-UCS2-HW-H /DescendantFonts [<< /Type /Font /Subtype /CIDFontType0 /BaseFont /KozMinPr6N-Regular /CIDSystemInfo << /Registry (Adobe) /Ordering (Japan1) /Supplement 6 >> /DW 1000 /W [231 632 500] /FontDescriptor << /Type /FontDescriptor /FontName /KozMinPr6N-Regular /Flags 6 /FontBBox [-437 -340 1147 1317] /ItalicAngle 0 /Ascent 880 /Descent -120 /CapHeight 742 /StemV 80 >> >>] >>"
+                : "<< /Type /Font /Subtype /Type1 /BaseFont /Courier /Encoding /WinAnsiEncoding >>");
+            Encoding enc = Encoding.GetEncoding(1252);
             for (int p = 0; p < pages; p++)
             {
                 StringBuilder cs = new StringBuilder("BT /F1 8 Tf 10 TL 30 810 Td\n");
-                for (int i = p * perPage; i < Math.Min(lines.Count, (p + 1) * perPage); i++) cs.Append('(').Append(PdfText(lines[i])).Append(") Tj T*\n");
+                for (int i = p * perPage; i < Math.Min(lines.Count, (p + 1) * perPage); i++) cs.Append(cjk ? PdfHex(lines[i]) : "(" + PdfText(lines[i]) + ")").Append(" Tj T*\n");
                 cs.Append("ET");
                 objs.Add("<< /Type /Page /Parent 2 0 R /MediaBox [0 0 595 842] /Resources << /Font << /F1 3 0 R >> >> /Contents " + (5 + p * 2) + " 0 R >>");
-                objs.Add("<< /Length " + Encoding.GetEncoding(1252).GetByteCount(cs.ToString()) + " >>\nstream\n" + cs + "\nendstream");
+                objs.Add("<< /Length " + enc.GetByteCount(cs.ToString()) + " >>\nstream\n" + cs + "\nendstream");
             }
-            Encoding enc = Encoding.GetEncoding(1252);
             using (MemoryStream ms = new MemoryStream())
             {
-                Action<string> w = s => { byte[] b = enc.GetBytes(s); ms.Write(b, 0, b.Length); };
-                w("%PDF-1.4\n");
+                Action<string> put = s => { byte[] b = enc.GetBytes(s); ms.Write(b, 0, b.Length); };
+                put("%PDF-1.4\n");
                 List<long> offsets = new List<long>();
-                for (int i = 0; i < objs.Count; i++) { offsets.Add(ms.Position); w((i + 1) + " 0 obj\n" + objs[i] + "\nendobj\n"); }
+                for (int i = 0; i < objs.Count; i++) { offsets.Add(ms.Position); put((i + 1) + " 0 obj\n" + objs[i] + "\nendobj\n"); }
                 long xref = ms.Position;
-                w("xref\n0 " + (objs.Count + 1) + "\n0000000000 65535 f \n");
-                foreach (long off in offsets) w(off.ToString("D10") + " 00000 n \n");
-                w("trailer\n<< /Size " + (objs.Count + 1) + " /Root 1 0 R >>\nstartxref\n" + xref + "\n%%EOF\n");
+                put("xref\n0 " + (objs.Count + 1) + "\n0000000000 65535 f \n");
+                foreach (long off in offsets) put(off.ToString("D10") + " 00000 n \n");
+                put("trailer\n<< /Size " + (objs.Count + 1) + " /Root 1 0 R >>\nstartxref\n" + xref + "\n%%EOF\n");
                 File.WriteAllBytes(file, ms.ToArray());
             }
+        }
+
+        static string PdfHex(string s)
+        {
+            StringBuilder sb = new StringBuilder("<");
+            foreach (char ch in s) sb.Append(((int)(ch < 32 ? ' ' : ch)).ToString("X4"));
+            return sb.Append('>').ToString();
         }
 
         static string PdfText(string s)
@@ -157,7 +168,6 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 if (ch == '(' || ch == ')' || ch == '\\') sb.Append('\\').Append(ch);
                 else if (ch < 32) sb.Append(' ');
-                else if (ch > 255) sb.Append('?');
                 else sb.Append(ch);
             }
             return sb.ToString();

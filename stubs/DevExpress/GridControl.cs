@@ -20,7 +20,7 @@ namespace DevExpress.XtraGrid
         readonly RepositoryItemCollection repositoryItems = new RepositoryItemCollection();
         readonly GridLevelNode levelTree = new GridLevelNode();
         readonly ControlNavigator navigator = new ControlNavigator();
-        BaseView mainView;
+        BaseView mainView, defaultView;
         object dataSource;
         string dataMember = "";
         int initCount;
@@ -29,7 +29,7 @@ namespace DevExpress.XtraGrid
         {
             Size = new Size(400, 200);
             RegisterAvailableViewsCore(available);
-            MainView = CreateDefaultView();
+            MainView = defaultView = CreateDefaultView();
         }
 
         protected virtual BaseView CreateDefaultView() { return CreateView("GridView"); }
@@ -60,7 +60,7 @@ namespace DevExpress.XtraGrid
             set
             {
                 if (mainView == value || value == null) return;
-                if (mainView != null) { Controls.Remove(mainView.Display); }
+                if (mainView != null) { Controls.Remove(mainView.Display); if (mainView == defaultView) viewCollection.Remove(mainView); }
                 mainView = value;
                 mainView.GridControl = this;
                 if (!viewCollection.Contains(value)) viewCollection.Add(value);
@@ -98,6 +98,8 @@ namespace DevExpress.XtraGrid
         void Rebind()
         {
             if (initCount > 0 || mainView == null) return;
+            Control d = mainView.Display;
+            if (d.Parent != this) { foreach (Control c in new ArrayList(Controls)) Controls.Remove(c); d.Dock = DockStyle.Fill; Controls.Add(d); }
             mainView.BindTo(dataSource, dataMember, ViewBindingContext);
         }
 
@@ -118,6 +120,7 @@ namespace DevExpress.XtraGrid
         public int Add(BaseView v) { return List.Add(v); }
         public void AddRange(BaseView[] views) { foreach (BaseView v in views) if (!List.Contains(v)) List.Add(v); }
         public bool Contains(BaseView v) { return List.Contains(v); }
+        public void Remove(BaseView v) { List.Remove(v); }
     }
 
     // A level of the master-detail tree: the relation to follow and the view that shows its rows.

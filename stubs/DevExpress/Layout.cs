@@ -124,7 +124,7 @@ namespace DevExpress.XtraLayout
     }
     public delegate void LayoutTabPageChangedEventHandler(object sender, LayoutTabPageChangedEventArgs e);
 
-    public class BaseLayoutItem : Component
+    public class BaseLayoutItem : Component, ISupportInitialize
     {
         string text = "";
         LayoutVisibility visibility;
@@ -145,6 +145,8 @@ namespace DevExpress.XtraLayout
         public Size TextSize { get; set; }
         public int TextToControlDistance { get; set; }
         public object Tag { get; set; }
+        public void BeginInit() { }
+        public void EndInit() { Changed(); }
         internal virtual void SetOwner(LayoutControl owner) { OwnerControl = owner; }
         protected void Changed() { if (OwnerControl != null) OwnerControl.Arrange(); }
     }

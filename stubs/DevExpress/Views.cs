@@ -112,8 +112,8 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             get
             {
-                if (display != null) return display;
                 GridLevelNode level = GridControl != null ? GridControl.FindLevel(this) : null;
+                if (display != null && (display != Grid || level == null || level.Nodes.Count == 0)) return display;
                 if (level == null || level.Nodes.Count == 0) return display = Grid;
                 SplitContainer split = new SplitContainer { Orientation = Orientation.Horizontal, Dock = DockStyle.Fill, SplitterDistance = 120 };
                 split.Panel1.Controls.Add(Grid);
@@ -238,10 +238,11 @@ namespace DevExpress.XtraGrid.Views.Base
                 PropertyDescriptorCollection props = cm != null ? cm.GetItemProperties() : null;
                 foreach (GridColumn col in VisibleColumns)
                 {
-                    DataGridViewColumn c = CreateGridColumn(col.ColumnEdit);
+                    PropertyDescriptor pd = props != null ? props.Find(col.FieldName, true) : null;
+                    DataGridViewColumn c = col.ColumnEdit == null && pd != null && pd.PropertyType == typeof(bool) ? new DataGridViewCheckBoxColumn() : CreateGridColumn(col.ColumnEdit);
                     c.HeaderText = col.Caption;
                     c.Name = string.IsNullOrEmpty(col.Name) ? col.FieldName : col.Name;
-                    if (props != null && props.Find(col.FieldName, true) != null) c.DataPropertyName = col.FieldName;
+                    if (pd != null) c.DataPropertyName = col.FieldName;
                     c.FillWeight = Math.Max(1, col.Width);
                     c.Width = Math.Max(5, col.Width);
                     c.Tag = col;
