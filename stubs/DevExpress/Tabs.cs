@@ -40,17 +40,22 @@ namespace DevExpress.XtraTabbedMdi
             {
                 if (parent != null) { parent.MdiChildActivate -= OnActivate; parent.Controls.Remove(strip); }
                 parent = value;
-                if (parent != null) { parent.MdiChildActivate += OnActivate; parent.Controls.Add(strip); }
+                if (parent != null) { parent.MdiChildActivate += OnActivate; parent.Controls.Add(strip); PlaceStrip(); }
             }
+        }
+        // docked after the bars and before the MDI client area
+        void PlaceStrip()
+        {
+            foreach (Control c in parent.Controls) if (c is MdiClient) { parent.Controls.SetChildIndex(strip, parent.Controls.GetChildIndex(c)); parent.Controls.SetChildIndex(c, 0); return; }
         }
         void OnActivate(object sender, EventArgs e)
         {
+            PlaceStrip();
             strip.Items.Clear();
             foreach (Form child in parent.MdiChildren)
             {
                 Form c = child;
-                if (c.IsDisposed || !c.Visible) continue;
-                if (c.WindowState != FormWindowState.Maximized) c.WindowState = FormWindowState.Maximized;
+                if (c.IsDisposed) continue;
                 ToolStripButton b = new ToolStripButton(c.Text) { Checked = c == parent.ActiveMdiChild };
                 b.Click += (s, ev) => c.Activate();
                 strip.Items.Add(b);
