@@ -9,7 +9,7 @@ namespace SELRIVAN.Applications.ERP.Common.ZenleLor.APB
     {
         public ClassProxy()
         {
-            object BusinessService = CalviMex.CalviMex.CreateInstance("ClassService");
+            object BusinessService = CalviMex.CreateInstance("ClassService");
             this.BusinessService = BusinessService;
         }
 

@@ -9,7 +9,7 @@ namespace SELRIVAN.Applications.ERP.Common.ZenleLor.APB
         {
             // Uses the same "ClassService" name as ClassProxy, so both proxies reach the same kind
             // of rule service.
-            object BusinessService = CalviMex.CalviMex.CreateInstance("ClassService");
+            object BusinessService = CalviMex.CreateInstance("ClassService");
             this.BusinessService = BusinessService;
         }
     }

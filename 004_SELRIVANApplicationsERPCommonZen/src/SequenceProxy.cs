@@ -8,7 +8,7 @@ namespace SELRIVAN.Applications.ERP.Common.ZenleLor.APB
         {
             // Creates the rule service by the name "SequenceRule" and stores it as the object the
             // base class passes calls to.
-            object BusinessService = CalviMex.CalviMex.CreateInstance("SequenceRule");
+            object BusinessService = CalviMex.CreateInstance("SequenceRule");
             this.BusinessService = BusinessService;
         }
     }

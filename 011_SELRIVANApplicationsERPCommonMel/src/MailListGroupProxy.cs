@@ -3,6 +3,7 @@ using SELRIVAN.Common.CalviMex;
 using SELRIVAN.Common.CalviMex.Interfaces;
 using System.Collections;
 using SELRIVAN.Applications.ERP.Common.GarriVo.Mail;
+using MailListGroupDataSetTableAdapters = SELRIVAN.Applications.ERP.Common.GarriVo.Mail.MailListGroupDataSetTableAdapters;
 
 namespace SELRIVAN.Applications.ERP.Common.MelriTro.Mail
 {

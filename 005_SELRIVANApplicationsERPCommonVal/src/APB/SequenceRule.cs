@@ -8,7 +8,6 @@ using SELRIVAN.Common.CalviMex.Common;
 using SELRIVAN.Common.CalviMex.Interfaces;
 using SELRIVAN.Common.CalviMex.Events;
 
-using SELRIVAN.Applications.ERP.Common.EvtaRen.APB;
 
 namespace SELRIVAN.Applications.ERP.Common.ValleVik.APB
 {

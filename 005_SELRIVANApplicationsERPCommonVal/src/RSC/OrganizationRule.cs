@@ -8,7 +8,6 @@ namespace SELRIVAN.Applications.ERP.Common.ValleVik.RSC
     using SELRIVAN.Common.CalviMex;
     using SELRIVAN.Common.CalviMex.Interfaces;
     using SELRIVAN.Common.CalviMex.Events;
-    using SELRIVAN.Common.CalviMex.Exceptions;
     using SELRIVAN.Common.CalviMex.Common;
     using SELRIVAN.Common.EvtaRen;
     using SELRIVAN.Applications.ERP.Common.ValleVik.RSC.OrganizationDataSetTableAdapters;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using SELRIVAN.Common;
 using SELRIVAN.Applications.ERP.Common;
-using SELRIVAN.Applications.ERP.Common.CommonData;
 
 namespace SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.IMP
 {
@@ -206,7 +205,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.IMP
                                             {
                                                 xlData = string.Empty;
                                             }
-                                            sTemp = CalviMex.CalviMex.SetTab(sTemp, xlData.ToString());
+                                            sTemp = SELRIVAN.Common.CalviMex.CalviMex.SetTab(sTemp, xlData.ToString());
                                             // The raw column always gets the cell value, with
                                             // empty string for an empty cell; the mapped column is
                                             // set only for non-empty values and otherwise keeps

@@ -1,8 +1,5 @@
 using System.Security.Cryptography;
 
-using SELRIVAN.Framework;
-using SELRIVAN.Framework.Data;
-using SELRIVAN.Framework.Caching;
 
 namespace SELRIVAN.Applications.ERP.Common.GarriVo.Common
 {

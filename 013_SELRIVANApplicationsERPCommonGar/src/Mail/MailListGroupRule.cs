@@ -6,7 +6,6 @@ using SELRIVAN.Common.CalviMex.Events;
 using SELRIVAN.Common.CalviMex.Interfaces;
 using SELRIVAN.Applications.ERP.Common.ValleVik;
 using SELRIVAN.Applications.ERP.Common.ValleVik.APB;
-using SELRIVAN.Applications.ERP.Common.DalleRex;
 using System.Data.Common;
 using System.Data.OleDb;
 using System.Configuration;
