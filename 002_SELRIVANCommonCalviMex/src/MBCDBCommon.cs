@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Data.Common;
-using System.Data.OleDb;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -138,15 +137,17 @@ namespace SELRIVAN.Common.CalviMex
             return 0;
         }
 
-        private static DbDataAdapter CreateAdapter(string providerName)
+        /// <summary>The provider's adapter: the factory of the connection itself, else the one registered for providerName.</summary>
+        private static DbDataAdapter CreateAdapter(DbConnection connection, string providerName)
         {
-            if (string.IsNullOrEmpty(providerName) || providerName == "System.Data.OleDb") return new OleDbDataAdapter();
-            return DbProviderFactories.GetFactory(providerName).CreateDataAdapter();
+            DbProviderFactory factory = DbProviderFactories.GetFactory(connection);
+            if (factory == null) factory = DbProviderFactories.GetFactory(providerName);
+            return factory.CreateDataAdapter();
         }
 
         private static int Execute(IBusinessRule rule, DbConnection connection, DbTransaction transaction, string providerName, string selectCommandText, DataRow row, Action action, bool isOverride)
         {
-            DbDataAdapter adapter = CreateAdapter(providerName);
+            DbDataAdapter adapter = CreateAdapter(connection, providerName);
             bool opened = false;
             if ((connection.State & ConnectionState.Open) != ConnectionState.Open)
             {
