@@ -1977,14 +1977,14 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.EXP
             int result = 0;
 
             // Only rows of the SELRIVAN_EXP_ExportExcel table are updated. The isOverride argument
-            // is not passed on here.
+            // is passed on to each row.
             if (dataSet.Tables.Contains("SELRIVAN_EXP_ExportExcel"))
             {
                 DataTable table = dataSet.Tables["SELRIVAN_EXP_ExportExcel"];
 
                 foreach (DataRow row in table.Rows)
                 {
-                    int count = this.DataUpdate(row);
+                    int count = this.DataUpdate(row, isOverride);
 
                     result += count;
                 }

@@ -797,10 +797,10 @@ namespace SELRIVAN.Applications.ERP.Common.GarriVo.Mail
 				DataTable dataTable = dataSet.Tables[TABLE_NAME];
 				foreach (DataRow row in dataTable.Rows)
 				{
-					// isOverride is not passed on, so every row is updated with the optimistic
+					// isOverride is passed on, so a confirmed override skips the optimistic
 					// check. Only rows of the TABLE_NAME table are processed, and other tables are
 					// ignored.
-					int rows = DataUpdate(row);
+					int rows = DataUpdate(row, isOverride);
 					count = count + rows;
 				}
 			}

@@ -70,6 +70,14 @@ namespace SELRIVAN.Tests.Data
             return (MailListDataSet.SELRIVAN_MAIL_MailListRow)Run(proxy, "GetActiveByCode", key);
         }
 
+        /// <summary>The one-row data set that the detail form sends to "Update".</summary>
+        private static MailListDataSet Sent(MailListDataSet.SELRIVAN_MAIL_MailListRow row)
+        {
+            MailListDataSet set = new MailListDataSet();
+            set.SELRIVAN_MAIL_MailList.ImportRow(row);
+            return set;
+        }
+
         [Fact]
         public void EntriesAreNumberedAddedFoundUpdatedWithOverrideConfirmationAndDeleted()
         {
@@ -87,15 +95,15 @@ namespace SELRIVAN.Tests.Data
 
             MailListDataSet.SELRIVAN_MAIL_MailListRow mine = Find(proxy, "1"), theirs = Find(proxy, "1");
             theirs.Remark = "theirs";
-            Assert.Equal(1, Run(proxy, "Update", theirs));
+            Assert.Equal(1, Run(proxy, "Update", Sent(theirs)));
             int asked = 0;
             bool answer = false;
             proxy.OnConfirmOverride += (object s, out bool isOverride) => { asked++; isOverride = answer; };
             mine.Remark = "mine";
-            Assert.Null(Run(proxy, "Update", mine));
+            Assert.Null(Run(proxy, "Update", Sent(mine)));
             Assert.Equal("theirs", Find(proxy, "1").Remark);
             answer = true;
-            Assert.Equal(1, Run(proxy, "Update", mine));
+            Assert.Equal(1, Run(proxy, "Update", Sent(mine)));
             Assert.Equal(2, asked);
             Assert.Equal("mine", Find(proxy, "1").Remark);
 
