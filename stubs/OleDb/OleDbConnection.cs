@@ -1,0 +1,184 @@
+// Stand-in for System.Data.OleDb's connection, transaction, exception and provider factory (the Jet
+// OLE DB engine, which Mono does not have). "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=<file>" opens
+// <file> as an SQLite database through Mono.Data.Sqlite; other keys (passwords, Jet OLEDB:*) are ignored.
+using System.Data.Common;
+using System.IO;
+using Mono.Data.Sqlite;
+
+namespace System.Data.OleDb
+{
+    public sealed class OleDbConnection : DbConnection
+    {
+        string connectionString = "", dataSource = "", provider = "";
+        ConnectionState state;
+        internal SqliteConnection Db;
+        internal OleDbTransaction Tx;
+
+        public OleDbConnection() { }
+        public OleDbConnection(string connectionString) { ConnectionString = connectionString; }
+
+        public override string ConnectionString
+        {
+            get { return connectionString; }
+            set
+            {
+                if (state != ConnectionState.Closed) throw new InvalidOperationException("Not allowed to change the 'ConnectionString' property. The connection's current state is open.");
+                connectionString = value ?? "";
+                var b = new DbConnectionStringBuilder { ConnectionString = connectionString };
+                provider = Key(b, "Provider");
+                dataSource = Key(b, "Data Source");
+            }
+        }
+        static string Key(DbConnectionStringBuilder b, string key) { object v; return b.TryGetValue(key, out v) ? Convert.ToString(v).Trim() : ""; }
+        public override string Database { get { return ""; } }
+        public override string DataSource { get { return dataSource; } }
+        public string Provider { get { return provider; } }
+        public override string ServerVersion { get { return "04.00.0000"; } }
+        public override ConnectionState State { get { return state; } }
+        protected override DbProviderFactory DbProviderFactory { get { return OleDbFactory.Instance; } }
+
+        public override void Open()
+        {
+            if (state != ConnectionState.Closed) throw new InvalidOperationException("The connection was not closed. The connection's current state is open.");
+            if (provider.Length == 0) throw new ArgumentException("An OLE DB Provider was not specified in the ConnectionString.  An example would be, 'Provider=SQLOLEDB;'.");
+            if (!provider.StartsWith("Microsoft.Jet.OLEDB.", StringComparison.OrdinalIgnoreCase) && !provider.StartsWith("Microsoft.ACE.OLEDB.", StringComparison.OrdinalIgnoreCase))
+                throw new InvalidOperationException("The '" + provider + "' provider is not registered on the local machine.");
+            string file = dataSource.Replace("|DataDirectory|", (AppDomain.CurrentDomain.GetData("DataDirectory") as string ?? AppDomain.CurrentDomain.BaseDirectory) + "/");
+            if (Path.DirectorySeparatorChar == '/') file = file.Replace('\\', '/');
+            file = file.Length == 0 ? "" : Path.GetFullPath(file);
+            if (!File.Exists(file)) throw new OleDbException("Could not find file '" + file + "'.", -2147467259);
+            if (!IsSqliteFile(file)) throw new OleDbException("Unrecognized database format '" + file + "'.", -2147467259);
+            var db = new SqliteConnection("Data Source=" + file + ";Version=3;Journal Mode=WAL");
+            try
+            {
+                db.Open();
+                using (var c = db.CreateCommand())
+                {
+                    c.CommandText = "PRAGMA busy_timeout=15000; SELECT count(*) FROM sqlite_master;";
+                    c.ExecuteScalar();
+                }
+            }
+            catch (DbException e)
+            {
+                db.Dispose();
+                throw new OleDbException("Unrecognized database format '" + file + "'. " + e.Message, -2147467259);
+            }
+            Db = db;
+            state = ConnectionState.Open;
+            OnStateChange(new StateChangeEventArgs(ConnectionState.Closed, ConnectionState.Open));
+        }
+
+        static bool IsSqliteFile(string file)
+        {
+            var head = new byte[16];
+            using (var f = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                if (f.Read(head, 0, 16) != 16) return false;
+            return Text.Encoding.ASCII.GetString(head) == "SQLite format 3\0";
+        }
+
+        public override void Close()
+        {
+            if (state == ConnectionState.Closed) return;
+            if (Tx != null) Tx.Dispose();
+            Db.Dispose();
+            Db = null;
+            state = ConnectionState.Closed;
+            OnStateChange(new StateChangeEventArgs(ConnectionState.Open, ConnectionState.Closed));
+        }
+
+        public override void ChangeDatabase(string value) { throw new NotSupportedException("Jet does not support ChangeDatabase."); }
+
+        public new OleDbTransaction BeginTransaction() { return BeginTransaction(IsolationLevel.ReadCommitted); }
+        public new OleDbTransaction BeginTransaction(IsolationLevel isolationLevel) { return (OleDbTransaction)BeginDbTransaction(isolationLevel); }
+        protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel)
+        {
+            if (state != ConnectionState.Open) throw new InvalidOperationException("BeginTransaction requires an open and available Connection. The connection's current state is closed.");
+            if (Tx != null) throw new InvalidOperationException("OleDbConnection does not support parallel transactions.");
+            // A write lock is taken at once (BEGIN IMMEDIATE), as Jet locks on first write, so a transaction never fails half way on a lock.
+            Tx = new OleDbTransaction(this, Db.BeginTransaction(IsolationLevel.Serializable),
+                isolationLevel == IsolationLevel.Unspecified ? IsolationLevel.ReadCommitted : isolationLevel);
+            return Tx;
+        }
+
+        public new OleDbCommand CreateCommand() { return new OleDbCommand(null, this); }
+        protected override DbCommand CreateDbCommand() { return CreateCommand(); }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) Close();
+            base.Dispose(disposing);
+        }
+    }
+
+    public sealed class OleDbTransaction : DbTransaction
+    {
+        OleDbConnection connection;
+        readonly SqliteTransaction inner;
+        readonly IsolationLevel level;
+
+        internal OleDbTransaction(OleDbConnection connection, SqliteTransaction inner, IsolationLevel level)
+        {
+            this.connection = connection; this.inner = inner; this.level = level;
+        }
+        internal SqliteTransaction Inner { get { return inner; } }
+        public new OleDbConnection Connection { get { return connection; } }
+        protected override DbConnection DbConnection { get { return connection; } }
+        public override IsolationLevel IsolationLevel { get { return level; } }
+
+        public override void Commit() { Done().Commit(); }
+        public override void Rollback() { Done().Rollback(); }
+        SqliteTransaction Done()
+        {
+            if (connection == null) throw new InvalidOperationException("This OleDbTransaction has completed; it is no longer usable.");
+            connection.Tx = null;
+            connection = null;
+            return inner;
+        }
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && connection != null) Rollback();
+            base.Dispose(disposing);
+        }
+    }
+
+    public sealed class OleDbException : DbException
+    {
+        internal OleDbException(string message, int errorCode) : base(message, errorCode) { }
+        internal OleDbException(string message, Exception inner) : base(message, inner) { HResult = -2147467259; }
+    }
+
+    // DbProviderFactories.GetFactory(anOleDbConnection) returns this factory. GetFactory("System.Data.OleDb") returns it
+    // after Register(): the framework's built-in OleDb entry cannot be replaced through a config file.
+    public sealed class OleDbFactory : DbProviderFactory
+    {
+        public static readonly OleDbFactory Instance = new OleDbFactory();
+        OleDbFactory() { }
+
+        // Replaces the "System.Data.OleDb" row of DbProviderFactories' provider table by this type (idempotent).
+        public static void Register()
+        {
+            DbProviderFactories.GetFactoryClasses();
+            var table = typeof(DbProviderFactories).GetField("_providerTable", Reflection.BindingFlags.NonPublic | Reflection.BindingFlags.Static)?.GetValue(null) as DataTable;
+            if (table == null) throw new NotSupportedException("DbProviderFactories keeps no provider table here; use DbProviderFactories.GetFactory(connection).");
+            string type = typeof(OleDbFactory).AssemblyQualifiedName;
+            lock (table)
+            {
+                DataRow row = table.Rows.Find("System.Data.OleDb");
+                if (row != null && (string)row["AssemblyQualifiedName"] == type) return;
+                if (row != null) table.Rows.Remove(row);
+                row = table.NewRow();
+                row["Name"] = "OleDb Data Provider";
+                row["Description"] = "Jet OLE DB stand-in over SQLite";
+                row["InvariantName"] = "System.Data.OleDb";
+                row["AssemblyQualifiedName"] = type;
+                table.Rows.Add(row);
+                table.AcceptChanges();
+            }
+        }
+        public override DbCommand CreateCommand() { return new OleDbCommand(); }
+        public override DbCommandBuilder CreateCommandBuilder() { return new OleDbCommandBuilder(); }
+        public override DbConnection CreateConnection() { return new OleDbConnection(); }
+        public override DbDataAdapter CreateDataAdapter() { return new OleDbDataAdapter(); }
+        public override DbParameter CreateParameter() { return new OleDbParameter(); }
+    }
+}
