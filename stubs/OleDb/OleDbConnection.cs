@@ -54,7 +54,7 @@ namespace System.Data.OleDb
                 db.Open();
                 using (var c = db.CreateCommand())
                 {
-                    c.CommandText = "PRAGMA busy_timeout=15000; SELECT count(*) FROM sqlite_master;";
+                    c.CommandText = "PRAGMA busy_timeout=10000; SELECT count(*) FROM sqlite_master;";
                     c.ExecuteScalar();
                 }
             }
@@ -84,6 +84,18 @@ namespace System.Data.OleDb
             Db = null;
             state = ConnectionState.Closed;
             OnStateChange(new StateChangeEventArgs(ConnectionState.Open, ConnectionState.Closed));
+        }
+
+        // Read by DbCommandBuilder.Get*Command(true): OLE DB markers are positional '?', with no parameter names.
+        public override DataTable GetSchema(string collectionName)
+        {
+            if (!string.Equals(collectionName, DbMetaDataCollectionNames.DataSourceInformation, StringComparison.OrdinalIgnoreCase)) throw new NotSupportedException(collectionName);
+            var t = new DataTable(DbMetaDataCollectionNames.DataSourceInformation);
+            t.Columns.Add(DbMetaDataColumnNames.ParameterMarkerFormat);
+            t.Columns.Add(DbMetaDataColumnNames.ParameterNameMaxLength, typeof(int));
+            t.Columns.Add(DbMetaDataColumnNames.ParameterNamePattern);
+            t.Rows.Add("?", 0, null);
+            return t;
         }
 
         public override void ChangeDatabase(string value) { throw new NotSupportedException("Jet does not support ChangeDatabase."); }
