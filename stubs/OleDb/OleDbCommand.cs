@@ -32,8 +32,9 @@ namespace System.Data.OleDb
         public override UpdateRowSource UpdatedRowSource { get; set; } = UpdateRowSource.Both;
         public new OleDbConnection Connection { get { return connection; } set { connection = value; } }
         protected override DbConnection DbConnection { get { return connection; } set { connection = (OleDbConnection)value; } }
-        public new OleDbTransaction Transaction { get { return transaction; } set { transaction = value; } }
-        protected override DbTransaction DbTransaction { get { return transaction; } set { transaction = (OleDbTransaction)value; } }
+        // A completed transaction reads as null, so a command left holding one runs on.
+        public new OleDbTransaction Transaction { get { return transaction != null && transaction.Connection == null ? null : transaction; } set { transaction = value; } }
+        protected override DbTransaction DbTransaction { get { return Transaction; } set { transaction = (OleDbTransaction)value; } }
         public new OleDbParameterCollection Parameters { get { return parameters; } }
         protected override DbParameterCollection DbParameterCollection { get { return parameters; } }
 
@@ -68,7 +69,7 @@ namespace System.Data.OleDb
         {
             if (connection == null) throw new InvalidOperationException(method + ": Connection property has not been initialized.");
             if (connection.State != ConnectionState.Open) throw new InvalidOperationException(method + " requires an open and available Connection. The connection's current state is closed.");
-            if (transaction != null && transaction.Connection != connection) throw new InvalidOperationException("The transaction is either not associated with the current connection or has been completed.");
+            if (Transaction != null && Transaction.Connection != connection) throw new InvalidOperationException("The transaction is either not associated with the current connection or has been completed.");
             int markers;
             var c = connection.Db.CreateCommand();
             c.CommandText = Translate(commandText, out markers);

@@ -137,14 +137,16 @@ namespace System.Data.OleDb
         protected override DbConnection DbConnection { get { return connection; } }
         public override IsolationLevel IsolationLevel { get { return level; } }
 
-        public override void Commit() { Done().Commit(); }
-        public override void Rollback() { Done().Rollback(); }
-        SqliteTransaction Done()
+        public override void Commit() { Check(); inner.Commit(); End(); }
+        public override void Rollback() { Check(); try { inner.Rollback(); } finally { End(); } }
+        void Check()
         {
             if (connection == null) throw new InvalidOperationException("This OleDbTransaction has completed; it is no longer usable.");
+        }
+        void End()
+        {
             connection.Tx = null;
             connection = null;
-            return inner;
         }
         protected override void Dispose(bool disposing)
         {
