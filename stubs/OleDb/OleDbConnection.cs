@@ -48,13 +48,13 @@ namespace System.Data.OleDb
             file = file.Length == 0 ? "" : Path.GetFullPath(file);
             if (!File.Exists(file)) throw new OleDbException("Could not find file '" + file + "'.", -2147467259);
             if (!IsSqliteFile(file)) throw new OleDbException("Unrecognized database format '" + file + "'.", -2147467259);
-            var db = new SqliteConnection("Data Source=" + file + ";Version=3;Journal Mode=WAL");
+            var db = new SqliteConnection("Data Source=" + file + ";Version=3");
             try
             {
                 db.Open();
                 using (var c = db.CreateCommand())
                 {
-                    c.CommandText = "PRAGMA busy_timeout=10000; SELECT count(*) FROM sqlite_master;";
+                    c.CommandText = "PRAGMA busy_timeout=10000; PRAGMA cache_spill=OFF; SELECT count(*) FROM sqlite_master;";
                     c.ExecuteScalar();
                 }
             }
