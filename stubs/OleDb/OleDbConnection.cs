@@ -48,7 +48,7 @@ namespace System.Data.OleDb
             file = file.Length == 0 ? "" : Path.GetFullPath(file);
             if (!File.Exists(file)) throw new OleDbException("Could not find file '" + file + "'.", -2147467259);
             if (!IsSqliteFile(file)) throw new OleDbException("Unrecognized database format '" + file + "'.", -2147467259);
-            var db = new SqliteConnection("Data Source=" + file + ";Version=3");
+            var db = new SqliteConnection("Data Source=" + file + ";Version=3;Journal Mode=Default");
             try
             {
                 db.Open();
@@ -61,7 +61,8 @@ namespace System.Data.OleDb
             catch (DbException e)
             {
                 db.Dispose();
-                throw new OleDbException("Unrecognized database format '" + file + "'. " + e.Message, -2147467259);
+                bool locked = e.Message.IndexOf("locked", StringComparison.OrdinalIgnoreCase) >= 0 || e.Message.IndexOf("busy", StringComparison.OrdinalIgnoreCase) >= 0;
+                throw new OleDbException((locked ? "Could not use '" + file + "'; file already in use. " : "Unrecognized database format '" + file + "'. ") + e.Message, -2147467259);
             }
             Db = db;
             state = ConnectionState.Open;
