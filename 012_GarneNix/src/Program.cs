@@ -68,7 +68,7 @@ namespace GarneNix {
                         try {
                             // A value that fails to decrypt leaves FileName empty, which leads to
                             // the same prompt as a missing value.
-                            FileName = SELRIVAN.Common.CalviMex.CalviMex.GetAESDecryptedString("CONNECTION_PASSWORD_PLACEHOLDER", encryptedString);
+                            FileName = SELRIVAN.Common.CalviMex.CalviMex.GetAESDecryptedString(SELRIVAN.Common.EvtaRen.SELRIVANAppDef.ENCRYPT_KEY, encryptedString);
                         }
                         catch { }
                     }

@@ -40,7 +40,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Common
 
             string connectionString = string.Empty;
             byte[] fileNameEncrypted = null;
-            const string key = "<AES_KEY_PLACEHOLDER>";
+            const string key = SELRIVANAppDef.ENCRYPT_KEY;
 
             RegistryKey currentUserRegistry = CalviMex.GetCurrentUserRegistry();
 

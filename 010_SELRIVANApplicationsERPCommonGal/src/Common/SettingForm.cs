@@ -7,12 +7,8 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
-using SELRIVAN.Common.CommonList;
 using SELRIVAN.Common.CalviMex;
-using SELRIVAN.Common.BrilaNor.Data.DataSetRule;
-using SELRIVAN.Common.BrilaNor.Tabular;
 using SELRIVAN.Common.ValnoVel;
-using SELRIVAN.Common.GarriVo;
 using SELRIVAN.Common.EvtaRen;
 using SELRIVAN.Common.SELRIVANSetting;
 

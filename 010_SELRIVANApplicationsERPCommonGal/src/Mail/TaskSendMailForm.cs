@@ -10,13 +10,8 @@ using System.Windows.Forms.Design;
 using DevExpress.XtraEditors.Controls;
 using SELRIVAN.Applications.Base.LandaRel;
 using SELRIVAN.Common;
-using SELRIVAN.Common.SELRIVANAppInfo;
 using SELRIVAN.Common.CalviMex;
 using SELRIVAN.Common.CalviMex.Common;
-using SELRIVAN.Common.SELRIVANDataObject;
-using SELRIVAN.Common.SELRIVANDataObject.SELRIVANDataFile;
-using SELRIVAN.Common.MBCDBCommon;
-using SELRIVAN.Common.SELRIVANException;
 using SELRIVAN.Common.ValnoVel;
 using SELRIVAN.Common.EvtaRen;
 using SELRIVAN.Common.SELRIVANSetting;
@@ -24,12 +19,9 @@ using SELRIVAN.Common.BrilaNor.Windows.Layout;
 using SELRIVAN.Common.BrilaNor.Windows.Input;
 using SELRIVAN.Common.BrilaNor.Windows.Bar;
 using SELRIVAN.Common.BrilaNor.Windows.Grid;
-using SELRIVAN.Common.BrilaNor.Windows.Chart;
-using SELRIVAN.Common.BrilaNor.Windows.Report;
 using System.Deployment.Application;
 using System.Reflection;
 using SELRIVAN.Applications.ERP.Common.ValleVik.APB;
-using SELRIVAN.Applications.ERP.Common.RenvoNo;
 using SELRIVAN.Applications.ERP.Common.GarriVo.Mail;
 using SELRIVAN.Common.CalviMex.Interfaces;
 using SELRIVAN.Applications.ERP.Common.GalleZo.Common;
@@ -146,7 +138,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
                 layoutGroupBody.Text = SELRIVANMessage.ITEM_MAILBODY;
 
                 //埋め込みデータ
-                IBusinessProxy proxy = (IBusinessProxy)CalviMex.CalviMex.CreateInstance("ClassProxy");
+                IBusinessProxy proxy = (IBusinessProxy)CalviMex.CreateInstance("ClassProxy");
                 if (proxy != null)
                 {
                     string targetTableName = "SELRIVAN_MAIL_MailList";
@@ -161,7 +153,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
                 layoutGroupResult.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
 
                 //進捗状況画面を作成
-                ProgressForm = (ProgressTaskForm)CalviMex.CalviMex.CreateInstance("ProgressTaskForm");
+                ProgressForm = (ProgressTaskForm)CalviMex.CreateInstance("ProgressTaskForm");
                 //イベントの登録
                 ProgressForm.OnStartWait += new EventHandler(ProgressForm_OnStartWait);
                 ProgressForm.OnEndWait += new EventHandler(ProgressForm_OnEndWait);
@@ -181,7 +173,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
         private void InitGroup()
         {
             //グループでフィルター
-            IBusinessProxy proxy = (IBusinessProxy)CalviMex.CalviMex.CreateInstance("ClassProxy");
+            IBusinessProxy proxy = (IBusinessProxy)CalviMex.CreateInstance("ClassProxy");
             if (proxy != null)
             {
                 string targetTableName = "SELRIVAN_MAIL_MailListGroup"; 
@@ -213,7 +205,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
 
                     string targetDataTypeName = null;//データ処理名
                     object[] parameters = null;//パラメータ
-                    IBusinessProxy proxy = (IBusinessProxy)CalviMex.CalviMex.CreateInstance("MailListProxy");
+                    IBusinessProxy proxy = (IBusinessProxy)CalviMex.CreateInstance("MailListProxy");
                     if (proxy != null)
                     {
                         // Without a selected group, every active recipient is loaded.
@@ -224,7 +216,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
 
                             //該当するマスタコードを保持するデータセットを作成
                             SELRIVANQueryDataSet groupQueryData = new SELRIVANQueryDataSet();
-                            ClassDataSet groupData = (ClassDataSet)CalviMex.CalviMex.CreateInstance("ClassDataSet");
+                            ClassDataSet groupData = (ClassDataSet)CalviMex.CreateInstance("ClassDataSet");
                             if (groupData != null)
                             {
                                 //グループコードが選択された行分ループしてデータを追加
@@ -451,7 +443,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
         {
             try
             {
-                MailSettingForm mailSettingForm = (MailSettingForm)CalviMex.CalviMex.CreateInstance("MailSettingForm");
+                MailSettingForm mailSettingForm = (MailSettingForm)CalviMex.CreateInstance("MailSettingForm");
                 mailSettingForm.MyParentForm = GetParentForm();
                 mailSettingForm.ShowDialog();
             }
@@ -518,7 +510,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
             if(mailListBindingSource.Current != null)
             {
                 DataRow row = ((DataRowView)mailListBindingSource.Current).Row;
-                fmtString = CalviMex.CalviMex.ReplaceDataRowFormat(row, fmtString);
+                fmtString = CalviMex.ReplaceDataRowFormat(row, fmtString);
             }
             dataPreviewLabel.Visible = true;
             //プレビュータブ選択中だけ値を変更
@@ -749,15 +741,15 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
                         {
                             string targetName = string.Empty;
                             //該当するマスタコードを保持するデータセットを作成
-                            ClassDataSet sendGroupData = (ClassDataSet)CalviMex.CalviMex.CreateInstance("ClassDataSet");
+                            ClassDataSet sendGroupData = (ClassDataSet)CalviMex.CreateInstance("ClassDataSet");
                             if (sendGroupData != null)
                             {
                                 //グループコードが選択された行分ループしてデータを追加
                                 foreach (int selectIndex in dataGroupList.SelectedIndices)
                                 {
                                     DataRowView groupRow = (DataRowView)groupListBindingSource[selectIndex];
-                                    targetName = CalviMex.CalviMex.SetSpace(targetName, string.Empty);
-                                    targetName = CalviMex.CalviMex.SetConma(targetName, ((ClassDataSet.SELRIVAN_APB_ClassRow)groupRow.Row).ClassDisplayValue);
+                                    targetName = CalviMex.SetSpace(targetName, string.Empty);
+                                    targetName = CalviMex.SetConma(targetName, ((ClassDataSet.SELRIVAN_APB_ClassRow)groupRow.Row).ClassDisplayValue);
                                     sendGroupData.SELRIVAN_APB_Class.ImportRow(groupRow.Row);
                                 }
                             }
@@ -769,7 +761,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
                         {
                             Hashtable parameterTable = new Hashtable();
 
-                            MailClientCommon mailClientCommon = (MailClientCommon)CalviMex.CalviMex.CreateInstance("MailClientCommon");
+                            MailClientCommon mailClientCommon = (MailClientCommon)CalviMex.CreateInstance("MailClientCommon");
                             parameterTable.Add(SENDTYPE_FIELD, SendTypeEnum.Users);
                             parameterTable.Add(GROUP_FIELD, groupData);
                             parameterTable.Add(TITLE_FIELD, signatureValue);
@@ -828,7 +820,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
                     {
                         Hashtable parameterTable = new Hashtable();
 
-                        MailClientCommon mailClientCommon = (MailClientCommon)CalviMex.CalviMex.CreateInstance("MailClientCommon");
+                        MailClientCommon mailClientCommon = (MailClientCommon)CalviMex.CreateInstance("MailClientCommon");
                         parameterTable.Add(SENDTYPE_FIELD, SendTypeEnum.Test);
                         parameterTable.Add(GROUP_FIELD, groupData);
                         parameterTable.Add(TITLE_FIELD, signatureValue);
@@ -867,7 +859,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
             try
             {
                 //送信者名が取得できなければ、エラーとする
-                MailClientCommon mailClientCommon = (MailClientCommon)CalviMex.CalviMex.CreateInstance("MailClientCommon");
+                MailClientCommon mailClientCommon = (MailClientCommon)CalviMex.CreateInstance("MailClientCommon");
                 // Sender name, sender address and server must all be configured before any text
                 // fields are checked.
                 if (string.IsNullOrEmpty(mailClientCommon.GetMailFromName()))
@@ -903,7 +895,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
         {
             string mailFromName = string.Empty;
 
-            MailClientCommon mailClientCommon = (MailClientCommon)CalviMex.CalviMex.CreateInstance("MailClientCommon");
+            MailClientCommon mailClientCommon = (MailClientCommon)CalviMex.CreateInstance("MailClientCommon");
             mailFromName = mailClientCommon.GetMailFromName();
             return mailFromName;
         }
@@ -915,7 +907,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
         {
             string mailFrom = string.Empty;
 
-            MailClientCommon mailClientCommon = (MailClientCommon)CalviMex.CalviMex.CreateInstance("MailClientCommon");
+            MailClientCommon mailClientCommon = (MailClientCommon)CalviMex.CreateInstance("MailClientCommon");
             mailFrom = mailClientCommon.GetMailFrom();
             return mailFrom;
         }
@@ -1002,7 +994,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
                 if (sendType == SendTypeEnum.Test)
                 {
                     string findingAccount = (string)parameterTable[TESTACCOUNT_FIELD];
-                    masterDataSet = (MailListDataSet)CalviMex.CalviMex.CreateInstance("MailListDataSet");
+                    masterDataSet = (MailListDataSet)CalviMex.CreateInstance("MailListDataSet");
                     targetDataTable = masterDataSet.SELRIVAN_MAIL_MailList;
                     MailListDataSet.SELRIVAN_MAIL_MailListRow newRow = targetDataTable.NewSELRIVAN_MAIL_MailListRow();
                     newRow.MailListCode = findingAccount;
@@ -1012,14 +1004,14 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
                     newRow.FirstName = SELRIVANMessage.INFO_TESTFIRSTNAME;
                     newRow.CompanyName = SELRIVANMessage.INFO_TESTCOMPANYNAME;
                     newRow.IsRejected = false;
-                    newRow = (MailListDataSet.SELRIVAN_MAIL_MailListRow)CalviMex.MBCDBCommon.SetCommonFieldDataForAdd(newRow);
+                    newRow = (MailListDataSet.SELRIVAN_MAIL_MailListRow)MBCDBCommon.SetCommonFieldDataForAdd(newRow);
                     targetDataTable.Rows.Add(newRow);
                 }
                 else
                 {
                     string targetDataTypeName = null;
                     object[] parameters = null;
-                    IBusinessProxy proxy = (IBusinessProxy)CalviMex.CalviMex.CreateInstance("MailListProxy");
+                    IBusinessProxy proxy = (IBusinessProxy)CalviMex.CreateInstance("MailListProxy");
                     if (groupData == null)
                     {
                         //グループなしの場合
@@ -1081,7 +1073,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
                     }
                 }
 
-                MailClientCommon mailClientCommon = (MailClientCommon)CalviMex.CalviMex.CreateInstance("MailClientCommon");
+                MailClientCommon mailClientCommon = (MailClientCommon)CalviMex.CreateInstance("MailClientCommon");
                 string addressNameValue2 = (string)parameterTable["MailFromName"];
                 string mailFromValue2 = (string)parameterTable["MailFrom"];
                 string mailReplyToValue = (string)parameterTable["MailReplyTo"];
@@ -1152,7 +1144,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
                             msg.Headers.Add("X-Mailer", string.Format(Settings.X_Mailer, VERSION));
 
                             //ここでDataSetの情報を追加
-                            string bodyValue = CalviMex.CalviMex.ReplaceDataRowFormat(mailListRow, signatureValue2);
+                            string bodyValue = CalviMex.ReplaceDataRowFormat(mailListRow, signatureValue2);
 
                             //ボディ設定基はPlain/Text
                             byte[] bodyBufforField = enc.GetBytes(bodyValue);
@@ -1175,7 +1167,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
 
                             //タイトル設定
                             //差し込みを追加
-                            string titleValue = CalviMex.CalviMex.ReplaceDataRowFormat(mailListRow, signatureValue);
+                            string titleValue = CalviMex.ReplaceDataRowFormat(mailListRow, signatureValue);
 
                             byte[] titleBufferField = enc.GetBytes(titleValue);
                             // The subject is built by hand as an RFC 2047 encoded-word: charset
@@ -1338,7 +1330,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
             try
             {
                 //グループ割当画面を選択
-                GroupAssignmentForm groupAssignmentForm = (GroupAssignmentForm)CalviMex.CalviMex.CreateInstance("GroupAssignmentForm");
+                GroupAssignmentForm groupAssignmentForm = (GroupAssignmentForm)CalviMex.CreateInstance("GroupAssignmentForm");
                 if (groupAssignmentForm.ShowDialog() == DialogResult.OK)
                 {
                     string groupCode = groupAssignmentForm.GroupCode;
@@ -1346,7 +1338,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
 
                     //未送信のデータを抽出
 
-                    MailListDataSet targetMaillist = (MailListDataSet)CalviMex.CalviMex.CreateInstance("MailListDataSet");
+                    MailListDataSet targetMaillist = (MailListDataSet)CalviMex.CreateInstance("MailListDataSet");
                     MailListDataSet.SELRIVAN_MAIL_MailListDataTable targetTable = targetMaillist.SELRIVAN_MAIL_MailList;
                     foreach (MailListDataSet.SELRIVAN_MAIL_MailListRow row in mailListDataSetStatus.SELRIVAN_MAIL_MailList.Rows)
                     {
@@ -1375,14 +1367,14 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
             try
             {
                 //グループ割当画面を選択
-                GroupAssignmentForm groupAssignmentForm = (GroupAssignmentForm)CalviMex.CalviMex.CreateInstance("GroupAssignmentForm");
+                GroupAssignmentForm groupAssignmentForm = (GroupAssignmentForm)CalviMex.CreateInstance("GroupAssignmentForm");
                 if (groupAssignmentForm.ShowDialog() == DialogResult.OK)
                 {
                     string groupCode = groupAssignmentForm.GroupCode;
                     bool isInitGroup = groupAssignmentForm.IsInitGroup;
 
                     //選択行のデータを抽出
-                    MailListDataSet targetMaillist = (MailListDataSet)CalviMex.CalviMex.CreateInstance("MailListDataSet");
+                    MailListDataSet targetMaillist = (MailListDataSet)CalviMex.CreateInstance("MailListDataSet");
                     MailListDataSet.SELRIVAN_MAIL_MailListDataTable targetTable = targetMaillist.SELRIVAN_MAIL_MailList;
                     // GetSelectedRows returns view row handles, used directly as binding-source
                     // indices; negative handles are skipped.
@@ -1413,14 +1405,14 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
             try
             {
                 //グループ解除画面を表示
-                GroupUnAssignmentForm groupReleaseForm = (GroupUnAssignmentForm)CalviMex.CalviMex.CreateInstance("GroupUnAssignmentForm");
+                GroupUnAssignmentForm groupReleaseForm = (GroupUnAssignmentForm)CalviMex.CreateInstance("GroupUnAssignmentForm");
                 if (groupReleaseForm.ShowDialog() == DialogResult.OK)
                 {
                     string groupCode = groupReleaseForm.GroupCode;
 
                     //未送信のデータを抽出
 
-                    MailListDataSet targetMaillist = (MailListDataSet)CalviMex.CalviMex.CreateInstance("MailListDataSet");
+                    MailListDataSet targetMaillist = (MailListDataSet)CalviMex.CreateInstance("MailListDataSet");
                     MailListDataSet.SELRIVAN_MAIL_MailListDataTable targetTable = targetMaillist.SELRIVAN_MAIL_MailList;
                     foreach (MailListDataSet.SELRIVAN_MAIL_MailListRow row in mailListDataSetStatus.SELRIVAN_MAIL_MailList.Rows)
                     {   
@@ -1447,13 +1439,13 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
             try
             {
                 //グループ解除画面を表示
-                GroupUnAssignmentForm groupReleaseForm = (GroupUnAssignmentForm)CalviMex.CalviMex.CreateInstance("GroupUnAssignmentForm");
+                GroupUnAssignmentForm groupReleaseForm = (GroupUnAssignmentForm)CalviMex.CreateInstance("GroupUnAssignmentForm");
                 if (groupReleaseForm.ShowDialog() == DialogResult.OK)
                 {
                     string groupCode = groupReleaseForm.GroupCode;
 
                     //選択行のデータを抽出
-                    MailListDataSet targetMaillist = (MailListDataSet)CalviMex.CalviMex.CreateInstance("MailListDataSet");
+                    MailListDataSet targetMaillist = (MailListDataSet)CalviMex.CreateInstance("MailListDataSet");
                     MailListDataSet.SELRIVAN_MAIL_MailListDataTable targetTable = targetMaillist.SELRIVAN_MAIL_MailList;
                     foreach (int rowIndex in gridViewResult.GetSelectedRows())
                     {
@@ -1479,7 +1471,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
         /// <param name="groupCode">グループコード</param>
         private void AssignGroup(MailListDataSet dataSet, string groupCode, bool initGroup)
         {
-            IBusinessProxy proxy = (IBusinessProxy)CalviMex.CalviMex.CreateInstance("MailListGroupProxy");
+            IBusinessProxy proxy = (IBusinessProxy)CalviMex.CreateInstance("MailListGroupProxy");
             if (proxy != null)
             {
                 DataSet targetDataSet = dataSet;
@@ -1506,7 +1498,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
         /// <param name="groupCode">グループコード</param>
         private void ReleaseGroup(MailListDataSet dataSet, string groupCode)
         {
-            IBusinessProxy proxy = (IBusinessProxy)CalviMex.CalviMex.CreateInstance("MailListGroupProxy");
+            IBusinessProxy proxy = (IBusinessProxy)CalviMex.CreateInstance("MailListGroupProxy");
             if (proxy != null)
             {
                 DataSet targetDataSet = dataSet;
