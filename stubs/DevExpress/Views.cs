@@ -22,7 +22,8 @@ namespace DevExpress.XtraGrid.Views.Base
         GridControl grid;
         public BaseView() { }
         public GridControl GridControl { get { return grid; } set { grid = value; } }
-        public string Name { get; set; }
+        string name = "";
+        public string Name { get { return name; } set { name = value ?? ""; } }
         protected virtual string ViewName { get { return "BaseView"; } }
         public string BaseViewName { get { return ViewName; } }
         public object Tag { get; set; }
@@ -397,7 +398,7 @@ namespace DevExpress.XtraGrid.Views.Base
             DataRowView drv = row as DataRowView;
             bool edited = rowDirty || (drv != null && (drv.IsEdit || drv.IsNew || drv.Row.RowState == DataRowState.Detached));
             if (!edited) return true;
-            if (!fromGrid && Grid.IsCurrentCellInEditMode) Grid.EndEdit();
+            if (!fromGrid) CloseEditor();
             ValidateRowEventArgs a = new ValidateRowEventArgs(cm.Position, row);
             if (ValidateRow != null) ValidateRow(this, a);
             if (cm.Position < Grid.Rows.Count) Grid.Rows[cm.Position].ErrorText = a.Valid ? "" : a.ErrorText;
@@ -470,12 +471,12 @@ namespace DevExpress.XtraGrid.Views.Base
         }
         public override bool UpdateCurrentRow() { CloseEditor(); return ValidateCurrent(false); }
         public void CancelUpdateCurrentRow() { if (Grid.IsCurrentCellInEditMode) Grid.CancelEdit(); if (cm != null) cm.CancelCurrentEdit(); rowDirty = false; }
-        public override void CloseEditor() { if (Grid.IsCurrentCellInEditMode) Grid.EndEdit(); }
+        public override void CloseEditor() { if (Grid.IsCurrentCellInEditMode) try { Grid.EndEdit(); } catch (InvalidOperationException) { } }
         public virtual void ShowEditor() { if (Grid.CurrentCell != null && !Grid.ReadOnly) Grid.BeginEdit(true); }
         public void HideEditor() { Grid.CancelEdit(); }
         public bool IsEditing { get { return Grid.IsCurrentCellInEditMode; } }
         public XtraEditors.BaseEdit ActiveEditor { get { return null; } }
-        public override void RefreshData() { if (cm != null) cm.Refresh(); Grid.Invalidate(); }
+        public override void RefreshData() { rowStyles.Clear(); Grid.Invalidate(); }
         public void RefreshRow(int rowHandle) { if (rowHandle >= 0 && rowHandle < Grid.Rows.Count) Grid.InvalidateRow(rowHandle); }
         public void LayoutChanged() { BuildGridColumns(); }
         public void MoveBy(int delta) { if (RowCount > 0) FocusedRowHandle = Math.Max(0, Math.Min(RowCount - 1, FocusedRowHandle + delta)); }

@@ -69,6 +69,14 @@ namespace SELRIVAN.Tests.BrilaNor
                 Assert.Equal("Gamma2", ds.Tables[0].Rows[2]["GroupName"]);
                 Assert.Equal(DataRowState.Modified, ds.Tables[0].Rows[2].RowState);
 
+                grid.SetReadOnly(true);
+                view.ShowEditor();
+                Assert.False(view.IsEditing);
+                grid.SetReadOnly(false);
+                view.ShowEditor();
+                Assert.True(view.IsEditing);
+                grid.CancelEditControl();
+
                 string xls = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xls");
                 try
                 {
