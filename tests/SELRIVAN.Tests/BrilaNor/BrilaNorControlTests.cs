@@ -104,14 +104,21 @@ namespace SELRIVAN.Tests.BrilaNor
             code.DataBindings.Add("EditValue", bs, "GroupCode");
             SELRIVANCalcEdit fee = new SELRIVANCalcEdit();
             fee.DataBindings.Add("EditValue", bs, "Fee");
-            using (Form f = Show(code, fee))
+            SELRIVANLookUpEdit group = new SELRIVANLookUpEdit();
+            group.Properties.DataSource = new BindingSource(ds, "MailListGroup");
+            group.Properties.DisplayMember = "GroupName";
+            group.Properties.ValueMember = "GroupCode";
+            group.DataBindings.Add("EditValue", bs, "GroupCode");
+            using (Form f = Show(code, fee, group))
             {
+                Assert.Equal("Alpha", group.Text);
                 Assert.Equal("A", code.EditValue);
                 Assert.Equal(10, code.Properties.MaxLength);
                 Assert.Equal(1.5m, fee.Value);
 
                 bs.Position = 1;
                 Assert.Equal("B", code.Text);
+                Assert.Equal("Beta", group.Text);
                 code.Text = "B2";
                 fee.Text = "7";
                 bs.EndEdit();
@@ -120,6 +127,7 @@ namespace SELRIVAN.Tests.BrilaNor
 
                 bs.Position = 2;
                 Assert.True(fee.IsNull());
+                Assert.Equal("Gamma", group.Text);
                 Assert.False(code.IsNull());
             }
         }
