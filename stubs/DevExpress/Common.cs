@@ -60,6 +60,19 @@ namespace DevExpress.LookAndFeel
         public void SetWindowsXPStyle() { Set(LookAndFeelStyle.Flat, true); }
         public void SetSkinStyle(string name) { skin = name; Set(LookAndFeelStyle.Skin, false); }
         void Set(LookAndFeelStyle s, bool useXp) { style = s; xp = useXp; Changed(); }
+        internal System.Drawing.Color BackColor
+        {
+            get
+            {
+                if (style == LookAndFeelStyle.Office2003) return System.Drawing.Color.FromArgb(221, 236, 254);
+                if (style != LookAndFeelStyle.Skin || xp) return System.Drawing.SystemColors.Control;
+                int h = 0;
+                foreach (char c in skin ?? "") h = h * 31 + c;
+                h &= 0xFFFFFF;
+                // a light tint per skin name
+                return System.Drawing.Color.FromArgb(215 + (h & 0x1F), 215 + ((h >> 8) & 0x1F), 215 + ((h >> 16) & 0x1F));
+            }
+        }
         internal void Changed()
         {
             Application.VisualStyleState = xp ? System.Windows.Forms.VisualStyles.VisualStyleState.ClientAndNonClientAreasEnabled

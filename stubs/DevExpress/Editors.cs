@@ -1,6 +1,7 @@
 // Stand-in for DevExpress XtraEditors (editors built on WinForms controls), written for this project.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
@@ -13,7 +14,14 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
 {
-    public class XtraForm : Form { }
+    // Takes its background from the default look-and-feel (style, or skin name) and follows its changes.
+    public class XtraForm : Form
+    {
+        public XtraForm() { LookAndFeel.UserLookAndFeel.Default.StyleChanged += OnStyleChanged; ApplyStyle(); }
+        void OnStyleChanged(object sender, EventArgs e) { if (!IsDisposed) ApplyStyle(); }
+        void ApplyStyle() { BackColor = LookAndFeel.UserLookAndFeel.Default.BackColor; }
+        protected override void Dispose(bool disposing) { LookAndFeel.UserLookAndFeel.Default.StyleChanged -= OnStyleChanged; base.Dispose(disposing); }
+    }
     public class XtraUserControl : UserControl { }
 
     public static class XtraMessageBox
@@ -195,22 +203,25 @@ namespace DevExpress.XtraEditors
         protected override RepositoryItem CreateDefaultProperties() { return new RepositoryItemButtonEdit(); }
         public new RepositoryItemButtonEdit Properties { get { return (RepositoryItemButtonEdit)base.Properties; } }
         public event ButtonPressedEventHandler ButtonClick;
+        EditorButton defaultButton;
+        // the button shown when the editor has none of its own: the drop-down of popup editors without a list
+        EditorButton DefaultButton { get { return Inner is TextBox && this is PopupBaseEdit ? defaultButton ?? (defaultButton = new EditorButton(ButtonPredefines.Combo)) : null; } }
 
         internal void RebuildButtons()
         {
+            EditorButtonCollection buttons = Properties.Buttons;
             strip.Controls.Clear();
-            foreach (EditorButton b in Properties.Buttons)
+            List<EditorButton> shown = new List<EditorButton>();
+            foreach (EditorButton b in buttons)
+                if (b.Visible && !shown.Exists(x => x.Kind == b.Kind && x.Caption == b.Caption)) shown.Add(b); // designer code repeats buttons a constructor made
+            if (shown.Count == 0 && DefaultButton != null) shown.Add(DefaultButton);
+            foreach (EditorButton b in shown)
             {
-                if (!b.Visible) continue;
                 EditorButton eb = b;
-                Button btn = new Button { Width = 18, Height = Math.Max(16, Height - 2), Margin = Padding.Empty, Padding = Padding.Empty, Font = new Font(FontFamily.GenericSansSerif, 6.5f), Text = eb.Caption ?? Glyph(eb.Kind), Enabled = eb.Enabled && Enabled, TabStop = false, FlatStyle = FlatStyle.Flat };
+                GlyphButton btn = new GlyphButton(eb) { Width = 17, Height = Math.Max(16, Height - 4), Margin = new Padding(0, 1, 1, 1), Enabled = eb.Enabled && Enabled };
                 btn.Click += (s, e) => PerformClick(eb);
                 strip.Controls.Add(btn);
             }
-        }
-        static string Glyph(ButtonPredefines k)
-        {
-            switch (k) { case ButtonPredefines.Delete: case ButtonPredefines.Close: return "x"; case ButtonPredefines.Ellipsis: return "..."; case ButtonPredefines.Glyph: return ""; default: return "v"; }
         }
         public void PerformClick(EditorButton button)
         {
@@ -222,6 +233,33 @@ namespace DevExpress.XtraEditors
             if (ButtonClick != null) ButtonClick(this, new EditorButtonEventArgs(buttonInfo.Button));
         }
         internal override void OnPropertiesChanged() { base.OnPropertiesChanged(); RebuildButtons(); }
+        protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); RebuildButtons(); }
+    }
+
+    // An editor button drawn with its caption or a glyph for its kind.
+    class GlyphButton : Control
+    {
+        readonly EditorButton button;
+        public GlyphButton(EditorButton b) { button = b; SetStyle(ControlStyles.Selectable, false); SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true); }
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            Graphics g = e.Graphics;
+            Rectangle r = ClientRectangle;
+            ControlPaint.DrawButton(g, r, Enabled ? ButtonState.Normal : ButtonState.Inactive);
+            Color c = Enabled ? SystemColors.ControlText : SystemColors.GrayText;
+            int cx = r.Width / 2, cy = r.Height / 2;
+            if (!string.IsNullOrEmpty(button.Caption)) { TextRenderer.DrawText(g, button.Caption, Font, r, c); return; }
+            using (Pen p = new Pen(c, 1.5f))
+            using (Brush b = new SolidBrush(c))
+                switch (button.Kind)
+                {
+                    case ButtonPredefines.Delete: case ButtonPredefines.Close: g.DrawLine(p, cx - 3, cy - 3, cx + 3, cy + 3); g.DrawLine(p, cx - 3, cy + 3, cx + 3, cy - 3); break;
+                    case ButtonPredefines.Combo: case ButtonPredefines.DropDown: g.FillPolygon(b, new[] { new Point(cx - 4, cy - 2), new Point(cx + 4, cy - 2), new Point(cx, cy + 2) }); break;
+                    case ButtonPredefines.Plus: g.DrawLine(p, cx - 3, cy, cx + 3, cy); g.DrawLine(p, cx, cy - 3, cx, cy + 3); break;
+                    case ButtonPredefines.Minus: g.DrawLine(p, cx - 3, cy, cx + 3, cy); break;
+                    default: for (int i = -1; i <= 1; i++) g.FillRectangle(b, cx + i * 4 - 1, cy + 2, 2, 2); break;
+                }
+        }
     }
 
     public class PopupBaseEdit : ButtonEdit
@@ -314,7 +352,9 @@ namespace DevExpress.XtraEditors
 
     public class MemoEdit : TextEdit
     {
-        protected override Control CreateInner() { return new TextBox { Multiline = true, ScrollBars = ScrollBars.Vertical, AcceptsReturn = true }; }
+        // Mono keeps a multi-line box at the height it had when its handle was made; size it again afterwards.
+        public MemoEdit() { Inner.HandleCreated += (s, e) => BeginInvoke((MethodInvoker)(() => Inner.Bounds = ClientRectangle)); }
+        protected override Control CreateInner() { return new TextBox { Multiline = true, AutoSize = false, ScrollBars = ScrollBars.Vertical, AcceptsReturn = true }; }
         protected override bool IsMultiline { get { return true; } }
         protected override RepositoryItem CreateDefaultProperties() { return new RepositoryItemMemoEdit(); }
         public new RepositoryItemMemoEdit Properties { get { return (RepositoryItemMemoEdit)base.Properties; } }
