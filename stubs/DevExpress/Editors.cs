@@ -159,6 +159,7 @@ namespace DevExpress.XtraEditors
 
         protected override void OnEnabledChanged(EventArgs e) { base.OnEnabledChanged(e); Inner.Enabled = Enabled && (props == null || !props.ReadOnly || Inner is TextBoxBase); }
         protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); Inner.Focus(); }
+        protected override void OnTabStopChanged(EventArgs e) { base.OnTabStopChanged(e); Inner.TabStop = TabStop; }
         protected override void OnBackColorChanged(EventArgs e) { base.OnBackColorChanged(e); Inner.BackColor = BackColor; }
         protected override void OnForeColorChanged(EventArgs e) { base.OnForeColorChanged(e); Inner.ForeColor = ForeColor; }
         protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); Inner.Font = Font; }

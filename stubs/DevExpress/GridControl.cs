@@ -104,6 +104,8 @@ namespace DevExpress.XtraGrid
         }
 
         protected override void OnBindingContextChanged(EventArgs e) { base.OnBindingContextChanged(e); Rebind(); }
+        protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); Views.Base.ColumnView v = mainView as Views.Base.ColumnView; if (v != null) v.Grid.Focus(); }
+        protected override void OnTabStopChanged(EventArgs e) { base.OnTabStopChanged(e); Views.Base.ColumnView v = mainView as Views.Base.ColumnView; if (v != null) v.Grid.TabStop = TabStop; }
 
         internal GridLevelNode FindLevel(BaseView template) { return template == mainView ? levelTree : levelTree.Find(template); }
 

@@ -32,6 +32,8 @@ namespace DevExpress.XtraEditors
             Size = new Size(120, 95);
         }
         protected virtual ListBox CreateBox() { return new ListBox(); }
+        protected override void OnTabStopChanged(EventArgs e) { base.OnTabStopChanged(e); Box.TabStop = TabStop; }
+        protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); Box.Focus(); }
 
         public object DataSource
         {
