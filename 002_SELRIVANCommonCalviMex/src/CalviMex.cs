@@ -339,7 +339,7 @@ namespace SELRIVAN.Common.CalviMex
 			return Join(text, ",", value);
 		}
 
-		public static string[] SplitConma(string text)
+		public static string[] SplitConma(this string text)
 		{
 			return (text ?? string.Empty).Split(',');
 		}
@@ -354,7 +354,7 @@ namespace SELRIVAN.Common.CalviMex
 			return Join(text, "\t", value);
 		}
 
-		public static string SetLineBreak(string text, string value)
+		public static string SetLineBreak(this string text, string value)
 		{
 			return Join(text, "\n", value);
 		}
