@@ -22,20 +22,11 @@ namespace SELRIVAN.Tests.Data
     public class MailListDataTests : IDisposable
     {
         private const string GROUP = "SELRIVAN_MAIL_MailListGroup", GROUPCODE = "GroupCode";
-        private readonly string _file = Path.Combine(Path.GetTempPath(), "mbcmail-" + Guid.NewGuid().ToString("N") + ".mdb");
-
-        public MailListDataTests()
-        {
-            using (Stream db = typeof(MailListRule).Assembly.GetManifestResourceStream("mbcmaildb"))
-            using (FileStream file = File.Create(_file))
-                db.CopyTo(file);
-            MBCERPCommon.SetDBConnectStringSettingTemporary("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + _file);
-        }
+        private readonly TestDatabase _database = new TestDatabase();
 
         public void Dispose()
         {
-            foreach (string f in new[] { _file, _file + "-wal", _file + "-shm" })
-                if (File.Exists(f)) File.Delete(f);
+            _database.Dispose();
         }
 
         private static object Run(SELRIVANBusinessProxyBase proxy, string method, params object[] parameters)
