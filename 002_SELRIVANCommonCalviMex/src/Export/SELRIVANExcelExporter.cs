@@ -187,7 +187,7 @@ namespace SELRIVAN.Common.CalviMex.Export
                 {
                     // Only the worksheet is released here. The workbook reference belongs to the
                     // caller.
-                    Marshal.ReleaseComObject(objSheet);
+                    if (Marshal.IsComObject(objSheet)) Marshal.ReleaseComObject(objSheet);
                 }
             }
 
@@ -288,7 +288,7 @@ namespace SELRIVAN.Common.CalviMex.Export
                         {
                             // Each cell's COM reference is released right after use, so that Excel
                             // objects do not build up across the template scan.
-                            Marshal.ReleaseComObject(objRange);
+                            if (Marshal.IsComObject(objRange)) Marshal.ReleaseComObject(objRange);
                         }
                     }
                 }
@@ -554,7 +554,7 @@ namespace SELRIVAN.Common.CalviMex.Export
                 {
                     if (objRange != null)
                     {
-                        Marshal.ReleaseComObject(objRange);
+                        if (Marshal.IsComObject(objRange)) Marshal.ReleaseComObject(objRange);
                     }
                 }
             }

@@ -222,7 +222,7 @@ namespace SELRIVAN.Common.CalviMex.Export
                         {
                             // COM references are released explicitly. Otherwise the Excel process
                             // can stay alive until the runtime callable wrapper is finalized.
-                            System.Runtime.InteropServices.Marshal.ReleaseComObject(book);
+                            if (System.Runtime.InteropServices.Marshal.IsComObject(book)) System.Runtime.InteropServices.Marshal.ReleaseComObject(book);
                         }
                     }
                 }
@@ -230,7 +230,7 @@ namespace SELRIVAN.Common.CalviMex.Export
                 {
                     if (excel != null)
                     {
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(excel);
+                        if (System.Runtime.InteropServices.Marshal.IsComObject(excel)) System.Runtime.InteropServices.Marshal.ReleaseComObject(excel);
                     }
                 }
                 // 作成したテンプレートの削除
@@ -480,7 +480,7 @@ namespace SELRIVAN.Common.CalviMex.Export
                 {
                     if (nextSheet != null)
                     {
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(nextSheet);
+                        if (System.Runtime.InteropServices.Marshal.IsComObject(nextSheet)) System.Runtime.InteropServices.Marshal.ReleaseComObject(nextSheet);
                     }
                 }
             }
@@ -488,7 +488,7 @@ namespace SELRIVAN.Common.CalviMex.Export
             {
                 if (formatSheet != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(formatSheet);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(formatSheet)) System.Runtime.InteropServices.Marshal.ReleaseComObject(formatSheet);
                 }
             }
             return newSheetName;
@@ -536,7 +536,7 @@ namespace SELRIVAN.Common.CalviMex.Export
                         {
                             if (sourceRange != null)
                             {
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(sourceRange);
+                                if (System.Runtime.InteropServices.Marshal.IsComObject(sourceRange)) System.Runtime.InteropServices.Marshal.ReleaseComObject(sourceRange);
                             }
                         }
                         // The source sheet is deleted right after the copy, so callers must not
@@ -547,7 +547,7 @@ namespace SELRIVAN.Common.CalviMex.Export
                     {
                         if (sourceWorkSheet != null)
                         {
-                            System.Runtime.InteropServices.Marshal.ReleaseComObject(sourceWorkSheet);
+                            if (System.Runtime.InteropServices.Marshal.IsComObject(sourceWorkSheet)) System.Runtime.InteropServices.Marshal.ReleaseComObject(sourceWorkSheet);
                         }
                     }
                 }
@@ -555,7 +555,7 @@ namespace SELRIVAN.Common.CalviMex.Export
                 {
                     if (destCells != null)
                     {
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(destCells);
+                        if (System.Runtime.InteropServices.Marshal.IsComObject(destCells)) System.Runtime.InteropServices.Marshal.ReleaseComObject(destCells);
                     }
                 }
             }
@@ -563,7 +563,7 @@ namespace SELRIVAN.Common.CalviMex.Export
             {
                 if (destWorkSheet != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(destWorkSheet);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(destWorkSheet)) System.Runtime.InteropServices.Marshal.ReleaseComObject(destWorkSheet);
                 }
             }
         }

@@ -283,14 +283,14 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.EXP
                                 {
                                     // COM references are released from the inside out: first the
                                     // workbook, then the application object in the outer finally.
-                                    Marshal.ReleaseComObject(workbook);
+                                    if (Marshal.IsComObject(workbook)) Marshal.ReleaseComObject(workbook);
                                 }
                             }
                             #endregion Open Encrypted Temp File
                         }
                         finally
                         {
-                            Marshal.ReleaseComObject(workbookObj);
+                            if (Marshal.IsComObject(workbookObj)) Marshal.ReleaseComObject(workbookObj);
                         }
                         #region Erase Temp File
 
@@ -432,7 +432,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.EXP
                                 {
                                     if (format != null)
                                     {
-                                        Marshal.ReleaseComObject(format);
+                                        if (Marshal.IsComObject(format)) Marshal.ReleaseComObject(format);
                                     }
                                 }
                                 #endregion Print out
@@ -445,14 +445,14 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.EXP
                             {
                                 if (workbook != null)
                                 {
-                                    Marshal.ReleaseComObject(workbook);
+                                    if (Marshal.IsComObject(workbook)) Marshal.ReleaseComObject(workbook);
                                 }
                             }
                             #endregion Open Encrypted Temp File
                         }
                         finally
                         {
-                            Marshal.ReleaseComObject(workbookObj);
+                            if (Marshal.IsComObject(workbookObj)) Marshal.ReleaseComObject(workbookObj);
                         }
                         #region Erase Temp File
                         // Deleting is retried until the file is gone or FILEDELETETIMEOUT_SPAN (10
@@ -804,7 +804,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.EXP
                                 {
                                     if (cell != null)
                                     {
-                                        Marshal.ReleaseComObject(cell);
+                                        if (Marshal.IsComObject(cell)) Marshal.ReleaseComObject(cell);
                                     }
                                 }
                                 #endregion Set Cell Value
@@ -860,7 +860,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.EXP
                                 {
                                     if (cell != null)
                                     {
-                                        Marshal.ReleaseComObject(cell);
+                                        if (Marshal.IsComObject(cell)) Marshal.ReleaseComObject(cell);
                                     }
                                 }
                                 #endregion Set Cell Value
@@ -875,7 +875,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.EXP
             {
                 if (sheet != null)
                 {
-                    Marshal.ReleaseComObject(sheet);
+                    if (Marshal.IsComObject(sheet)) Marshal.ReleaseComObject(sheet);
                 }
             }
         }

@@ -164,7 +164,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.IMP
                                         if (xlRange != null)
                                         {
                                             // 释放 Cell 对象
-                                            Marshal.ReleaseComObject(xlRange);
+                                            if (Marshal.IsComObject(xlRange)) Marshal.ReleaseComObject(xlRange);
                                         }
                                     }
 
@@ -197,7 +197,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.IMP
                                                 if (xlRange != null)
                                                 {
                                                     // 释放 Cell 对象
-                                                    Marshal.ReleaseComObject(xlRange);
+                                                    if (Marshal.IsComObject(xlRange)) Marshal.ReleaseComObject(xlRange);
                                                 }
                                             }
 
@@ -259,7 +259,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.IMP
                                 if (xlSheet != null)
                                 {
                                     // 释放 sheet 对象
-                                    Marshal.ReleaseComObject(xlSheet);
+                                    if (Marshal.IsComObject(xlSheet)) Marshal.ReleaseComObject(xlSheet);
                                 }
                             }
                         }
@@ -272,12 +272,12 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.IMP
                         {
                             // 关闭工作表（不保存），释放工作表 COM 对象
                             excel.CloseWorkbookForce(xlBook);
-                            Marshal.ReleaseComObject(xlBook);
+                            if (Marshal.IsComObject(xlBook)) Marshal.ReleaseComObject(xlBook);
                         }
 
                         // 退出当前使用的Excel进程，释放进程对象
                         excel.QuitExcelObject(xlApp);
-                        Marshal.ReleaseComObject(xlApp);
+                        if (Marshal.IsComObject(xlApp)) Marshal.ReleaseComObject(xlApp);
                     }
                 }
             }
