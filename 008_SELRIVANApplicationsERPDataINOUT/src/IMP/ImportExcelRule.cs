@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using SELRIVAN.Common;
 using SELRIVAN.Applications.ERP.Common;
-using SELRIVAN.Applications.ERP.Common.CommonData;
 
 namespace SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.IMP
 {
@@ -165,7 +164,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.IMP
                                         if (xlRange != null)
                                         {
                                             // 释放 Cell 对象
-                                            Marshal.ReleaseComObject(xlRange);
+                                            if (Marshal.IsComObject(xlRange)) Marshal.ReleaseComObject(xlRange);
                                         }
                                     }
 
@@ -198,7 +197,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.IMP
                                                 if (xlRange != null)
                                                 {
                                                     // 释放 Cell 对象
-                                                    Marshal.ReleaseComObject(xlRange);
+                                                    if (Marshal.IsComObject(xlRange)) Marshal.ReleaseComObject(xlRange);
                                                 }
                                             }
 
@@ -206,7 +205,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.IMP
                                             {
                                                 xlData = string.Empty;
                                             }
-                                            sTemp = CalviMex.CalviMex.SetTab(sTemp, xlData.ToString());
+                                            sTemp = SELRIVAN.Common.CalviMex.CalviMex.SetTab(sTemp, xlData.ToString());
                                             // The raw column always gets the cell value, with
                                             // empty string for an empty cell; the mapped column is
                                             // set only for non-empty values and otherwise keeps
@@ -260,7 +259,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.IMP
                                 if (xlSheet != null)
                                 {
                                     // 释放 sheet 对象
-                                    Marshal.ReleaseComObject(xlSheet);
+                                    if (Marshal.IsComObject(xlSheet)) Marshal.ReleaseComObject(xlSheet);
                                 }
                             }
                         }
@@ -273,12 +272,12 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.IMP
                         {
                             // 关闭工作表（不保存），释放工作表 COM 对象
                             excel.CloseWorkbookForce(xlBook);
-                            Marshal.ReleaseComObject(xlBook);
+                            if (Marshal.IsComObject(xlBook)) Marshal.ReleaseComObject(xlBook);
                         }
 
                         // 退出当前使用的Excel进程，释放进程对象
                         excel.QuitExcelObject(xlApp);
-                        Marshal.ReleaseComObject(xlApp);
+                        if (Marshal.IsComObject(xlApp)) Marshal.ReleaseComObject(xlApp);
                     }
                 }
             }
