@@ -1,7 +1,7 @@
 // Stand-in for System.Data.OleDb's command, parameters and OleDbType (Jet OLE DB engine; Mono has none).
 // Runs the Jet SQL text on the connection's SQLite database: positional '?' markers are bound in order from
 // Parameters, Now() becomes SQLite's local time; DateTime is stored as 'yyyy-MM-dd HH:mm:ss.fffffff' text,
-// Boolean as 1/0, Decimal as a number.
+// Boolean as 1/0, Decimal as a number. On a SQLOLEDB (MariaDB) connection [names] become `names` and values go as they are.
 using System.Collections;
 using System.Collections.Generic;
 using System.Data.Common;
@@ -47,7 +47,7 @@ namespace System.Data.OleDb
         {
             using (var c = Build("ExecuteNonQuery"))
                 try { return c.ExecuteNonQuery(); }
-                catch (SqliteException e) { throw new OleDbException(e.Message, e); }
+                catch (DbException e) { throw new OleDbException(e.Message, e); }
         }
 
         public override object ExecuteScalar()
@@ -61,23 +61,29 @@ namespace System.Data.OleDb
         {
             var c = Build("ExecuteReader");
             try { return new OleDbDataReader(c, c.ExecuteReader(behavior & ~CommandBehavior.CloseConnection), (behavior & CommandBehavior.CloseConnection) != 0 ? connection : null); }
-            catch (SqliteException e) { c.Dispose(); throw new OleDbException(e.Message, e); }
+            catch (DbException e) { c.Dispose(); throw new OleDbException(e.Message, e); }
         }
         protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) { return ExecuteReader(behavior); }
 
-        SqliteCommand Build(string method)
+        DbCommand Build(string method)
         {
             if (connection == null) throw new InvalidOperationException(method + ": Connection property has not been initialized.");
             if (connection.State != ConnectionState.Open) throw new InvalidOperationException(method + " requires an open and available Connection. The connection's current state is closed.");
             if (Transaction != null && Transaction.Connection != connection) throw new InvalidOperationException("The transaction is either not associated with the current connection or has been completed.");
             int markers;
             var c = connection.Db.CreateCommand();
-            c.CommandText = Translate(commandText, out markers);
+            bool jet = connection.Db is SqliteConnection;
+            c.CommandText = Translate(commandText, out markers, jet);
             c.CommandTimeout = timeout;
             if (connection.Tx != null) c.Transaction = connection.Tx.Inner;
             if (parameters.Count < markers) { c.Dispose(); throw new OleDbException("No value given for one or more required parameters.", -2147217904); }
             for (int i = 0; i < markers; i++)
-                c.Parameters.Add(new SqliteParameter("@p" + (i + 1), ToDb(parameters[i].Value)));
+            {
+                var p = c.CreateParameter();
+                p.ParameterName = "@p" + (i + 1);
+                p.Value = jet ? ToDb(parameters[i].Value) : parameters[i].Value ?? DBNull.Value;
+                c.Parameters.Add(p);
+            }
             return c;
         }
 
@@ -85,7 +91,7 @@ namespace System.Data.OleDb
 
         // Jet SQL → SQLite: '?' markers → @p1..@pn in order; Now() → local time text in the stored form.
         // Text in '...', "..." and [...] is kept as is. SQLite itself reads [names], True/False and Jet's other syntax used here.
-        internal static string Translate(string sql, out int markers)
+        internal static string Translate(string sql, out int markers, bool jet = true)
         {
             var sb = new StringBuilder(sql.Length + 16);
             markers = 0;
@@ -96,11 +102,12 @@ namespace System.Data.OleDb
                 {
                     int end = sql.IndexOf(ch == '[' ? ']' : ch, i + 1);
                     if (end < 0) end = sql.Length - 1;
-                    sb.Append(sql, i, end - i + 1);
+                    if (ch == '[' && !jet) sb.Append('`').Append(sql, i + 1, end - i - 1).Append('`');
+                    else sb.Append(sql, i, end - i + 1);
                     i = end;
                 }
                 else if (ch == '?') sb.Append("@p").Append(++markers);
-                else if ((ch == 'n' || ch == 'N') && (i == 0 || !(char.IsLetterOrDigit(sql[i - 1]) || sql[i - 1] == '_')) && NowCall.Match(sql, i).Success)
+                else if (jet && (ch == 'n' || ch == 'N') && (i == 0 || !(char.IsLetterOrDigit(sql[i - 1]) || sql[i - 1] == '_')) && NowCall.Match(sql, i).Success)
                 {
                     var m = NowCall.Match(sql, i);
                     sb.Append("(strftime('%Y-%m-%d %H:%M:%f','now','localtime')||'0000')");

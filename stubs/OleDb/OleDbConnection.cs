@@ -1,9 +1,12 @@
 // Stand-in for System.Data.OleDb's connection, transaction, exception and provider factory (the Jet
 // OLE DB engine, which Mono does not have). "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=<file>" opens
 // <file> as an SQLite database through Mono.Data.Sqlite; other keys (passwords, Jet OLEDB:*) are ignored.
+// "Provider=SQLOLEDB" (SQL Server, not to be had here) opens the server's database on MariaDB through
+// MySqlConnector; Integrated Security logs in as the OS user over the local socket; AttachDbFilename fails.
 using System.Data.Common;
 using System.IO;
 using Mono.Data.Sqlite;
+using MySqlConnector;
 
 namespace System.Data.OleDb
 {
@@ -11,7 +14,7 @@ namespace System.Data.OleDb
     {
         string connectionString = "", dataSource = "", provider = "";
         ConnectionState state;
-        internal SqliteConnection Db;
+        internal DbConnection Db;
         internal OleDbTransaction Tx;
 
         public OleDbConnection() { }
@@ -33,7 +36,7 @@ namespace System.Data.OleDb
         public override string Database { get { return ""; } }
         public override string DataSource { get { return dataSource; } }
         public string Provider { get { return provider; } }
-        public override string ServerVersion { get { return "04.00.0000"; } }
+        public override string ServerVersion { get { return Db is MySqlConnection ? Db.ServerVersion : "04.00.0000"; } }
         public override ConnectionState State { get { return state; } }
         protected override DbProviderFactory DbProviderFactory { get { return OleDbFactory.Instance; } }
 
@@ -41,6 +44,7 @@ namespace System.Data.OleDb
         {
             if (state != ConnectionState.Closed) throw new InvalidOperationException("The connection was not closed. The connection's current state is open.");
             if (provider.Length == 0) throw new ArgumentException("An OLE DB Provider was not specified in the ConnectionString.  An example would be, 'Provider=SQLOLEDB;'.");
+            if (provider.StartsWith("SQLOLEDB", StringComparison.OrdinalIgnoreCase)) { Opened(OpenSqlServer()); return; }
             if (!provider.StartsWith("Microsoft.Jet.OLEDB.", StringComparison.OrdinalIgnoreCase) && !provider.StartsWith("Microsoft.ACE.OLEDB.", StringComparison.OrdinalIgnoreCase))
                 throw new InvalidOperationException("The '" + provider + "' provider is not registered on the local machine.");
             string file = dataSource.Replace("|DataDirectory|", (AppDomain.CurrentDomain.GetData("DataDirectory") as string ?? AppDomain.CurrentDomain.BaseDirectory) + "/");
@@ -64,9 +68,64 @@ namespace System.Data.OleDb
                 bool locked = e.Message.IndexOf("locked", StringComparison.OrdinalIgnoreCase) >= 0 || e.Message.IndexOf("busy", StringComparison.OrdinalIgnoreCase) >= 0;
                 throw new OleDbException((locked ? "Could not use '" + file + "'; file already in use. " : "Unrecognized database format '" + file + "'. ") + e.Message, -2147467259);
             }
+            Opened(db);
+        }
+
+        void Opened(DbConnection db)
+        {
             Db = db;
             state = ConnectionState.Open;
             OnStateChange(new StateChangeEventArgs(ConnectionState.Closed, ConnectionState.Open));
+        }
+
+        // SQL Server's keys mapped onto MariaDB's: "host[\instance][,port]", the catalog, the login or, with
+        // Integrated Security, the OS user through MariaDB's unix_socket login on this machine.
+        DbConnection OpenSqlServer()
+        {
+            var b = new DbConnectionStringBuilder { ConnectionString = connectionString };
+            Func<string[], string> key = names => { foreach (var n in names) { string v = Key(b, n); if (v.Length > 0) return v; } return ""; };
+            string attach = key(new[] { "AttachDbFilename", "Initial File Name" });
+            if (attach.Length > 0) throw new OleDbException("Cannot attach database file '" + attach + "': no SQL Server here to attach it to.", -2147467259);
+            string server = key(new[] { "Data Source", "Server", "Address", "Addr", "Network Address" }), port = "3306";
+            int comma = server.IndexOf(',');
+            if (comma >= 0) { port = server.Substring(comma + 1).Trim(); server = server.Substring(0, comma); }
+            server = server.Split('\\')[0].Trim();
+            if (server.StartsWith("tcp:", StringComparison.OrdinalIgnoreCase)) server = server.Substring(4);
+            if (server == "." || server == "(local)" || server.Length == 0) server = "localhost";
+            string sspi = key(new[] { "Integrated Security", "Trusted_Connection" }).ToLowerInvariant();
+            var m = new MySqlConnectionStringBuilder { Database = key(new[] { "Initial Catalog", "Database" }), Pooling = false };
+            string user = key(new[] { "User ID", "UID", "User" });
+            if (sspi == "true" || sspi == "yes" || sspi == "sspi")
+            {
+                user = Environment.UserName;
+                string sock = Array.Find(new[] { "/run/mysqld/mysqld.sock", "/var/run/mysqld/mysqld.sock", "/tmp/mysql.sock" }, File.Exists);
+                bool local = server == "localhost" || server == "127.0.0.1" || server == "::1" || string.Equals(server, Environment.MachineName, StringComparison.OrdinalIgnoreCase);
+                if (!local || sock == null) throw new OleDbException("Login failed for user '" + user + "': Windows authentication is only possible on this machine's own server.", -2147217843);
+                m.Server = sock; m.ConnectionProtocol = MySqlConnectionProtocol.UnixSocket;
+            }
+            else
+            {
+                m.Server = server; m.Port = uint.Parse(port); m.Password = key(new[] { "Password", "PWD" });
+            }
+            m.UserID = user;
+            string timeout = key(new[] { "Connect Timeout", "Connection Timeout" });
+            if (timeout.Length > 0) m.ConnectionTimeout = uint.Parse(timeout);
+            var db = new MySqlConnection(m.ConnectionString);
+            try
+            {
+                db.Open();
+                using (var c = db.CreateCommand())
+                {
+                    c.CommandText = "SET SESSION sql_mode = CONCAT(@@sql_mode, ',ANSI_QUOTES')";
+                    c.ExecuteNonQuery();
+                }
+            }
+            catch (MySqlException e)
+            {
+                db.Dispose();
+                throw new OleDbException(e.Message, e);
+            }
+            return db;
         }
 
         static bool IsSqliteFile(string file)
@@ -108,8 +167,8 @@ namespace System.Data.OleDb
             if (state != ConnectionState.Open) throw new InvalidOperationException("BeginTransaction requires an open and available Connection. The connection's current state is closed.");
             if (Tx != null) throw new InvalidOperationException("OleDbConnection does not support parallel transactions.");
             // A write lock is taken at once (BEGIN IMMEDIATE), as Jet locks on first write, so a transaction never fails half way on a lock.
-            Tx = new OleDbTransaction(this, Db.BeginTransaction(IsolationLevel.Serializable),
-                isolationLevel == IsolationLevel.Unspecified ? IsolationLevel.ReadCommitted : isolationLevel);
+            if (isolationLevel == IsolationLevel.Unspecified) isolationLevel = IsolationLevel.ReadCommitted;
+            Tx = new OleDbTransaction(this, Db.BeginTransaction(Db is SqliteConnection ? IsolationLevel.Serializable : isolationLevel), isolationLevel);
             return Tx;
         }
 
@@ -126,14 +185,14 @@ namespace System.Data.OleDb
     public sealed class OleDbTransaction : DbTransaction
     {
         OleDbConnection connection;
-        readonly SqliteTransaction inner;
+        readonly DbTransaction inner;
         readonly IsolationLevel level;
 
-        internal OleDbTransaction(OleDbConnection connection, SqliteTransaction inner, IsolationLevel level)
+        internal OleDbTransaction(OleDbConnection connection, DbTransaction inner, IsolationLevel level)
         {
             this.connection = connection; this.inner = inner; this.level = level;
         }
-        internal SqliteTransaction Inner { get { return inner; } }
+        internal DbTransaction Inner { get { return inner; } }
         public new OleDbConnection Connection { get { return connection; } }
         protected override DbConnection DbConnection { get { return connection; } }
         public override IsolationLevel IsolationLevel { get { return level; } }

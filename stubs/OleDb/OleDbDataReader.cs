@@ -1,4 +1,4 @@
-// Stand-in for System.Data.OleDb.OleDbDataReader (Jet OLE DB engine; Mono has none): reads an SQLite result.
+// Stand-in for System.Data.OleDb.OleDbDataReader (Jet OLE DB engine; Mono has none): reads an SQLite (or MariaDB) result.
 // Columns declared BOOLEAN / DATETIME / NUMERIC come back as bool / DateTime / decimal (Mono.Data.Sqlite maps
 // the declared types); a computed column whose text has the stored date form (Now()) comes back as DateTime.
 using System.Collections;
@@ -12,12 +12,12 @@ namespace System.Data.OleDb
     public sealed class OleDbDataReader : DbDataReader
     {
         static readonly Regex DateText = new Regex(@"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d(\.\d{1,7})?$");
-        readonly SqliteCommand command;
-        readonly SqliteDataReader reader;
+        readonly DbCommand command;
+        readonly DbDataReader reader;
         readonly OleDbConnection closeConnection;
         bool onRow;
 
-        internal OleDbDataReader(SqliteCommand command, SqliteDataReader reader, OleDbConnection closeConnection)
+        internal OleDbDataReader(DbCommand command, DbDataReader reader, OleDbConnection closeConnection)
         {
             this.command = command; this.reader = reader; this.closeConnection = closeConnection;
         }
@@ -25,7 +25,7 @@ namespace System.Data.OleDb
         public override bool Read()
         {
             try { return onRow = reader.Read(); }
-            catch (SqliteException e) { throw new OleDbException(e.Message, e); }
+            catch (DbException e) { throw new OleDbException(e.Message, e); }
         }
         public override bool NextResult() { onRow = false; return reader.NextResult(); }
         public override void Close()
@@ -47,7 +47,7 @@ namespace System.Data.OleDb
         public override int GetOrdinal(string name) { return reader.GetOrdinal(name); }
         public override string GetDataTypeName(int ordinal) { return reader.GetDataTypeName(ordinal); }
 
-        bool Computed(int i) { return reader.GetDataTypeName(i).Length == 0; }
+        bool Computed(int i) { return reader is SqliteDataReader && reader.GetDataTypeName(i).Length == 0; }
 
         public override Type GetFieldType(int ordinal)
         {
