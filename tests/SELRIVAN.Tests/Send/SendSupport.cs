@@ -8,6 +8,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using MimeKit;
 using Timer = System.Windows.Forms.Timer;
@@ -23,8 +24,8 @@ using CX = SELRIVAN.Common.CalviMex.CalviMex;
 
 namespace SELRIVAN.Tests.Send
 {
-    /// <summary>A test database with a mail list in two groups, the sender settings pointing at a netDumbster server,
-    /// and the send form opened as the main menu opens it; handlers are called as the controls call them.</summary>
+    // A test database with a mail list in two groups, sender settings naming a local SMTP server, and the send form
+    // opened as the main menu opens it; handlers are called as the controls call them.
     internal sealed class SendSetup : IDisposable
     {
         static readonly string[] Keys = { "MailFromName", "MailFrom", "MailReplyTo", "SMTPServer", "MailEncoding", "SMTPPort" };
@@ -32,7 +33,6 @@ namespace SELRIVAN.Tests.Send
         readonly TestDatabase database = new TestDatabase();
         public readonly int Port = FreePort();
         public SmtpSink Server;
-        public readonly string[] Groups = new string[2];
         public TaskSendMailForm Form;
 
         // Group A: 山田 (also in B), 佐藤, 拒否 (IsRejected); group B: 鈴木; 田中 in no group.
@@ -40,12 +40,8 @@ namespace SELRIVAN.Tests.Send
         {
             if (smtp) Server = new SmtpSink(Port);
             MailClientCommon settings = new MailClientCommon();
-            settings.SetMailFromName("山田商店");
-            settings.SetMailFrom("shop@example.com");
-            settings.SetMailReplyTo("reply@example.com");
-            settings.SetSMTPServer("127.0.0.1");
-            settings.SetMailEncoding("iso-2022-jp");
-            settings.SetSMTPPort(Port);
+            settings.SetMailFromName("山田商店"); settings.SetMailFrom("shop@example.com"); settings.SetMailReplyTo("reply@example.com");
+            settings.SetSMTPServer("127.0.0.1"); settings.SetMailEncoding("iso-2022-jp"); settings.SetSMTPPort(Port);
             MailListProxy list = new MailListProxy();
             MailListDataSet a = new MailListDataSet(), b = new MailListDataSet();
             foreach (string entry in new[] { "taro,山田,太郎,AB", "hanako,佐藤,花子,A", "no,拒否,一郎,A!", "jiro,鈴木,次郎,B", "shiro,田中,四郎," })
@@ -53,10 +49,7 @@ namespace SELRIVAN.Tests.Send
                 string[] f = entry.Split(',');
                 MailListDataSet.SELRIVAN_MAIL_MailListRow row = new MailListDataSet().SELRIVAN_MAIL_MailList.NewSELRIVAN_MAIL_MailListRow();
                 list.Exec(new Hashtable(), "SetNewNumber", new object[] { row });
-                row.MailAddress = f[0] + "@example.com";
-                row.LastName = f[1];
-                row.FirstName = f[2];
-                row.Name = f[1] + " " + f[2];
+                row.MailAddress = f[0] + "@example.com"; row.LastName = f[1]; row.FirstName = f[2]; row.Name = f[1] + " " + f[2];
                 row.IsRejected = f[3].Contains("!");
                 row.Table.Rows.Add(MBCDBCommon.SetCommonFieldDataForAdd(row));
                 list.Exec(new Hashtable(), "Add", new object[] { row });
@@ -68,7 +61,6 @@ namespace SELRIVAN.Tests.Send
             {
                 ClassDataSet.SELRIVAN_APB_ClassRow group = (ClassDataSet.SELRIVAN_APB_ClassRow)new ClassProxy().Exec(new Hashtable(), "AddClassNameDisplayValue",
                     new object[] { "SELRIVAN_MAIL_MailListGroup", "GroupCode", null, "グループ" + "AB"[i] });
-                Groups[i] = group.ClassName;
                 new MailListGroupProxy().Exec(new Hashtable(), "AssignGroup", new object[] { members[i], group.ClassName, false });
             }
             Form = (TaskSendMailForm)CX.CreateInstance("TaskSendMailForm");
@@ -76,8 +68,7 @@ namespace SELRIVAN.Tests.Send
             Form.OpenForm();
             Form.Show();
             Until(() => Get<ClassDataSet>("groupClassDataSet1").SELRIVAN_APB_Class.Count == 2 && Get<ClassDataSet>("replaceClassDataSet1").SELRIVAN_APB_Class.Count > 0);
-            Set("dataTitle", "$LastName$様へのご案内");
-            Set("dataBody", "$Name$ 様\r\nお知らせです。");
+            Set("dataTitle", "$LastName$様へのご案内"); Set("dataBody", "$Name$ 様\r\nお知らせです。");
         }
 
         static int FreePort()
@@ -91,31 +82,28 @@ namespace SELRIVAN.Tests.Send
 
         public static void Until(Func<bool> done)
         {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (!done())
+            for (Stopwatch watch = Stopwatch.StartNew(); !done(); Thread.Sleep(20))
             {
                 if (watch.Elapsed > TimeSpan.FromSeconds(30)) throw new TimeoutException();
                 Application.DoEvents();
-                Thread.Sleep(20);
             }
         }
+
+        const BindingFlags All = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
         public static object Field(object o, string name)
         {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (f != null) return f.GetValue(o);
-            }
-            throw new MissingFieldException(name);
+            Type t = o.GetType();
+            while (t.GetField(name, All) == null) t = t.BaseType;
+            return t.GetField(name, All).GetValue(o);
         }
 
-        /// <summary>Calls a method of the form by name: an event handler (sender and args null) or, with noArgs, a plain method.</summary>
+        // Calls a method of the form by name: an event handler (sender and args null) or, with noArgs, a plain method.
         public static void Call(object o, string name, bool noArgs = false)
         {
             MethodInfo m = null;
             for (Type t = o.GetType(); m == null; t = t.BaseType)
-                m = t.GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).FirstOrDefault(x => x.Name == name && x.GetParameters().Length == (noArgs ? 0 : 2));
+                m = t.GetMethods(All).FirstOrDefault(x => x.Name == name && x.GetParameters().Length == (noArgs ? 0 : 2));
             m.Invoke(o, noArgs ? null : new object[] { null, null });
         }
 
@@ -125,17 +113,14 @@ namespace SELRIVAN.Tests.Send
 
         public void SelectGroups(params int[] groups)
         {
-            DevExpress.XtraEditors.BaseListBoxControl list = Get<DevExpress.XtraEditors.BaseListBoxControl>("dataGroupList");
+            var list = Get<DevExpress.XtraEditors.BaseListBoxControl>("dataGroupList");
             list.UnSelectAll();
             foreach (int i in groups) list.SetSelected(i, true);
         }
 
-        public void Tab(string page)
-        {
-            Get<DevExpress.XtraLayout.TabbedControlGroup>("tabbedControlGroup1").SelectedTabPage = Get<DevExpress.XtraLayout.LayoutGroup>(page);
-        }
+        public void Tab(string page) { Get<DevExpress.XtraLayout.TabbedControlGroup>("tabbedControlGroup1").SelectedTabPage = Get<DevExpress.XtraLayout.LayoutGroup>(page); }
 
-        /// <summary>メール送信 (or テスト送信) answered Yes; returns when the worker has finished.</summary>
+        // メール送信 (or テスト送信) answered Yes; returns when the worker has finished.
         public List<string> Send(string handler)
         {
             List<string> boxes = Dialogs.Answering(() => Click(handler));
@@ -144,15 +129,9 @@ namespace SELRIVAN.Tests.Send
             return boxes;
         }
 
-        public MailListDataSet.SELRIVAN_MAIL_MailListRow[] Results
-        {
-            get { return Get<MailListDataSet>("mailListDataSetStatus").SELRIVAN_MAIL_MailList.Cast<MailListDataSet.SELRIVAN_MAIL_MailListRow>().ToArray(); }
-        }
+        public MailListDataSet.SELRIVAN_MAIL_MailListRow[] Results { get { return Get<MailListDataSet>("mailListDataSetStatus").SELRIVAN_MAIL_MailList.Cast<MailListDataSet.SELRIVAN_MAIL_MailListRow>().ToArray(); } }
 
-        public MimeMessage[] Received
-        {
-            get { lock (Server.Data) return Server.Data.Select(m => MimeMessage.Load(new MemoryStream(System.Text.Encoding.ASCII.GetBytes(m)))).ToArray(); }
-        }
+        public MimeMessage[] Received { get { lock (Server.Data) return Server.Data.Select(m => MimeMessage.Load(new MemoryStream(Encoding.ASCII.GetBytes(m)))).ToArray(); } }
 
         public void Dispose()
         {
@@ -164,13 +143,13 @@ namespace SELRIVAN.Tests.Send
         }
     }
 
-    /// <summary>A local SMTP server that keeps each message's data. (netDumbster 3.1.1 drops every multipart message under
-    /// Mono: its part headers call ToString on AttachmentBase.ContentId, which Mono leaves null.)</summary>
+    // A local SMTP server keeping each message (netDumbster 3.1.1 drops multipart mail under Mono: it calls ToString on
+    // AttachmentBase.ContentId, which Mono leaves null).
     internal sealed class SmtpSink : IDisposable
     {
         readonly TcpListener listener;
         public readonly List<string> Data = new List<string>();
-        /// <summary>Runs when a message has come in, before the server answers it.</summary>
+        // Runs when a message has come in, before the server answers it.
         public Action<string> Received = m => { };
 
         public SmtpSink(int port)
@@ -187,8 +166,8 @@ namespace SELRIVAN.Tests.Send
         void Serve(TcpClient client)
         {
             using (client)
-            using (StreamReader r = new StreamReader(client.GetStream(), System.Text.Encoding.ASCII))
-            using (StreamWriter w = new StreamWriter(client.GetStream(), System.Text.Encoding.ASCII) { AutoFlush = true, NewLine = "\r\n" })
+            using (StreamReader r = new StreamReader(client.GetStream(), Encoding.ASCII))
+            using (StreamWriter w = new StreamWriter(client.GetStream(), Encoding.ASCII) { AutoFlush = true, NewLine = "\r\n" })
             {
                 w.WriteLine("220 sink");
                 for (string line; (line = r.ReadLine()) != null;)
@@ -197,7 +176,7 @@ namespace SELRIVAN.Tests.Send
                     if (verb == "QUIT") { w.WriteLine("221 bye"); return; }
                     if (verb != "DATA") { w.WriteLine("250 ok"); continue; }
                     w.WriteLine("354 go");
-                    System.Text.StringBuilder data = new System.Text.StringBuilder();
+                    StringBuilder data = new StringBuilder();
                     for (string d; (d = r.ReadLine()) != ".";) data.Append(d.StartsWith(".") ? d.Substring(1) : d).Append("\r\n");
                     lock (Data) Data.Add(data.ToString());
                     Received(data.ToString());
@@ -209,8 +188,8 @@ namespace SELRIVAN.Tests.Send
         public void Dispose() { listener.Stop(); }
     }
 
-    /// <summary>Answers the modal dialogs that an action opens: message boxes with Yes/OK (their texts are returned),
-    /// file dialogs with the next file name, any other dialog with the next step.</summary>
+    // Answers the modal dialogs that an action opens: message boxes with Yes/OK (their texts are returned), a file
+    // dialog (given as the FileDialog and a name) with that name, any other dialog with the next Action<Form>.
     internal static class Dialogs
     {
         public static List<string> Answering(Action action, params object[] answers)
