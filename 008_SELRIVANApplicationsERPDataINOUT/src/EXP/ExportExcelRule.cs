@@ -557,6 +557,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.EXP
                     // The template table is moved into the excel dataset, so one ReadXml call
                     // fills both tables from the package. The cast back picks up the same table
                     // instance.
+                    templateDataSet.Tables.Remove(templateData);
                     dataSet.Tables.Add(templateData);
                     templateData = (ExportTemplateDataSet.SELRIVAN_EXP_ExportTemplateDataTable)dataSet.Tables[templateData.TableName];
 

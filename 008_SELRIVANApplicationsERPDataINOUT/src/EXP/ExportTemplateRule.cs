@@ -205,7 +205,6 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.EXP
                                 // Unchanged row becomes Modified even when the values are equal,
                                 // so Update will write it.
                                 templateRow.ItemArray = templateRow.ItemArray;
-                                templateDataTable.ImportRow(templateRow);
                             }
                             else
                             {
