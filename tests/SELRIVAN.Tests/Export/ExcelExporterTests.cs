@@ -35,6 +35,18 @@ namespace SELRIVAN.Tests.Export
             _layout.HeaderTable.AddHeaderTableRow("template.xls");
         }
 
+        /// <summary>A one-line block of maxX columns on the sheet, filled by the exporter of the data type.</summary>
+        private void Detail(string sheet, string dataType, int maxX, string mergeInto)
+        {
+            SELRIVANExcelExporterDataSet.DetailTableRow row = _layout.DetailTable.NewDetailTableRow();
+            row.FormatSheetName = sheet;
+            row.DataTypeCode = dataType;
+            row.CopyLineCounts = row.MaxY = 1;
+            row.MaxX = maxX;
+            if (mergeInto != null) row.MergeFormatSheetName = mergeInto;
+            _layout.DetailTable.Rows.Add(row);
+        }
+
         private static SELRIVANExcelExporter Exporter(string alias, DataTable table)
         {
             var exporter = new SELRIVANExcelExporter();
@@ -66,8 +78,8 @@ namespace SELRIVAN.Tests.Export
         public void EachDetailSheetIsFilledByTheExporterOfItsDataTypeAndAMergedSheetJoinsItsTarget()
         {
             Template(new[] { "Cover", "$Cover.Title$ of $Common.Today$" }, new[] { "Lines", "$Order.No$", "$Order.Customer$" });
-            _layout.DetailTable.AddDetailTableRow("Cover", "COVER", 1, 1, 1, 0, null, null, false).SetCursorYNull();
-            _layout.DetailTable.AddDetailTableRow("Lines", "ORDER", 1, 2, 1, 0, "Cover", null, false).SetCursorYNull();
+            Detail("Cover", "COVER", 1, null);
+            Detail("Lines", "ORDER", 2, "Cover");
             _manager.AddExporters(Exporter("Cover", Table("Title", "Orders")), "COVER");
             _manager.AddExporters(Exporter("Order", Table("No,Customer", "1,Ann", "2,Bob")), "ORDER");
 
@@ -78,9 +90,13 @@ namespace SELRIVAN.Tests.Export
         public void ChildRowsAskedForByTheManagerGoBelowEachParentRow()
         {
             Template(new[] { "Orders", "$Order.No$", "$Order.Customer$" }, new[] { "Items", null, "$Item.Name$", "x$Item.Qty$" });
-            _layout.DetailTable.AddDetailTableRow("Orders", "ORDER", 1, 2, 1, 0, null, null, false).SetCursorYNull();
+            Detail("Orders", "ORDER", 2, null);
             SELRIVANExcelExporterDataSet.ChildDetailTableRow items = _layout.ChildDetailTable.NewChildDetailTableRow();
-            items.ItemArray = new object[] { "Items", "Orders", "ITEM", 1, 3, 1 };
+            items.FormatSheetName = "Items";
+            items.ParentFormatSheetName = "Orders";
+            items.DataTypeCode = "ITEM";
+            items.CopyLineCounts = items.MaxY = 1;
+            items.MaxX = 3;
             _layout.ChildDetailTable.Rows.Add(items);
             _manager.AddExporters(Exporter("Order", Table("No,Customer", "1,Ann", "2,Bob")), "ORDER");
             DataTable itemTable = Table("No,Name,Qty", "1,Pen,2", "1,Ink,5", "2,Pad,1");
