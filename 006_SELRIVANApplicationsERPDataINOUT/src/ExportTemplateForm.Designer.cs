@@ -369,7 +369,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.RenvoNo.EXP
             // 
             // selrivanLabel14
             // 
-            this.selrivanLabel14.DataBindings.Add( new System.Windows.Forms.Binding( "Text", this.bindingSourceList1, "ExportExcelCode", true ) );
+            this.selrivanLabel14.DataBindings.Add( new System.Windows.Forms.Binding( "Text", this.bindingSourceSelected1, "ExportExcelCode", true ) );
             this.selrivanLabel14.Location = new System.Drawing.Point( 103, 8 );
             this.selrivanLabel14.Name = "selrivanLabel14";
             this.selrivanLabel14.Size = new System.Drawing.Size( 81, 14 );
@@ -378,7 +378,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.RenvoNo.EXP
             // 
             // selrivanCheckEdit1
             // 
-            this.selrivanCheckEdit1.DataBindings.Add( new System.Windows.Forms.Binding( "EditValue", this.bindingSourceList1, "IsUsable", true ) );
+            this.selrivanCheckEdit1.DataBindings.Add( new System.Windows.Forms.Binding( "EditValue", this.bindingSourceSelected1, "IsUsable", true ) );
             this.selrivanCheckEdit1.Location = new System.Drawing.Point( 420, 195 );
             this.selrivanCheckEdit1.Name = "selrivanCheckEdit1";
             this.selrivanCheckEdit1.Properties.Caption = "使用可";
@@ -387,7 +387,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.RenvoNo.EXP
             // 
             // selrivanCalcEdit9
             // 
-            this.selrivanCalcEdit9.DataBindings.Add( new System.Windows.Forms.Binding( "EditValue", this.bindingSourceList1, "SheetMaxY", true ) );
+            this.selrivanCalcEdit9.DataBindings.Add( new System.Windows.Forms.Binding( "EditValue", this.bindingSourceSelected1, "SheetMaxY", true ) );
             this.selrivanCalcEdit9.Location = new System.Drawing.Point( 353, 195 );
             this.selrivanCalcEdit9.Name = "selrivanCalcEdit9";
             this.selrivanCalcEdit9.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
@@ -398,7 +398,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.RenvoNo.EXP
             // 
             // selrivanCalcEdit7
             // 
-            this.selrivanCalcEdit7.DataBindings.Add( new System.Windows.Forms.Binding( "EditValue", this.bindingSourceList1, "DetailSheet2MaxY", true ) );
+            this.selrivanCalcEdit7.DataBindings.Add( new System.Windows.Forms.Binding( "EditValue", this.bindingSourceSelected1, "DetailSheet2MaxY", true ) );
             this.selrivanCalcEdit7.Location = new System.Drawing.Point( 285, 195 );
             this.selrivanCalcEdit7.Name = "selrivanCalcEdit7";
             this.selrivanCalcEdit7.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
@@ -409,7 +409,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.RenvoNo.EXP
             // 
             // selrivanCalcEdit8
             // 
-            this.selrivanCalcEdit8.DataBindings.Add( new System.Windows.Forms.Binding( "EditValue", this.bindingSourceList1, "DetailSheet2MaxX", true ) );
+            this.selrivanCalcEdit8.DataBindings.Add( new System.Windows.Forms.Binding( "EditValue", this.bindingSourceSelected1, "DetailSheet2MaxX", true ) );
             this.selrivanCalcEdit8.Location = new System.Drawing.Point( 220, 195 );
             this.selrivanCalcEdit8.Name = "selrivanCalcEdit8";
             this.selrivanCalcEdit8.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
@@ -420,7 +420,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.RenvoNo.EXP
             // 
             // selrivanCalcEdit5
             // 
-            this.selrivanCalcEdit5.DataBindings.Add( new System.Windows.Forms.Binding( "EditValue", this.bindingSourceList1, "DetailSheetMaxY", true ) );
+            this.selrivanCalcEdit5.DataBindings.Add( new System.Windows.Forms.Binding( "EditValue", this.bindingSourceSelected1, "DetailSheetMaxY", true ) );
             this.selrivanCalcEdit5.Location = new System.Drawing.Point( 285, 168 );
             this.selrivanCalcEdit5.Name = "selrivanCalcEdit5";
             this.selrivanCalcEdit5.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
@@ -431,7 +431,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.RenvoNo.EXP
             // 
             // selrivanCalcEdit6
             // 
-            this.selrivanCalcEdit6.DataBindings.Add( new System.Windows.Forms.Binding( "EditValue", this.bindingSourceList1, "DetailSheetMaxX", true ) );
+            this.selrivanCalcEdit6.DataBindings.Add( new System.Windows.Forms.Binding( "EditValue", this.bindingSourceSelected1, "DetailSheetMaxX", true ) );
             this.selrivanCalcEdit6.Location = new System.Drawing.Point( 220, 168 );
             this.selrivanCalcEdit6.Name = "selrivanCalcEdit6";
             this.selrivanCalcEdit6.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
@@ -442,7 +442,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.RenvoNo.EXP
             // 
             // selrivanCalcEdit3
             // 
-            this.selrivanCalcEdit3.DataBindings.Add( new System.Windows.Forms.Binding( "EditValue", this.bindingSourceList1, "HeaderSheetMaxY", true ) );
+            this.selrivanCalcEdit3.DataBindings.Add( new System.Windows.Forms.Binding( "EditValue", this.bindingSourceSelected1, "HeaderSheetMaxY", true ) );
             this.selrivanCalcEdit3.Location = new System.Drawing.Point( 285, 141 );
             this.selrivanCalcEdit3.Name = "selrivanCalcEdit3";
             this.selrivanCalcEdit3.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
@@ -453,7 +453,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.RenvoNo.EXP
             // 
             // selrivanCalcEdit4
             // 
-            this.selrivanCalcEdit4.DataBindings.Add( new System.Windows.Forms.Binding( "EditValue", this.bindingSourceList1, "HeaderSheetMaxX", true ) );
+            this.selrivanCalcEdit4.DataBindings.Add( new System.Windows.Forms.Binding( "EditValue", this.bindingSourceSelected1, "HeaderSheetMaxX", true ) );
             this.selrivanCalcEdit4.Location = new System.Drawing.Point( 220, 141 );
             this.selrivanCalcEdit4.Name = "selrivanCalcEdit4";
             this.selrivanCalcEdit4.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
@@ -464,7 +464,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.RenvoNo.EXP
             // 
             // selrivanCalcEdit2
             // 
-            this.selrivanCalcEdit2.DataBindings.Add( new System.Windows.Forms.Binding( "EditValue", this.bindingSourceList1, "SheetMaxY", true ) );
+            this.selrivanCalcEdit2.DataBindings.Add( new System.Windows.Forms.Binding( "EditValue", this.bindingSourceSelected1, "SheetMaxY", true ) );
             this.selrivanCalcEdit2.Location = new System.Drawing.Point( 285, 114 );
             this.selrivanCalcEdit2.Name = "selrivanCalcEdit2";
             this.selrivanCalcEdit2.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
@@ -475,7 +475,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.RenvoNo.EXP
             // 
             // selrivanCalcEdit1
             // 
-            this.selrivanCalcEdit1.DataBindings.Add( new System.Windows.Forms.Binding( "EditValue", this.bindingSourceList1, "SheetMaxX", true ) );
+            this.selrivanCalcEdit1.DataBindings.Add( new System.Windows.Forms.Binding( "EditValue", this.bindingSourceSelected1, "SheetMaxX", true ) );
             this.selrivanCalcEdit1.Location = new System.Drawing.Point( 220, 114 );
             this.selrivanCalcEdit1.Name = "selrivanCalcEdit1";
             this.selrivanCalcEdit1.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
@@ -486,7 +486,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.RenvoNo.EXP
             // 
             // selrivanMemoEdit1
             // 
-            this.selrivanMemoEdit1.DataBindings.Add( new System.Windows.Forms.Binding( "EditValue", this.bindingSourceList1, "Remark", true ) );
+            this.selrivanMemoEdit1.DataBindings.Add( new System.Windows.Forms.Binding( "EditValue", this.bindingSourceSelected1, "Remark", true ) );
             this.selrivanMemoEdit1.Location = new System.Drawing.Point( 508, 90 );
             this.selrivanMemoEdit1.Name = "selrivanMemoEdit1";
             this.selrivanMemoEdit1.Properties.MaxLength = 1073741823;

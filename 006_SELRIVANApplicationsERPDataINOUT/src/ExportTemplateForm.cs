@@ -53,6 +53,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.RenvoNo.EXP
 
             // 一覧グリッドリストを設定する
             this.ListGrids.Add( gridView1 );
+            this.IsAutoSelectMode = true;
         }
 
         /// <summary>
@@ -183,6 +184,8 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.RenvoNo.EXP
                         {
                             // アップロード対象のEXCEL
                             string uploadExcelName = openFileDialog1.FileName;
+                            ( ( ExportTemplateRule ) CalviMex.CreateInstance( "ExportTemplateService" ) ).UploadTemplateFile( exportExcelRow.ExportExcelCode, uploadExcelName );
+                            this.SelectData( exportExcelRow, true );
                         }
                     }
                 }

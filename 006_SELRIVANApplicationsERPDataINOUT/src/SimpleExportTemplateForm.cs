@@ -396,7 +396,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.RenvoNo.EXP
 			// 
 			// selrivanLabel14
 			// 
-			this.selrivanLabel14.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bindingSourceList1, "ExportExcelCode", true));
+			this.selrivanLabel14.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bindingSourceSelected1, "ExportExcelCode", true));
 			this.selrivanLabel14.Location = new System.Drawing.Point(103, 9);
 			this.selrivanLabel14.Name = "selrivanLabel14";
 			this.selrivanLabel14.Size = new System.Drawing.Size(81, 14);
@@ -405,7 +405,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.RenvoNo.EXP
 			// 
 			// selrivanCheckEdit1
 			// 
-			this.selrivanCheckEdit1.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bindingSourceList1, "IsUsable", true));
+			this.selrivanCheckEdit1.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bindingSourceSelected1, "IsUsable", true));
 			this.selrivanCheckEdit1.Location = new System.Drawing.Point(352, 115);
 			this.selrivanCheckEdit1.Name = "selrivanCheckEdit1";
 			this.selrivanCheckEdit1.Properties.Caption = "使用可";
@@ -414,7 +414,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.RenvoNo.EXP
 			// 
 			// selrivanMemoEdit1
 			// 
-			this.selrivanMemoEdit1.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bindingSourceList1, "Remark", true));
+			this.selrivanMemoEdit1.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bindingSourceSelected1, "Remark", true));
 			this.selrivanMemoEdit1.Location = new System.Drawing.Point(457, 18);
 			this.selrivanMemoEdit1.Name = "selrivanMemoEdit1";
 			this.selrivanMemoEdit1.Properties.MaxLength = 1073741823;
@@ -431,7 +431,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.RenvoNo.EXP
 			// 
 			// selrivanCalcEdit2
 			// 
-			this.selrivanCalcEdit2.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bindingSourceList1, "SheetMaxY", true));
+			this.selrivanCalcEdit2.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bindingSourceSelected1, "SheetMaxY", true));
 			this.selrivanCalcEdit2.Location = new System.Drawing.Point(285, 115);
 			this.selrivanCalcEdit2.Name = "selrivanCalcEdit2";
 			this.selrivanCalcEdit2.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
@@ -442,7 +442,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.RenvoNo.EXP
 			// 
 			// selrivanCalcEdit1
 			// 
-			this.selrivanCalcEdit1.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bindingSourceList1, "SheetMaxX", true));
+			this.selrivanCalcEdit1.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bindingSourceSelected1, "SheetMaxX", true));
 			this.selrivanCalcEdit1.Location = new System.Drawing.Point(220, 115);
 			this.selrivanCalcEdit1.Name = "selrivanCalcEdit1";
 			this.selrivanCalcEdit1.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
@@ -722,6 +722,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.RenvoNo.EXP
 
 			//一覧データ表示GridView指定
 			this.ListGrids.Add(this.gridView1);
+			this.IsAutoSelectMode = true;
 
 			// The format type list loads asynchronously, so the screen can be shown and used
 			// before the list arrives.
@@ -929,6 +930,8 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.RenvoNo.EXP
 						if (this.openFileDialog1.ShowDialog() == DialogResult.OK)
 						{
 							string path = this.openFileDialog1.FileName;
+							((ExportTemplateRule)CalviMex.CreateInstance("ExportTemplateService")).UploadTemplateFile(currentrow.ExportExcelCode, path);
+							this.SelectData(currentrow, true);
 						}
 					}
 				}

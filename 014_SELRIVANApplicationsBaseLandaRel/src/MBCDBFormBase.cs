@@ -2682,7 +2682,7 @@ namespace SELRIVAN.Applications.Base.LandaRel
             {
                 foreach (object obj in ListGrids)
                 {
-                    Control control = (Control)obj;
+                    Control control = obj as Control ?? ((SELRIVANGridView)obj).GridControl;
                     if (control.Enabled)
                     {
                         _IsLastGridFocused = control.Focused;

@@ -2337,6 +2337,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.EXP
         /// <param name="e">e</param>
         public void OnBeforeAddRow(object sender, MBCDBBeforeActionEventArgs e)
         {
+            if (e.Row[CODE_FIELD] == DBNull.Value) e.Row[CODE_FIELD] = this.GetNewNumber(e.Connection, e.Transaction);
         }
 
         /// <summary>
