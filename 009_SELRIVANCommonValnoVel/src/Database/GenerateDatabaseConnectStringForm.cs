@@ -612,7 +612,7 @@ namespace SELRIVAN.Common.ValnoVel.Database
                     // The registry write and the closing of the dialog happen only after the
                     // connection has opened.
                     if (connect.State == ConnectionState.Open) {
-                        string connectionString = string.Empty;
+                        string connectionString = constr;
                         RegistryKey curUsrReg = CalviMex.CalviMex.GetCurrentUserRegistry(Settings.SELRIVANRegistryPath);
    
                         curUsrReg.SetValue("ConnectionString", connectionString);
