@@ -2031,7 +2031,7 @@ namespace SELRIVAN.Applications.Base.LandaRel
 			{
 				// Position changes are ignored while the base form is in its complete-load pass,
 				// so refreshing buttons does not feed back into itself.
-				if (!_IsCompleteLoadData)
+				if (!_IsCompleteLoadData && !true.Equals(_DetailIsLoadingListDatas[GetListNameFromHash(sender, DetailListBindingSources)]))
 				{
 					string listName = GetListNameFromHash(sender, DetailListBindingSources);
 					if (!string.IsNullOrEmpty(listName))
