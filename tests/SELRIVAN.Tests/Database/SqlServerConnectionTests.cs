@@ -6,7 +6,8 @@ using CX = SELRIVAN.Common.CalviMex.CalviMex;
 
 namespace SELRIVAN.Tests.Database
 {
-    // Job 8, SQL Server branch: the connection form's OK opens its SQLOLEDB string (here on the MariaDB that .ci/run starts).
+    // Job 8, SQL Server branch: the connection form's OK opens its SQLOLEDB string (here on the MariaDB that .ci/run starts)
+    // and keeps it as the registry's ConnectionString.
     [Collection("WinForms")]
     public class SqlServerConnectionTests
     {
@@ -32,6 +33,7 @@ namespace SELRIVAN.Tests.Database
             try
             {
                 Assert.Equal(DialogResult.OK, PressOK("Provider=SQLOLEDB;Persist Security Info=False;Initial Catalog=selrivan_test;Server=127.0.0.1;User ID=selrivan;Password=selrivan"));
+                Assert.Equal("Provider=SQLOLEDB;Persist Security Info=False;Initial Catalog=selrivan_test;Server=127.0.0.1;User ID=selrivan;Password=selrivan", key.GetValue("ConnectionString"));
                 Assert.NotEqual(DialogResult.OK, PressOK("Provider=SQLOLEDB;Persist Security Info=False;AttachDbFilename=/tmp/selrivan_test.mdf;Server=127.0.0.1;User ID=selrivan;Password=selrivan"));
             }
             finally
