@@ -100,6 +100,8 @@ namespace SELRIVAN.Applications.Base.LandaRel
 		/// 終了時に親MDIフォームも終了するかどうかのチェックをする
 		/// </summary>
 		/// <param name="e"></param>
+		private bool isExiting = false;
+
 		protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
 		{
 			try
@@ -114,7 +116,8 @@ namespace SELRIVAN.Applications.Base.LandaRel
 					bool triger = true;
 
 					Form parentForm = this.MdiParent;
-					if (parentForm != null)
+					// Application.Exit closes this menu again; that nested close asks nothing.
+					if (parentForm != null && !isExiting)
 					{
 						//子フォームで終了しても良いか確認する
 						foreach (Form childForm in parentForm.MdiChildren)
@@ -164,6 +167,7 @@ namespace SELRIVAN.Applications.Base.LandaRel
 							
 							// Application.Exit runs after every other child was asked to close,
 							// ending the message loop for the whole program.
+							isExiting = true;
 							Application.Exit();
 						}
 						else
