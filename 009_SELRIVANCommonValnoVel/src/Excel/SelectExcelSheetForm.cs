@@ -153,12 +153,12 @@ namespace SELRIVAN.Common.ValnoVel.Excel
                         // ワークブックを閉じる
                         excel.CloseWorkbookForce(objBook);
                         // ワークブック解放 
-                        Marshal.ReleaseComObject(objBook);
+                        if (Marshal.IsComObject(objBook)) Marshal.ReleaseComObject(objBook);
                     }
                     // Excel終了
                     excel.QuitExcelObject(objExcel);
                     // Excelオブジェクト解放
-                    Marshal.ReleaseComObject(objExcel);
+                    if (Marshal.IsComObject(objExcel)) Marshal.ReleaseComObject(objExcel);
                 }
             }
             catch (Exception ex)
