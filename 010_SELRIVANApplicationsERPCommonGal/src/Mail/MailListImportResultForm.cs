@@ -29,6 +29,8 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
         protected override void FillBaseData(FormModeEnum formMode, Hashtable codes)
         {
             this.dataResultTable.DataSource = codes["DATATABLE"];
+            // The import is already stored: the result closes without asking.
+            SetCanCloseForm();
         }
 
         protected override void Dispose(bool disposing)
