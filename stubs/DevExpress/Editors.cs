@@ -523,6 +523,7 @@ namespace DevExpress.XtraEditors
 
     public class CheckEdit : BaseEdit
     {
+        public CheckEdit() { EditValue = false; }
         protected override Control CreateInner()
         {
             CheckBox c = new CheckBox();
