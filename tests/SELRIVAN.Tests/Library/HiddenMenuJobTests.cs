@@ -10,16 +10,16 @@ using CX = SELRIVAN.Common.CalviMex.CalviMex;
 
 namespace SELRIVAN.Tests.Library
 {
-    // The main form of the program, with its hidden File menu items' methods called as their handlers call them.
-    public class HiddenMenuMainForm : MainFormBase
-    {
-        public void ChangePassword() { ChangePasswordMethod(); }
-    }
-
     [Collection("Database")]
     public class HiddenMenuJobTests
     {
         internal static Control Find(Form form, string name) { return form.Controls.Find(name, true)[0]; }
+
+        // A File menu item of the program's main form that the designer hides (Visibility = Never), clicked.
+        static Action ClickHidden(Form main, string item)
+        {
+            return ((DevExpress.XtraBars.BarItem)typeof(MainFormBase).GetField(item, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(main)).PerformClick;
+        }
 
         // Runs action while a timer answers each dialog that opens (message boxes with OK, the others in turn by answers,
         // outside the tick so that a message box they raise is answered too); returns the dialogs' type names.
@@ -65,12 +65,12 @@ namespace SELRIVAN.Tests.Library
             }
         }
 
-        // Job 9: パスワード変更 changes the login user's password; a wrong current password changes nothing.
+        // Job 9: the program's hidden パスワード変更 changes the login user's password; a wrong current password changes nothing.
         [Fact]
         public void ChangePasswordChangesTheLoginUsersPassword()
         {
             using (new TestDatabase())
-            using (HiddenMenuMainForm main = new HiddenMenuMainForm())
+            using (Form main = (Form)CX.CreateInstance("MainForm"))
             {
                 UserRule rule = new UserRule();
                 string code = rule.RegistData(Environment.UserName, "old-pass", "", false).UserCode;
@@ -83,10 +83,10 @@ namespace SELRIVAN.Tests.Library
                     if (f.DialogResult != DialogResult.OK) f.Close();
                 };
 
-                Assert.Equal(new[] { "ChangePasswordForm", "MessageBoxForm" }, Answering(main.ChangePassword, enter("wrong")));
+                Assert.Equal(new[] { "ChangePasswordForm", "MessageBoxForm" }, Answering(ClickHidden(main, "barButtonChangePassword"), enter("wrong")));
                 Assert.Equal(rule.GetPasswordString(Environment.UserName, "old-pass"), rule.GetDataByActiveCode(code)[0].Password);
 
-                Assert.Equal(new[] { "ChangePasswordForm" }, Answering(main.ChangePassword, enter("old-pass")));
+                Assert.Equal(new[] { "ChangePasswordForm" }, Answering(ClickHidden(main, "barButtonChangePassword"), enter("old-pass")));
                 Assert.Equal(rule.GetPasswordString(Environment.UserName, "new-pass"), rule.GetDataByActiveCode(code)[0].Password);
             }
         }
