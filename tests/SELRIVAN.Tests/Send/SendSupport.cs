@@ -31,6 +31,8 @@ namespace SELRIVAN.Tests.Send
         static readonly string[] Keys = { "MailFromName", "MailFrom", "MailReplyTo", "SMTPServer", "MailEncoding", "SMTPPort" };
         readonly object[] saved = Keys.Select(k => CX.GetCurrentUserRegistry().GetValue(k)).ToArray();
         readonly TestDatabase database = new TestDatabase();
+        // the folder the file dialogs open (Mono's file dialog can hang on Open while it still lists a big folder)
+        public readonly string Dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
         public readonly int Port = FreePort();
         public SmtpSink Server;
         public TaskSendMailForm Form;
@@ -138,6 +140,7 @@ namespace SELRIVAN.Tests.Send
             Form.Dispose();
             if (Server != null) Server.Dispose();
             database.Dispose();
+            Directory.Delete(Dir, true);
             for (int i = 0; i < Keys.Length; i++)
                 if (saved[i] != null) CX.GetCurrentUserRegistry().SetValue(Keys[i], saved[i]); else CX.GetCurrentUserRegistry().DeleteValue(Keys[i], false);
         }
@@ -196,6 +199,7 @@ namespace SELRIVAN.Tests.Send
         {
             List<string> boxes = new List<string>();
             Queue<object> next = new Queue<object>(answers);
+            if (answers.Length > 0 && answers[0] is FileDialog) ((FileDialog)answers[0]).InitialDirectory = Path.GetDirectoryName((string)answers[1]);
             Dictionary<Form, object> given = new Dictionary<Form, object>();
             HashSet<Form> busy = new HashSet<Form>();
             int ticks = 0;
@@ -205,9 +209,13 @@ namespace SELRIVAN.Tests.Send
             timer.Tick += (s, e) =>
             {
                 ticks++;
-                foreach (Form f in new ArrayList(Application.OpenForms))
+                // a file dialog shown again keeps its form, which Mono does not list in OpenForms again
+                ArrayList forms = new ArrayList(Application.OpenForms);
+                Form fileForm = answers.Length > 0 && answers[0] is FileDialog ? (Form)SendSetup.Field(answers[0], "form") : null;
+                if (fileForm != null && !forms.Contains(fileForm)) forms.Insert(0, fileForm);
+                foreach (Form f in forms)
                 {
-                    if (!f.Visible || !f.Modal || f is ProgressTaskForm) continue;
+                    if (!f.Visible || !(f.Modal || f == fileForm) || f is ProgressTaskForm) continue;
                     object answer;
                     if (!given.TryGetValue(f, out answer))
                     {

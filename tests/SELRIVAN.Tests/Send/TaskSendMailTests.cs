@@ -60,7 +60,8 @@ namespace SELRIVAN.Tests.Send
         {
             using (S s = new S(false))
             {
-                string a = Path.GetTempFileName(), b = Path.GetTempFileName();
+                string a = Path.Combine(s.Dir, "a.txt"), b = Path.Combine(s.Dir, "b.txt");
+                File.WriteAllText(b, "b");
                 File.WriteAllText(a, "old");
                 s.Get<DevExpress.XtraEditors.BaseEdit>("dataReplace").EditValue = "$CompanyName$";
                 s.Click("buttonAddReplace_Click");
@@ -130,7 +131,7 @@ namespace SELRIVAN.Tests.Send
         {
             using (S s = new S())
             {
-                string file = Path.Combine(Path.GetTempPath(), "案内.txt");
+                string file = Path.Combine(s.Dir, "案内.txt");
                 File.WriteAllText(file, "添付");
                 Dialogs.Answering(() => s.Click("buttonAddAttachement_Click"), s.Get<FileDialog>("openFileDialog1"), file);
                 s.SelectGroups(0, 1);
@@ -215,12 +216,11 @@ namespace SELRIVAN.Tests.Send
             using (S s = new S())
             {
                 s.Send("barStartJob_ItemClick");
-                string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
+                string file = Path.Combine(s.Dir, "result.xls");
                 Dialogs.Answering(() => S.Call(s.Form, "ExportMethod", true), s.Get<FileDialog>("saveFileDialog1"), file);
                 var sheet = new HSSFWorkbook(File.OpenRead(file)).GetSheetAt(0);
                 Assert.Equal(5, sheet.PhysicalNumberOfRows);
                 Assert.Equal(Addresses(s.Results.Select(r => r.MailAddress)), Addresses(Enumerable.Range(1, 4).Select(i => sheet.GetRow(i).GetCell(1).StringCellValue)));
-                File.Delete(file);
             }
         }
 
@@ -235,7 +235,7 @@ namespace SELRIVAN.Tests.Send
                 form.OpenForm();
                 form.Show();
                 S.Call(form, "Find", true);
-                string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+                string file = Path.Combine(s.Dir, "list");
                 S.Until(() => ((MailListDataSet)S.Field(form, "mailListDataSet1")).SELRIVAN_MAIL_MailList.Count == 5);
                 foreach (string ext in new[] { ".xls", ".txt", ".rtf", ".pdf" })
                     Dialogs.Answering(() => S.Call(form, "ExportMethod", true), S.Field(form, "saveFileDialog1"), file + ext);
