@@ -31,8 +31,9 @@ namespace SELRIVAN.Tests.Send
         static readonly string[] Keys = { "MailFromName", "MailFrom", "MailReplyTo", "SMTPServer", "MailEncoding", "SMTPPort" };
         readonly object[] saved = Keys.Select(k => CX.GetCurrentUserRegistry().GetValue(k)).ToArray();
         readonly TestDatabase database = new TestDatabase();
-        // the folder the file dialogs open (Mono's file dialog can hang on Open while it still lists a big folder)
-        public readonly string Dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+        // the folder the file dialogs open (Mono's can hang on Open while listing a big folder); it stays, as Mono keeps
+        // it as the next dialog's folder
+        public readonly string Dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "selrivan-send-tests")).FullName;
         public readonly int Port = FreePort();
         public SmtpSink Server;
         public TaskSendMailForm Form;
@@ -140,7 +141,7 @@ namespace SELRIVAN.Tests.Send
             Form.Dispose();
             if (Server != null) Server.Dispose();
             database.Dispose();
-            Directory.Delete(Dir, true);
+            foreach (string file in Directory.GetFiles(Dir)) File.Delete(file);
             for (int i = 0; i < Keys.Length; i++)
                 if (saved[i] != null) CX.GetCurrentUserRegistry().SetValue(Keys[i], saved[i]); else CX.GetCurrentUserRegistry().DeleteValue(Keys[i], false);
         }
