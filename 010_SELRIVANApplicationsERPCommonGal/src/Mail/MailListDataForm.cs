@@ -97,6 +97,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
 			this.SelectedBindingSource = bindingSourceSelected1;
 			//想定外のコントロールをリードオンリー制御する
 			this.ControlAllReadOnlyObjects = true;
+			this.AssignPrimaryKeyBySystem = true;
 		}
 
 		#endregion
@@ -784,7 +785,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
 					FormMode == ValnoVelBase.FormModeEnum.Create &&
 					string.IsNullOrEmpty((string)row[dt.MailListCodeColumn.ColumnName]))
 				{
-					base.AsssignPrimaryKey(row);
+					IMainProxy.Exec(new Hashtable(), "SetNewNumber", new object[] { row });
 				}
 				else
 				{
