@@ -490,7 +490,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
 					string[] gual = gList.Split(this.dataGroupList.ListDelimiterChar);
 					ERPCommonRule.APB.ClassDataSet.SELRIVAN_APB_ClassDataTable table =
 						this.classDataSet1.SELRIVAN_APB_Class;
-					DataView dv = table.DefaultView;
+					DataView dv = new DataView(table);
 					foreach (string name in gual)
 					{
 						// The filter quotes the name by doubling single quotes, so a group name
