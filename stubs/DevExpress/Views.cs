@@ -216,6 +216,9 @@ namespace DevExpress.XtraGrid.Views.Base
             bool editable = optionsBehavior.Editable && !optionsBehavior.ReadOnly;
             Grid.ReadOnly = !editable;
             Grid.AllowUserToAddRows = editable && optionsView.NewItemRowPosition != NewItemRowPosition.None && (cm == null || (cm.List is IBindingList && ((IBindingList)cm.List).AllowNew));
+            // a read-only view keeps no untouched new row that the grid made while it could add rows
+            DataRowView cur = !editable && cm != null && cm.Position >= 0 && cm.Position < cm.Count ? cm.Current as DataRowView : null;
+            if (cur != null && cur.IsNew && !rowDirty) cm.CancelCurrentEdit();
             Grid.MultiSelect = optionsSelection.MultiSelect;
             Grid.SelectionMode = optionsSelection.MultiSelectMode == GridMultiSelectMode.CellSelect ? DataGridViewSelectionMode.CellSelect : DataGridViewSelectionMode.FullRowSelect;
             Grid.RowHeadersVisible = optionsView.ShowIndicator;
@@ -276,6 +279,9 @@ namespace DevExpress.XtraGrid.Views.Base
         // ---- data ----
         public object DataSource { get { return dataSource; } }
         internal void SetDataSource(object ds, string dm) { BindTo(ds, dm, context ?? new BindingContext()); }
+
+        // a grid shown again after its list was reloaded while hidden gets its rows again
+        protected override void OnVisibleChanged() { if (Grid.Visible && cm != null && Grid.Rows.Count != RowCount + (Grid.AllowUserToAddRows ? 1 : 0)) BindTo(dataSource, dataMember, context); }
 
         internal override void BindTo(object ds, string dm, BindingContext ctx)
         {
