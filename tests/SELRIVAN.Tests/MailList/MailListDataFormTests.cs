@@ -1,0 +1,144 @@
+using System;
+using System.Collections;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using SELRIVAN.Applications.ERP.Common.GalleZo.Mail;
+using SELRIVAN.Applications.ERP.Common.GarriVo.Mail;
+using SELRIVAN.Applications.ERP.Common.MelriTro.Mail;
+using SELRIVAN.Common.BrilaNor.Windows.Input;
+using SELRIVAN.Common.EvtaRen;
+using Xunit;
+using CX = SELRIVAN.Common.CalviMex.CalviMex;
+using Mode = SELRIVAN.Applications.Base.LandaRel.MBCDBFormBase.FormModeEnum;
+
+namespace SELRIVAN.Tests.MailList
+{
+    // Jobs 11, 12, 14 (a) and 15: the detail form, opened with the modes and data MailListForm's NewMethod and
+    // EditDetailMethod give it.
+    public class MailListDataFormTests : MailListFormTest
+    {
+        MailListDataForm Detail(string code)
+        {
+            MailListDataForm form = (MailListDataForm)CX.CreateInstance("MailListDataForm");
+            Hashtable codes = new Hashtable();
+            if (code != null)
+            {
+                MailListDataSet set = (MailListDataSet)CX.CreateInstance("MailListDataSet");
+                set.SELRIVAN_MAIL_MailList.ImportRow(new MailListRule().GetDataByActiveCode(code)[0]);
+                codes.Add("MailListDataSet", set);
+            }
+            form.CheckPermission = false;
+            form.OpenForm(code == null ? Mode.ADD : Mode.EDIT, codes);
+            return Open(form);
+        }
+
+        static bool Viewing(Form form) { return Equals(Get(form, "FormMode"), Mode.View); }
+
+        /// <summary>新規 → address and names typed → 追加; returns the message shown, or null when the entry was saved.</summary>
+        string Add(string address)
+        {
+            Shown.Clear();
+            MailListDataForm form = Detail(null);
+            Type(form, "dataMailAddress", address);
+            Type(form, "filterLastName", "山田");
+            Type(form, "filterFirstName", "太郎");
+            Click(form, "barAdd");
+            Expect(true, () => Shown.Count > 0 || Viewing(form));
+            return Shown.FirstOrDefault();
+        }
+
+        [Fact]
+        public void AddNumbersTheEntryAndRefusesMissingMalformedAndDuplicateAddresses()
+        {
+            Assert.Null(Add("taro@example.com"));
+            Assert.Equal(string.Format(SELRIVANMessage.ERR_REQUIREDTOINPUT, "メールアドレス"), Add(""));
+            Assert.Equal(string.Format(SELRIVANMessage.ERR_REGEXERROR, SELRIVANMessage.ITEM_MAILADDRESS), Add("taro@@example.com"));
+            Assert.Contains("TARO@example.com", Add("TARO@example.com"));
+            Assert.Null(Add("hanako@example.com"));
+            Assert.Equal("1=taro@example.com:山田 太郎: 3=hanako@example.com:山田 太郎:", Entries());
+        }
+
+        // Settings.MailAddress_RegEs as the detail form's check applies it.
+        [Theory]
+        [InlineData("a.b+c@mail.example.co.jp", true)]
+        [InlineData("a@example", false)]
+        [InlineData("a b@example.com", false)]
+        [InlineData("a@b@example.com", false)]
+        public void AddressMustMatchTheConfiguredPatterns(string address, bool valid)
+        {
+            MailListDataForm form = Detail(null);
+            Type(form, "dataMailAddress", address);
+            MethodInfo isValid = typeof(MailListDataForm).GetMethod("IsValid", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(bool) }, null);
+            Exception error = Record.Exception(() => isValid.Invoke(form, new object[] { false }));
+            Assert.Equal(valid, error == null);
+        }
+
+        static void TheirChange(string remark)
+        {
+            MailListDataSet set = new MailListDataSet();
+            MailListDataSet.SELRIVAN_MAIL_MailListRow row = new MailListRule().GetDataByActiveCode("1")[0];
+            row.Remark = remark;
+            set.SELRIVAN_MAIL_MailList.ImportRow(row);
+            Assert.Equal(1, new MailListProxy().Exec(new Hashtable(), "Update", new object[] { set }));
+        }
+
+        [Fact]
+        public void EditAsksBeforeOverwritingNewerDataThenDeletes()
+        {
+            Seed("taro@example.com", "山田", "太郎", "ヤマダ", null, "", false);
+            MailListDataForm form = Detail("1");
+            Click(form, "barEdit");
+            Type(form, "dataRemark", "mine");
+            TheirChange("theirs");
+            Answers.Enqueue(DialogResult.No);
+            Click(form, "barUpdate");
+            Expect(true, () => Shown.Count == 1 && Viewing(form));
+            Assert.Equal("1=taro@example.com:山田 太郎:theirs", Entries());
+
+            Click(form, "barEdit");
+            Type(form, "dataRemark", "mine");
+            Type(form, "dataIsRejected", true);
+            TheirChange("theirs again");
+            Answers.Enqueue(DialogResult.Yes);
+            Click(form, "barUpdate");
+            Expect("1=taro@example.com:山田 太郎:mine:x", Entries);
+            Assert.Equal(SELRIVANMessage.CONFIRM_CONTINUED_ALREADYUPDATED, Shown[1]);
+
+            Click(form, "barEdit");
+            Answers.Enqueue(DialogResult.Yes);
+            Click(form, "barDelete");
+            Expect("", Entries);
+            Assert.Equal(DialogResult.OK, form.DialogResult);
+        }
+
+        [Fact]
+        public void GroupsAreCreatedThenSetAndClearedForTheEntry()
+        {
+            Seed("taro@example.com", "山田", "太郎", "ヤマダ", null, "", false);
+            MailListDataForm form = Detail("1");
+            SELRIVANSelectedListBoxControl groups = (SELRIVANSelectedListBoxControl)Get(form, "dataGroupList");
+            foreach (string[] group in new[] { new[] { "CUST", "お客様" }, new[] { "VIP", "上得意" } })
+            {
+                Type(form, "dataGroupCode", group[0]);
+                Type(form, "dataGroupName", group[1]);
+                Press(form, "buttonCreateGroup");
+                Pump(500);
+            }
+            Expect("お客様,上得意", () => string.Join(",", Enumerable.Range(0, groups.ItemCount).Select(groups.GetItemText)));
+
+            groups.SelectAll();
+            Click(form, "barUpdateGroup");
+            Expect("CUST:1 VIP:1", Members);
+            Press(form, "buttonClearGroupSelection");
+            Click(form, "barUpdateGroup");
+            Expect("", Members);
+            groups.SetSelected(0, true);
+            Click(form, "barUpdateGroup");
+            Expect("CUST:1", Members);
+
+            MailListDataForm again = Detail("1");
+            Expect("CUST", () => ((SELRIVANSelectedListBoxControl)Get(again, "dataGroupList")).SelectedList);
+        }
+    }
+}

@@ -1,0 +1,134 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using SELRIVAN.Applications.ERP.Common.GalleZo.Mail;
+using SELRIVAN.Applications.ERP.Common.GarriVo.Mail;
+using SELRIVAN.Applications.ERP.Common.MelriTro.Mail;
+using SELRIVAN.Common.CalviMex;
+using Xunit;
+using CX = SELRIVAN.Common.CalviMex.CalviMex;
+
+namespace SELRIVAN.Tests.MailList
+{
+    // The mail list forms as the user drives them: controls typed into, bar items and buttons clicked, message boxes
+    // answered; the proxies' completions arrive through the form thread's message loop, pumped here.
+    [Collection("Database")]
+    public abstract class MailListFormTest : IDisposable
+    {
+        readonly TestDatabase database = new TestDatabase();
+        readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+        readonly List<Form> opened = new List<Form>();
+        protected readonly List<string> Shown = new List<string>();
+        protected readonly Queue<DialogResult> Answers = new Queue<DialogResult>();
+        protected Func<Form, bool> Dialog = f => false;
+
+        protected MailListFormTest()
+        {
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            timer.Tick += (s, e) =>
+            {
+                Form[] forms = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToArray();
+                Form box = forms.FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
+                if (box != null)
+                {
+                    FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    Shown.Add(text != null ? (string)text.GetValue(box) : box.Text);
+                    box.DialogResult = Answers.Count > 0 ? Answers.Dequeue() : DialogResult.OK;
+                }
+                else foreach (Form f in forms) if (Dialog(f)) return;
+            };
+            timer.Start();
+        }
+
+        public void Dispose()
+        {
+            timer.Dispose();
+            foreach (Form f in opened) f.Dispose();
+            database.Dispose();
+        }
+
+        protected T Open<T>(T form) where T : Form { opened.Add(form); form.Show(); return form; }
+
+        /// <summary>The list form as MainMenuForm.buttonMailList_Click opens it.</summary>
+        protected MailListForm OpenList()
+        {
+            MailListForm list = (MailListForm)CX.CreateInstance("MailListForm");
+            list.CheckPermission = false;
+            list.OpenForm();
+            return Open(list);
+        }
+
+        protected static object Get(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (f != null) return f.GetValue(o);
+                PropertyInfo p = t.GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (p != null) return p.GetValue(o);
+            }
+            throw new MissingMemberException(o.GetType().Name, name);
+        }
+
+        protected static void Click(object form, string item) { ((DevExpress.XtraBars.BarItem)Get(form, item)).PerformClick(); }
+        protected static void Press(object form, string button) { ((Button)Get(form, button)).PerformClick(); }
+
+        /// <summary>Types into an editor's own box (or ticks its check box), so the value reaches the bound row as typing does.</summary>
+        protected static void Type(object form, string editor, object value)
+        {
+            Control inner = (Control)Get(Get(form, editor), "Inner");
+            if (inner is CheckBox) ((CheckBox)inner).CheckState = (bool)value ? CheckState.Checked : CheckState.Unchecked;
+            else inner.Text = (string)value;
+        }
+
+        protected static void Pump(int ms)
+        {
+            for (Stopwatch w = Stopwatch.StartNew(); w.ElapsedMilliseconds < ms;) { Application.DoEvents(); Thread.Sleep(10); }
+        }
+
+        /// <summary>Pumps until the actual value is the expected one (or 20 s have passed) and compares.</summary>
+        protected static void Expect<T>(T expected, Func<T> actual)
+        {
+            for (Stopwatch w = Stopwatch.StartNew(); w.ElapsedMilliseconds < 20000 && !Equals(expected, actual());) { Application.DoEvents(); Thread.Sleep(10); }
+            Pump(300);
+            Assert.Equal(expected, actual());
+        }
+
+        /// <summary>Active entries in the database: code=address:name:remark:rejected.</summary>
+        protected static string Entries()
+        {
+            return string.Join(" ", new MailListRule().GetDataByActive().Cast<MailListDataSet.SELRIVAN_MAIL_MailListRow>().OrderBy(r => r.MailListCode.PadLeft(9))
+                .Select(r => r.MailListCode + "=" + r.MailAddress + ":" + (r.IsNameNull() ? "" : r.Name) + ":" + (r.IsRemarkNull() ? "" : r.Remark) + (r.IsRejected ? ":x" : "")));
+        }
+
+        protected static string Members()
+        {
+            return string.Join(" ", new MailListGroupRule().GetDataByActive().Cast<MailListGroupDataSet.SELRIVAN_MAIL_MailListGroupRow>().OrderBy(r => r.GroupCode + r.MailListCode).Select(r => r.GroupCode + ":" + r.MailListCode));
+        }
+
+        /// <summary>Codes shown in the list form's result set.</summary>
+        protected static string Listed(MailListForm list)
+        {
+            return string.Join(",", ((DataSet)Get(list, "mailListDataSet1")).Tables[0].Rows.Cast<DataRow>().Select(r => r["MailListCode"]));
+        }
+
+        /// <summary>An entry added through the proxy, numbered as the list grid numbers it.</summary>
+        protected static void Seed(string address, string last, string first, string lastYomi, string company, string remark, bool rejected)
+        {
+            MailListProxy proxy = new MailListProxy();
+            MailListDataSet.SELRIVAN_MAIL_MailListRow row = new MailListDataSet().SELRIVAN_MAIL_MailList.NewSELRIVAN_MAIL_MailListRow();
+            proxy.Exec(new Hashtable(), "SetNewNumber", new object[] { row });
+            row.MailAddress = address; row.LastName = last; row.FirstName = first; row.Name = last + " " + first; row.LastNameYomi = lastYomi;
+            if (company != null) row.CompanyName = company;
+            row.Remark = remark; row.IsRejected = rejected;
+            row.Table.Rows.Add(MBCDBCommon.SetCommonFieldDataForAdd(row));
+            Assert.Equal(1, proxy.Exec(new Hashtable(), "Add", new object[] { row }));
+        }
+    }
+}
