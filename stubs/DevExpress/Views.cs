@@ -215,7 +215,8 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             bool editable = optionsBehavior.Editable && !optionsBehavior.ReadOnly;
             Grid.ReadOnly = !editable;
-            Grid.AllowUserToAddRows = editable && optionsView.NewItemRowPosition != NewItemRowPosition.None && (cm == null || (cm.List is IBindingList && ((IBindingList)cm.List).AllowNew));
+            // only a shown grid has a new-item row (a hidden one would make rows as the list's position moves)
+            Grid.AllowUserToAddRows = editable && Grid.Visible && optionsView.NewItemRowPosition != NewItemRowPosition.None && (cm == null || (cm.List is IBindingList && ((IBindingList)cm.List).AllowNew));
             // a read-only view keeps no untouched new row that the grid made while it could add rows
             DataRowView cur = !editable && cm != null && cm.Position >= 0 && cm.Position < cm.Count ? cm.Current as DataRowView : null;
             if (cur != null && cur.IsNew && !rowDirty) cm.CancelCurrentEdit();
@@ -281,7 +282,11 @@ namespace DevExpress.XtraGrid.Views.Base
         internal void SetDataSource(object ds, string dm) { BindTo(ds, dm, context ?? new BindingContext()); }
 
         // a grid shown again after its list was reloaded while hidden gets its rows again
-        protected override void OnVisibleChanged() { if (Grid.Visible && cm != null && Grid.Rows.Count != RowCount + (Grid.AllowUserToAddRows ? 1 : 0)) BindTo(dataSource, dataMember, context); }
+        protected override void OnVisibleChanged()
+        {
+            ApplyOptions();
+            if (Grid.Visible && cm != null && Grid.Rows.Count != RowCount + (Grid.AllowUserToAddRows ? 1 : 0)) BindTo(dataSource, dataMember, context);
+        }
 
         internal override void BindTo(object ds, string dm, BindingContext ctx)
         {

@@ -7,6 +7,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using SELRIVAN.Applications.ERP.Common.GalleZo.Common;
 using SELRIVAN.Applications.ERP.Common.GalleZo.Mail;
 using SELRIVAN.Applications.ERP.Common.GarriVo.Mail;
 using SELRIVAN.Applications.ERP.Common.MelriTro.Mail;
@@ -55,13 +56,15 @@ namespace SELRIVAN.Tests.MailList
 
         protected T Open<T>(T form) where T : Form { opened.Add(form); form.Show(); return form; }
 
-        /// <summary>The list form as MainMenuForm.buttonMailList_Click opens it.</summary>
+        /// <summary>The list form opened from the main window's menu by its button, as the program opens it.</summary>
         protected MailListForm OpenList()
         {
-            MailListForm list = (MailListForm)CX.CreateInstance("MailListForm");
-            list.CheckPermission = false;
-            list.OpenForm();
-            return Open(list);
+            MainForm main = (MainForm)CX.CreateInstance("MainForm");
+            main.OpenForm();
+            Open(main);
+            MainMenuForm menu = main.MdiChildren.OfType<MainMenuForm>().Single();
+            typeof(MainMenuForm).GetMethod("buttonMailList_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(menu, new object[] { menu, EventArgs.Empty });
+            return main.MdiChildren.OfType<MailListForm>().Single();
         }
 
         protected static object Get(object o, string name)

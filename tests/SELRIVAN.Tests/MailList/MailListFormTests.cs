@@ -1,0 +1,182 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Base;
+using SELRIVAN.Applications.ERP.Common.GalleZo.Mail;
+using Xunit;
+
+namespace SELRIVAN.Tests.MailList
+{
+    // Jobs 10, 13, 14 (c) and 16-19 on the list form opened as the main menu opens it.
+    public class MailListFormTests : MailListFormTest
+    {
+        static readonly string[] TextFilters = { "filterMailListCode", "filterLastNameYomi", "filterLastName", "filterFirstName", "filterMailAddress", "filterRemark" };
+
+        public MailListFormTests()
+        {
+            Seed("taro@example.com", "山田", "太郎", "ヤマダ", null, "常連", false);
+            Seed("hanako@example.com", "佐藤", "花子", "サトウ", "佐藤商事", "", false);
+            Seed("jiro@example.org", "山本", "次郎", "ヤマモト", null, "送らない", true);
+        }
+
+        static string Groups(MailListForm list)
+        {
+            BaseListBoxControl groups = (BaseListBoxControl)Get(list, "filterGroupList");
+            return string.Join(",", Enumerable.Range(0, groups.ItemCount).Select(groups.GetItemText));
+        }
+
+        static void PickGroup(MailListForm list, string code)
+        {
+            BaseListBoxControl groups = (BaseListBoxControl)Get(list, "filterGroupList");
+            groups.UnSelectAll();
+            for (int i = 0; i < groups.ItemCount; i++) if (Equals(groups.GetItemValue(i), code)) groups.SetSelected(i, true);
+        }
+
+        [Fact]
+        public void SearchFiltersByEachFieldAndByDeliveryFlag()
+        {
+            MailListForm list = OpenList();
+            Click(list, "barFind");
+            Expect("1,2,3", () => Listed(list));
+            foreach (object[] search in new[] {
+                new object[] { "filterMailListCode", "2", "2" }, new object[] { "filterLastNameYomi", "ヤマ", "1,3" },
+                new object[] { "filterLastName", "佐", "2" }, new object[] { "filterFirstName", "次", "3" },
+                new object[] { "filterMailAddress", "ta", "1" }, new object[] { "filterRemark", "送", "3" },
+                new object[] { "filterIsCompanyNameNull", true, "1,3" }, new object[] { "filterIsRejected", 1, "1,2" }, new object[] { "filterIsRejected", 2, "3" } })
+            {
+                foreach (string filter in TextFilters) Type(list, filter, "");
+                Type(list, "filterIsCompanyNameNull", false);
+                ((RadioGroup)Get(list, "filterIsRejected")).SelectedIndex = 0;
+                if (search[1] is int) ((RadioGroup)Get(list, "filterIsRejected")).SelectedIndex = (int)search[1];
+                else Type(list, (string)search[0], search[1]);
+                Click(list, "barFind");
+                Expect((string)search[2], () => Listed(list));
+            }
+        }
+
+        static void NewRow(ColumnView view, string address, string last, string first)
+        {
+            view.AddNewRow();
+            view.SetRowCellValue(view.FocusedRowHandle, "MailAddress", address);
+            view.SetRowCellValue(view.FocusedRowHandle, "LastName", last);
+            view.SetRowCellValue(view.FocusedRowHandle, "FirstName", first);
+        }
+
+        [Fact]
+        public void ListEditNumbersNewRowsSavesAllInOneTransactionAndCancelRequeries()
+        {
+            MailListForm list = OpenList();
+            Click(list, "barFind");
+            Expect("1,2,3", () => Listed(list));
+            Click(list, "barEdit");
+            Pump(300);
+            Assert.True(((Control)Get(list, "selrivanGridControl2")).Visible && !((Control)Get(list, "selrivanGridControl1")).Visible);
+            ColumnView grid = (ColumnView)Get(list, "selrivanGridView2");
+            NewRow(grid, "shiro@example.com", "田中", "四郎");
+            NewRow(grid, "goro@example.com", "鈴木", "五郎");
+            grid.FocusedRowHandle = 0;
+            grid.SetRowCellValue(0, "Remark", "一括");
+            Click(list, "barUpdate");
+            Expect("1=taro@example.com:山田 太郎:一括 2=hanako@example.com:佐藤 花子: 3=jiro@example.org:山本 次郎:送らない:x 4=shiro@example.com:田中 四郎: 5=goro@example.com:鈴木 五郎:", Entries);
+            Expect(true, () => ((Control)Get(list, "selrivanGridControl1")).Visible);
+
+            // a second round: the duplicate address in one new row keeps the other new row out as well
+            string saved = Entries();
+            Click(list, "barEdit");
+            Pump(300);
+            NewRow(grid, "rokuro@example.com", "伊藤", "六郎");
+            NewRow(grid, "TARO@example.com", "重複", "");
+            Click(list, "barUpdate");
+            Expect(1, () => Shown.Count);
+            Assert.Contains("TARO@example.com", Shown[0]);
+            Assert.Equal(saved, Entries());
+            Answers.Enqueue(DialogResult.Yes);
+            Click(list, "barCancel");
+            Expect("1,2,3,4,5", () => Listed(list));
+        }
+
+        /// <summary>選択アドレスのグループ登録 on the given rows, answered in GroupAssignmentForm.</summary>
+        void Assign(MailListForm list, string group, string newName, bool reset, params int[] rows)
+        {
+            ColumnView view = (ColumnView)Get(list, "selrivanGridView1");
+            view.ClearSelection();
+            foreach (int row in rows) view.SelectRow(row);
+            Dialog = f =>
+            {
+                GroupAssignmentForm form = f as GroupAssignmentForm;
+                if (form == null || newName == null && ((DataSet)Get(form, "groupClassDataSet1")).Tables[0].Rows.Count == 0) return false;
+                Dialog = x => false;
+                if (newName != null)
+                {
+                    Type(form, "dataGroupCode", group);
+                    Type(form, "dataGroupName", newName);
+                }
+                else
+                {
+                    Type(form, "radioExisted", true);
+                    ((BaseEdit)Get(form, "dataGroup")).EditValue = group;
+                    Type(form, "dataIsInitGroup", reset);
+                }
+                Press(form, "buttonOK");
+                return true;
+            };
+            int shown = Shown.Count;
+            Click(list, "barAssignSelectedToGroup");
+            Expect(shown + 1, () => Shown.Count);
+        }
+
+        [Fact]
+        public void GroupsAreCreatedFilledResetSearchedReleasedRenamedAndDeleted()
+        {
+            MailListForm list = OpenList();
+            Click(list, "barFind");
+            Expect("1,2,3", () => Listed(list));
+            Assign(list, "VIP", "上得意", false, 2);
+            Expect("VIP:3", Members);
+            Assign(list, "VIP", null, false, 0, 1);
+            Expect("VIP:1 VIP:2 VIP:3", Members);
+            Assign(list, "VIP", null, true, 0);
+            Expect("VIP:1", Members);
+            Assign(list, "CUST", "お客様", false, 1, 2);
+            Expect("CUST:2 CUST:3 VIP:1", Members);
+
+            Expect("上得意,お客様", () => Groups(list));
+            PickGroup(list, "CUST");
+            Click(list, "barFind");
+            Expect("2,3", () => Listed(list));
+            Press(list, "buttonClearGroupSelection");
+            Click(list, "barFind");
+            Expect("1,2,3", () => Listed(list));
+
+            ((ColumnView)Get(list, "selrivanGridView1")).SelectRow(1);
+            Dialog = f =>
+            {
+                if (!(f is GroupUnAssignmentForm) || ((DataSet)Get(f, "groupClassDataSet1")).Tables[0].Rows.Count == 0) return false;
+                ((BaseEdit)Get(f, "dataGroup")).EditValue = "CUST";
+                Press(f, "buttonOK");
+                return true;
+            };
+            Click(list, "barReleaseSelectedToGroup");
+            Expect("CUST:3 VIP:1", Members);
+
+            PickGroup(list, "VIP");
+            Dialog = f =>
+            {
+                if (!(f is RenameGroupForm)) return false;
+                Type(f, "dataGroup", "特別なお客様");
+                Press(f, "buttonOK");
+                return true;
+            };
+            Press(list, "buttonRenameGroup");
+            Expect("特別なお客様,お客様", () => Groups(list));
+
+            PickGroup(list, "CUST");
+            Answers.Enqueue(DialogResult.Yes);
+            Press(list, "buttonDeleteGroup");
+            Expect("VIP:1", Members);
+            Expect("特別なお客様", () => Groups(list));
+        }
+    }
+}
