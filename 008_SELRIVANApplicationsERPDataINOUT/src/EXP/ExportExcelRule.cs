@@ -557,6 +557,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.EXP
                     // The template table is moved into the excel dataset, so one ReadXml call
                     // fills both tables from the package. The cast back picks up the same table
                     // instance.
+                    templateDataSet.Tables.Remove(templateData);
                     dataSet.Tables.Add(templateData);
                     templateData = (ExportTemplateDataSet.SELRIVAN_EXP_ExportTemplateDataTable)dataSet.Tables[templateData.TableName];
 
@@ -2336,6 +2337,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.EXP
         /// <param name="e">e</param>
         public void OnBeforeAddRow(object sender, MBCDBBeforeActionEventArgs e)
         {
+            if (e.Row[CODE_FIELD] == DBNull.Value) e.Row[CODE_FIELD] = this.GetNewNumber(e.Connection, e.Transaction);
         }
 
         /// <summary>
