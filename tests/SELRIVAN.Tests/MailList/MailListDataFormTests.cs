@@ -35,7 +35,7 @@ namespace SELRIVAN.Tests.MailList
 
         static bool Viewing(Form form) { return Equals(Get(form, "FormMode"), Mode.View); }
 
-        /// <summary>新規 → address and names typed → 追加; returns the message shown, or null when the entry was saved.</summary>
+        // 新規 → address and names typed → 追加; returns the message shown, or null when the entry was saved.
         string Add(string address)
         {
             Shown.Clear();

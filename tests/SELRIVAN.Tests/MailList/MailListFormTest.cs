@@ -56,7 +56,7 @@ namespace SELRIVAN.Tests.MailList
 
         protected T Open<T>(T form) where T : Form { opened.Add(form); form.Show(); return form; }
 
-        /// <summary>The list form opened from the main window's menu by its button, as the program opens it.</summary>
+        // The list form opened from the main window's menu by its button, as the program opens it.
         protected MailListForm OpenList()
         {
             MainForm main = (MainForm)CX.CreateInstance("MainForm");
@@ -82,7 +82,7 @@ namespace SELRIVAN.Tests.MailList
         protected static void Click(object form, string item) { ((DevExpress.XtraBars.BarItem)Get(form, item)).PerformClick(); }
         protected static void Press(object form, string button) { ((Button)Get(form, button)).PerformClick(); }
 
-        /// <summary>Types into an editor's own box (or ticks its check box), so the value reaches the bound row as typing does.</summary>
+        // Types into an editor's own box (or ticks its check box), so the value reaches the bound row as typing does.
         protected static void Type(object form, string editor, object value)
         {
             Control inner = (Control)Get(Get(form, editor), "Inner");
@@ -95,7 +95,7 @@ namespace SELRIVAN.Tests.MailList
             for (Stopwatch w = Stopwatch.StartNew(); w.ElapsedMilliseconds < ms;) { Application.DoEvents(); Thread.Sleep(10); }
         }
 
-        /// <summary>Pumps until the actual value is the expected one (or 20 s have passed) and compares.</summary>
+        // Pumps until the actual value is the expected one (or 20 s have passed) and compares.
         protected static void Expect<T>(T expected, Func<T> actual)
         {
             for (Stopwatch w = Stopwatch.StartNew(); w.ElapsedMilliseconds < 20000 && !Equals(expected, actual());) { Application.DoEvents(); Thread.Sleep(10); }
@@ -103,7 +103,7 @@ namespace SELRIVAN.Tests.MailList
             Assert.Equal(expected, actual());
         }
 
-        /// <summary>Active entries in the database: code=address:name:remark:rejected.</summary>
+        // Active entries in the database: code=address:name:remark:rejected.
         protected static string Entries()
         {
             return string.Join(" ", new MailListRule().GetDataByActive().Cast<MailListDataSet.SELRIVAN_MAIL_MailListRow>().OrderBy(r => r.MailListCode.PadLeft(9))
@@ -115,13 +115,13 @@ namespace SELRIVAN.Tests.MailList
             return string.Join(" ", new MailListGroupRule().GetDataByActive().Cast<MailListGroupDataSet.SELRIVAN_MAIL_MailListGroupRow>().OrderBy(r => r.GroupCode + r.MailListCode).Select(r => r.GroupCode + ":" + r.MailListCode));
         }
 
-        /// <summary>Codes shown in the list form's result set.</summary>
+        // Codes shown in the list form's result set.
         protected static string Listed(MailListForm list)
         {
             return string.Join(",", ((DataSet)Get(list, "mailListDataSet1")).Tables[0].Rows.Cast<DataRow>().Select(r => r["MailListCode"]));
         }
 
-        /// <summary>An entry added through the proxy, numbered as the list grid numbers it.</summary>
+        // An entry added through the proxy, numbered as the list grid numbers it.
         protected static void Seed(string address, string last, string first, string lastYomi, string company, string remark, bool rejected)
         {
             MailListProxy proxy = new MailListProxy();

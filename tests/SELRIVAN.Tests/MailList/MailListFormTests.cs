@@ -97,7 +97,7 @@ namespace SELRIVAN.Tests.MailList
             Expect("1,2,3,4,5", () => Listed(list));
         }
 
-        /// <summary>選択アドレスのグループ登録 on the given rows, answered in GroupAssignmentForm.</summary>
+        // 選択アドレスのグループ登録 on the given rows, answered in GroupAssignmentForm.
         void Assign(MailListForm list, string group, string newName, bool reset, params int[] rows)
         {
             ColumnView view = (ColumnView)Get(list, "selrivanGridView1");
