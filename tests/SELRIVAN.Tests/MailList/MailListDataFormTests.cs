@@ -3,6 +3,7 @@ using System.Collections;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.XtraGrid.Views.Base;
 using SELRIVAN.Applications.ERP.Common.GalleZo.Mail;
 using SELRIVAN.Applications.ERP.Common.GarriVo.Mail;
 using SELRIVAN.Applications.ERP.Common.MelriTro.Mail;
@@ -14,23 +15,36 @@ using Mode = SELRIVAN.Applications.Base.LandaRel.MBCDBFormBase.FormModeEnum;
 
 namespace SELRIVAN.Tests.MailList
 {
-    // Jobs 11, 12, 14 (a) and 15: the detail form, opened with the modes and data MailListForm's NewMethod and
-    // EditDetailMethod give it.
+    // Jobs 11, 12, 14 (a) and 15: the detail form as MailListForm's 新規 and 編集 open it.
     public class MailListDataFormTests : MailListFormTest
     {
-        MailListDataForm Detail(string code)
+        MailListForm list;
+
+        // 新規 (no code) or 編集 on the entry's row in MailListForm; the script runs on the detail form it shows, which is then closed
+        void Detail(string code, Action<MailListDataForm> script)
         {
-            MailListDataForm form = (MailListDataForm)CX.CreateInstance("MailListDataForm");
-            Hashtable codes = new Hashtable();
-            if (code != null)
+            if (list == null) list = OpenList();
+            Click(list, "barFind");
+            Expect(true, () => code == null || Listed(list).Split(',').Contains(code));
+            ColumnView rows = (ColumnView)Get(list, "selrivanGridView1");
+            for (int i = 0; i < rows.RowCount; i++) if (Equals(rows.GetDataRow(i)["MailListCode"], code)) rows.FocusedRowHandle = i;
+            bool done = false;
+            Exception failure = null;
+            Dialog = f =>
             {
-                MailListDataSet set = (MailListDataSet)CX.CreateInstance("MailListDataSet");
-                set.SELRIVAN_MAIL_MailList.ImportRow(new MailListRule().GetDataByActiveCode(code)[0]);
-                codes.Add("MailListDataSet", set);
-            }
-            form.CheckPermission = false;
-            form.OpenForm(code == null ? Mode.ADD : Mode.EDIT, codes);
-            return Open(form);
+                MailListDataForm form = f as MailListDataForm;
+                if (form == null) return false;
+                Dialog = x => false;
+                Pump(300);
+                try { script(form); } catch (Exception e) { failure = e; }
+                if (form.Visible && !Viewing(form)) Answers.Enqueue(DialogResult.Yes);
+                if (form.Visible) Click(form, "barClose");
+                done = true;
+                return true;
+            };
+            Click(list, code == null ? "barNew" : "barEditDetail");
+            if (failure != null) throw failure;
+            Assert.True(done);
         }
 
         static bool Viewing(Form form) { return Equals(Get(form, "FormMode"), Mode.View); }
@@ -39,12 +53,14 @@ namespace SELRIVAN.Tests.MailList
         string Add(string address)
         {
             Shown.Clear();
-            MailListDataForm form = Detail(null);
-            Type(form, "dataMailAddress", address);
-            Type(form, "filterLastName", "山田");
-            Type(form, "filterFirstName", "太郎");
-            Click(form, "barAdd");
-            Expect(true, () => Shown.Count > 0 || Viewing(form));
+            Detail(null, form =>
+            {
+                Type(form, "dataMailAddress", address);
+                Type(form, "filterLastName", "山田");
+                Type(form, "filterFirstName", "太郎");
+                Click(form, "barAdd");
+                Expect(true, () => Shown.Count > 0 || Viewing(form));
+            });
             return Shown.FirstOrDefault();
         }
 
@@ -67,7 +83,8 @@ namespace SELRIVAN.Tests.MailList
         [InlineData("a@b@example.com", false)]
         public void AddressMustMatchTheConfiguredPatterns(string address, bool valid)
         {
-            MailListDataForm form = Detail(null);
+            MailListDataForm form = (MailListDataForm)CX.CreateInstance("MailListDataForm");
+            form.OpenForm(Mode.Add, new Hashtable());
             Type(form, "dataMailAddress", address);
             MethodInfo isValid = typeof(MailListDataForm).GetMethod("IsValid", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(bool) }, null);
             Exception error = Record.Exception(() => isValid.Invoke(form, new object[] { false }));
@@ -87,58 +104,61 @@ namespace SELRIVAN.Tests.MailList
         public void EditAsksBeforeOverwritingNewerDataThenDeletes()
         {
             Seed("taro@example.com", "山田", "太郎", "ヤマダ", null, "", false);
-            MailListDataForm form = Detail("1");
-            Click(form, "barEdit");
-            Type(form, "dataRemark", "mine");
-            TheirChange("theirs");
-            Answers.Enqueue(DialogResult.No);
-            Click(form, "barUpdate");
-            Expect(true, () => Shown.Count == 1 && Viewing(form));
-            Assert.Equal("1=taro@example.com:山田 太郎:theirs", Entries());
+            Detail("1", form =>
+            {
+                Click(form, "barEdit");
+                Type(form, "dataRemark", "mine");
+                TheirChange("theirs");
+                Answers.Enqueue(DialogResult.No);
+                Click(form, "barUpdate");
+                Expect(true, () => Shown.Count == 1 && Viewing(form));
+                Assert.Equal("1=taro@example.com:山田 太郎:theirs", Entries());
 
-            Click(form, "barEdit");
-            Type(form, "dataRemark", "mine");
-            Type(form, "dataIsRejected", true);
-            TheirChange("theirs again");
-            Answers.Enqueue(DialogResult.Yes);
-            Click(form, "barUpdate");
-            Expect("1=taro@example.com:山田 太郎:mine:x", Entries);
-            Assert.Equal(SELRIVANMessage.CONFIRM_CONTINUED_ALREADYUPDATED, Shown[1]);
+                Click(form, "barEdit");
+                Type(form, "dataRemark", "mine");
+                Type(form, "dataIsRejected", true);
+                TheirChange("theirs again");
+                Answers.Enqueue(DialogResult.Yes);
+                Click(form, "barUpdate");
+                Expect("1=taro@example.com:山田 太郎:mine:x", Entries);
+                Assert.Equal(SELRIVANMessage.CONFIRM_CONTINUED_ALREADYUPDATED, Shown[1]);
 
-            Click(form, "barEdit");
-            Answers.Enqueue(DialogResult.Yes);
-            Click(form, "barDelete");
-            Expect("", Entries);
-            Assert.Equal(DialogResult.OK, form.DialogResult);
+                Click(form, "barEdit");
+                Answers.Enqueue(DialogResult.Yes);
+                Click(form, "barDelete");
+                Expect("", Entries);
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            });
+            Expect("", () => Listed(list));
         }
 
         [Fact]
         public void GroupsAreCreatedThenSetAndClearedForTheEntry()
         {
             Seed("taro@example.com", "山田", "太郎", "ヤマダ", null, "", false);
-            MailListDataForm form = Detail("1");
-            SELRIVANSelectedListBoxControl groups = (SELRIVANSelectedListBoxControl)Get(form, "dataGroupList");
-            foreach (string[] group in new[] { new[] { "CUST", "お客様" }, new[] { "VIP", "上得意" } })
+            Detail("1", form =>
             {
-                Type(form, "dataGroupCode", group[0]);
-                Type(form, "dataGroupName", group[1]);
-                Press(form, "buttonCreateGroup");
-                Pump(500);
-            }
-            Expect("お客様,上得意", () => string.Join(",", Enumerable.Range(0, groups.ItemCount).Select(groups.GetItemText)));
+                SELRIVANSelectedListBoxControl groups = (SELRIVANSelectedListBoxControl)Get(form, "dataGroupList");
+                foreach (string[] group in new[] { new[] { "CUST", "お客様" }, new[] { "VIP", "上得意" } })
+                {
+                    Type(form, "dataGroupCode", group[0]);
+                    Type(form, "dataGroupName", group[1]);
+                    Press(form, "buttonCreateGroup");
+                    Pump(500);
+                }
+                Expect("お客様,上得意", () => string.Join(",", Enumerable.Range(0, groups.ItemCount).Select(groups.GetItemText)));
 
-            groups.SelectAll();
-            Click(form, "barUpdateGroup");
-            Expect("CUST:1 VIP:1", Members);
-            Press(form, "buttonClearGroupSelection");
-            Click(form, "barUpdateGroup");
-            Expect("", Members);
-            groups.SetSelected(0, true);
-            Click(form, "barUpdateGroup");
-            Expect("CUST:1", Members);
-
-            MailListDataForm again = Detail("1");
-            Expect("CUST", () => ((SELRIVANSelectedListBoxControl)Get(again, "dataGroupList")).SelectedList);
+                groups.SelectAll();
+                Click(form, "barUpdateGroup");
+                Expect("CUST:1 VIP:1", Members);
+                Press(form, "buttonClearGroupSelection");
+                Click(form, "barUpdateGroup");
+                Expect("", Members);
+                groups.SetSelected(0, true);
+                Click(form, "barUpdateGroup");
+                Expect("CUST:1", Members);
+            });
+            Detail("1", again => Expect("CUST", () => ((SELRIVANSelectedListBoxControl)Get(again, "dataGroupList")).SelectedList));
         }
     }
 }

@@ -23,7 +23,7 @@ namespace SELRIVAN.Tests.MailList
     public abstract class MailListFormTest : IDisposable
     {
         readonly TestDatabase database = new TestDatabase();
-        readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+        readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 }, dialogs = new System.Windows.Forms.Timer { Interval = 100 };
         readonly List<Form> opened = new List<Form>();
         protected readonly List<string> Shown = new List<string>();
         protected readonly Queue<DialogResult> Answers = new Queue<DialogResult>();
@@ -42,14 +42,20 @@ namespace SELRIVAN.Tests.MailList
                     Shown.Add(text != null ? (string)text.GetValue(box) : box.Text);
                     box.DialogResult = Answers.Count > 0 ? Answers.Dequeue() : DialogResult.OK;
                 }
-                else foreach (Form f in forms) if (Dialog(f)) return;
+            };
+            // other dialogs on a timer of their own: a dialog's script may wait on message boxes answered meanwhile
+            dialogs.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !f.GetType().Name.Contains("MessageBox")).ToArray()) if (Dialog(f)) return;
             };
             timer.Start();
+            dialogs.Start();
         }
 
         public void Dispose()
         {
             timer.Dispose();
+            dialogs.Dispose();
             foreach (Form f in opened) f.Dispose();
             database.Dispose();
         }
@@ -71,10 +77,10 @@ namespace SELRIVAN.Tests.MailList
         {
             for (Type t = o.GetType(); t != null; t = t.BaseType)
             {
-                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-                if (f != null) return f.GetValue(o);
-                PropertyInfo p = t.GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-                if (p != null) return p.GetValue(o);
+                const BindingFlags own = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly;
+                FieldInfo f = t.GetField(name, own);
+                PropertyInfo p = t.GetProperty(name, own);
+                if (f != null || p != null) return f != null ? f.GetValue(o) : p.GetValue(o);
             }
             throw new MissingMemberException(o.GetType().Name, name);
         }
