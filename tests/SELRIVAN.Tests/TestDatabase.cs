@@ -1,5 +1,9 @@
 using System;
+using System.Collections;
 using System.IO;
+using System.Threading;
+using SELRIVAN.Common.CalviMex;
+using Xunit;
 using SELRIVAN.Applications.ERP.Common.ValleVik;
 
 namespace SELRIVAN.Tests
@@ -20,6 +24,21 @@ namespace SELRIVAN.Tests
         public string ConnectionString
         {
             get { return "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + FileName; }
+        }
+
+        /// <summary>Runs a proxy method as the forms do (ExecAsync) and waits for its result.</summary>
+        public static object Run(SELRIVANBusinessProxyBase proxy, string method, params object[] parameters)
+        {
+            object result = null;
+            Exception error = null;
+            ManualResetEvent done = new ManualResetEvent(false);
+            SELRIVAN.Common.CalviMex.Interfaces.ErrorHandler onError = (s, ex) => { error = ex; done.Set(); };
+            proxy.OnError += onError;
+            proxy.ExecAsync(new Hashtable(), new SELRIVANBusinessProxyBase.OnWorkCompleted((s, r) => { result = r["Result"]; done.Set(); }), method, parameters);
+            Assert.True(done.WaitOne(30000), method + " did not complete");
+            proxy.OnError -= onError;
+            if (error != null) throw error;
+            return result;
         }
 
         public void Dispose()

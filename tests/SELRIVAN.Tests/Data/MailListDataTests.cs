@@ -13,6 +13,7 @@ using SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.IMP;
 using SELRIVAN.Common.CalviMex;
 using SELRIVAN.Common.CalviMex.Common;
 using Xunit;
+using static SELRIVAN.Tests.TestDatabase;
 using CX = SELRIVAN.Common.CalviMex.CalviMex;
 
 namespace SELRIVAN.Tests.Data
@@ -29,19 +30,6 @@ namespace SELRIVAN.Tests.Data
             _database.Dispose();
         }
 
-        private static object Run(SELRIVANBusinessProxyBase proxy, string method, params object[] parameters)
-        {
-            object result = null;
-            Exception error = null;
-            ManualResetEvent done = new ManualResetEvent(false);
-            SELRIVAN.Common.CalviMex.Interfaces.ErrorHandler onError = (s, ex) => { error = ex; done.Set(); };
-            proxy.OnError += onError;
-            proxy.ExecAsync(new Hashtable(), new SELRIVANBusinessProxyBase.OnWorkCompleted((s, r) => { result = r["Result"]; done.Set(); }), method, parameters);
-            Assert.True(done.WaitOne(30000), method + " did not complete");
-            proxy.OnError -= onError;
-            if (error != null) throw error;
-            return result;
-        }
 
         private static MailListDataSet.SELRIVAN_MAIL_MailListRow Entry(MailListProxy proxy, string address, string lastName)
         {

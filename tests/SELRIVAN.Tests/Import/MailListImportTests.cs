@@ -11,6 +11,7 @@ using SELRIVAN.Applications.ERP.Common.ValleVik.APB;
 using SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.IMP;
 using SELRIVAN.Common.CalviMex;
 using Xunit;
+using static SELRIVAN.Tests.TestDatabase;
 using CX = SELRIVAN.Common.CalviMex.CalviMex;
 
 namespace SELRIVAN.Tests.Import
@@ -43,19 +44,6 @@ namespace SELRIVAN.Tests.Import
             using (FileStream fs = File.Create(file)) book.Write(fs);
         }
 
-        internal static object Run(SELRIVANBusinessProxyBase proxy, string method, params object[] parameters)
-        {
-            object result = null;
-            Exception error = null;
-            ManualResetEvent done = new ManualResetEvent(false);
-            SELRIVAN.Common.CalviMex.Interfaces.ErrorHandler onError = (s, ex) => { error = ex; done.Set(); };
-            proxy.OnError += onError;
-            proxy.ExecAsync(new Hashtable(), new SELRIVANBusinessProxyBase.OnWorkCompleted((s, r) => { result = r["Result"]; done.Set(); }), method, parameters);
-            Assert.True(done.WaitOne(30000), method + " did not complete");
-            proxy.OnError -= onError;
-            if (error != null) throw error;
-            return result;
-        }
 
         /// <summary>The cache rows as the import form asks for them: key MailAddress, a start row, one field per column number.</summary>
         private DataTable Read(string fieldNameList, int startRow, params string[] sheetNames)
