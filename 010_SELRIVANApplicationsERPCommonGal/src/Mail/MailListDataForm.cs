@@ -97,6 +97,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
 			this.SelectedBindingSource = bindingSourceSelected1;
 			//想定外のコントロールをリードオンリー制御する
 			this.ControlAllReadOnlyObjects = true;
+			this.AssignPrimaryKeyBySystem = true;
 		}
 
 		#endregion
@@ -489,7 +490,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
 					string[] gual = gList.Split(this.dataGroupList.ListDelimiterChar);
 					ERPCommonRule.APB.ClassDataSet.SELRIVAN_APB_ClassDataTable table =
 						this.classDataSet1.SELRIVAN_APB_Class;
-					DataView dv = table.DefaultView;
+					DataView dv = new DataView(table);
 					foreach (string name in gual)
 					{
 						// The filter quotes the name by doubling single quotes, so a group name
@@ -784,7 +785,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
 					FormMode == ValnoVelBase.FormModeEnum.Create &&
 					string.IsNullOrEmpty((string)row[dt.MailListCodeColumn.ColumnName]))
 				{
-					base.AsssignPrimaryKey(row);
+					IMainProxy.Exec(new Hashtable(), "SetNewNumber", new object[] { row });
 				}
 				else
 				{
