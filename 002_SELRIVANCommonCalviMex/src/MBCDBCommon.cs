@@ -166,13 +166,11 @@ namespace SELRIVAN.Common.CalviMex
                 if (before.Cancel) return 0;
 
                 // Built after the handler, which may still change the row.
-                DbCommand command = BuildCommand(connection, transaction, providerName, selectCommandText, row, action, isOverride);
+                DbCommand command = BuildCommand(connection, transaction, selectCommandText, row, action, isOverride);
                 if (action == Action.Add) adapter.InsertCommand = command;
                 else if (action == Action.Update) adapter.UpdateCommand = command;
                 else adapter.DeleteCommand = command;
                 int count = command.ExecuteNonQuery();
-                if (count == 0 && action != Action.Add && !isOverride)
-                    throw new DBConcurrencyException("The row was changed or deleted by another user since it was read.", null, new DataRow[] { row });
 
                 MBCDBAfterActionEventArgs after = new MBCDBAfterActionEventArgs(adapter, connection, transaction, row);
                 if (rule != null)
@@ -190,17 +188,16 @@ namespace SELRIVAN.Common.CalviMex
             }
         }
 
-        private static DbCommand BuildCommand(DbConnection connection, DbTransaction transaction, string providerName, string selectCommandText, DataRow row, Action action, bool isOverride)
+        private static DbCommand BuildCommand(DbConnection connection, DbTransaction transaction, string selectCommandText, DataRow row, Action action, bool isOverride)
         {
             Match match = Regex.Match(selectCommandText, @"^\s*SELECT\s+(?<columns>.+?)\s+FROM\s+(?<table>[\w\[\]\.]+)", RegexOptions.IgnoreCase | RegexOptions.Singleline);
             if (!match.Success) throw new ArgumentException("Not a plain SELECT: " + selectCommandText);
             string tableName = match.Groups["table"].Value;
             DataTable table = row.Table;
-            bool named = providerName != null && providerName.IndexOf("SqlClient", StringComparison.OrdinalIgnoreCase) >= 0;
 
             DbCommand command = connection.CreateCommand();
             command.Transaction = transaction;
-            DataRowVersion keyVersion = row.HasVersion(DataRowVersion.Original) ? DataRowVersion.Original : DataRowVersion.Current;
+            DataRowVersion keyVersion = row.HasVersion(DataRowVersion.Original) ? DataRowVersion.Original : DataRowVersion.Default;
 
             StringBuilder sql = new StringBuilder();
             if (action != Action.Delete)
@@ -212,7 +209,7 @@ namespace SELRIVAN.Common.CalviMex
                     string columnName = part.Trim().Trim('[', ']');
                     if (!table.Columns.Contains(columnName)) continue;
                     if (action == Action.Update && Array.IndexOf(table.PrimaryKey, table.Columns[columnName]) >= 0) continue;
-                    string marker = AddParameter(command, named, row[columnName]);
+                    string marker = AddParameter(command, row[columnName]);
                     if (names.Length > 0) { names.Append(", "); values.Append(", "); }
                     names.Append(action == Action.Add ? columnName : columnName + " = " + marker);
                     values.Append(marker);
@@ -229,7 +226,7 @@ namespace SELRIVAN.Common.CalviMex
             string separator = " WHERE ";
             foreach (DataColumn key in table.PrimaryKey)
             {
-                sql.Append(separator).Append("(").Append(key.ColumnName).Append(" = ").Append(AddParameter(command, named, row[key, keyVersion])).Append(")");
+                sql.Append(separator).Append("(").Append(key.ColumnName).Append(" = ").Append(AddParameter(command, row[key, keyVersion])).Append(")");
                 separator = " AND ";
             }
             if (!isOverride && table.Columns.Contains("UpdateDate"))
@@ -238,18 +235,18 @@ namespace SELRIVAN.Common.CalviMex
                 if (updateDate == DBNull.Value)
                     sql.Append(separator).Append("(UpdateDate IS NULL)");
                 else
-                    sql.Append(separator).Append("(UpdateDate = ").Append(AddParameter(command, named, updateDate)).Append(")");
+                    sql.Append(separator).Append("(UpdateDate = ").Append(AddParameter(command, updateDate)).Append(")");
             }
             return Finish(command, sql);
         }
 
-        private static string AddParameter(DbCommand command, bool named, object value)
+        private static string AddParameter(DbCommand command, object value)
         {
             DbParameter parameter = command.CreateParameter();
             parameter.ParameterName = "p" + command.Parameters.Count;
             parameter.Value = value ?? DBNull.Value;
             command.Parameters.Add(parameter);
-            return named ? "@" + parameter.ParameterName : "?";
+            return "?";
         }
 
         private static DbCommand Finish(DbCommand command, StringBuilder sql)

@@ -24,7 +24,6 @@ namespace SELRIVAN.Applications.ERP.Common.ValleVik
         private OleDbConnection _connection;
         private OleDbTransaction _transaction;
         private OleDbCommand[] _commandCollection;
-        private bool _clearBeforeFill = true;
         private readonly string[] _commandTexts;
         private readonly Func<TTable> _newTable;
 
@@ -78,12 +77,6 @@ namespace SELRIVAN.Applications.ERP.Common.ValleVik
                 if (_commandCollection == null) InitCommandCollection();
                 return _commandCollection;
             }
-        }
-
-        public bool ClearBeforeFill
-        {
-            get { return _clearBeforeFill; }
-            set { _clearBeforeFill = value; }
         }
 
         /// <summary>
@@ -148,7 +141,7 @@ namespace SELRIVAN.Applications.ERP.Common.ValleVik
         {
             OleDbCommand command = Prepare(index, values);
             Adapter.SelectCommand = command;
-            if (ClearBeforeFill) dataTable.Clear();
+            dataTable.Clear();
             bool opened = OpenIfClosed(command);
             int count = 0;
             try
@@ -219,28 +212,11 @@ namespace SELRIVAN.Applications.ERP.Common.ValleVik
             }
         }
 
-        public virtual int Fill(TTable dataTable)
-        {
-            return FillBy(0, dataTable);
-        }
-
-        public virtual TTable GetData()
-        {
-            return GetDataBy(0);
-        }
-
         /// <summary>Writes an added, modified or deleted row through the adapter's command connection.</summary>
         public virtual int Update(DataRow dataRow)
         {
             string providerName = ConfigurationManager.ConnectionStrings["ConnectionStringForUpdate"].ProviderName;
             return MBCDBCommon.WriteRow(CommandCollection[0].Connection, CommandCollection[0].Transaction, providerName, CommandCollection[0].CommandText, dataRow, false);
-        }
-
-        public virtual int Update(DataRow[] dataRows)
-        {
-            int count = 0;
-            foreach (DataRow row in dataRows) count += Update(row);
-            return count;
         }
 
         internal static object ToColumnValue(object value, Type type)

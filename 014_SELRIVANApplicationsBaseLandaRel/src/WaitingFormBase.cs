@@ -5,7 +5,7 @@ using SELRIVAN.Common.CalviMex.Interfaces;
 namespace SELRIVAN.Applications.Base.LandaRel
 {
     /// <summary>
-    /// Modal "loading" dialog shown while a proxy call runs; Cancel stops that call through the proxy.
+    /// Modal "loading" dialog shown while a proxy call runs.
     /// </summary>
     public class WaitingFormBase : Form
     {
@@ -16,33 +16,5 @@ namespace SELRIVAN.Applications.Base.LandaRel
         public IBusinessProxy ProxyObject { get; set; }
 
         public event EventHandler OnCancel;
-
-        protected Button buttonCancel;
-
-        public WaitingFormBase()
-        {
-            this.buttonCancel = new Button();
-            this.buttonCancel.Text = "キャンセル";
-            this.buttonCancel.Dock = DockStyle.Bottom;
-            this.buttonCancel.Click += new EventHandler(buttonCancel_Click);
-            this.Controls.Add(this.buttonCancel);
-            this.ClientSize = new System.Drawing.Size(300, 80);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.ControlBox = false;
-        }
-
-        protected virtual void buttonCancel_Click(object sender, EventArgs e)
-        {
-            if (ProxyObject != null)
-            {
-                ProxyObject.Cancel(ObjectNo);
-            }
-            if (OnCancel != null)
-            {
-                OnCancel(this, EventArgs.Empty);
-            }
-            this.Close();
-        }
     }
 }

@@ -15,7 +15,7 @@ namespace System.Deployment.Application
 
         public static ApplicationDeployment CurrentDeployment
         {
-            get { throw new InvalidDeploymentException("Application is not network deployed."); }
+            get { throw new InvalidDeploymentException("Not deployed."); }
         }
 
         public Version CurrentVersion
@@ -25,12 +25,12 @@ namespace System.Deployment.Application
 
         public UpdateCheckInfo CheckForDetailedUpdate()
         {
-            throw new InvalidDeploymentException("Application is not network deployed.");
+            throw new InvalidDeploymentException("Not deployed.");
         }
 
         public bool Update()
         {
-            throw new InvalidDeploymentException("Application is not network deployed.");
+            throw new InvalidDeploymentException("Not deployed.");
         }
     }
 

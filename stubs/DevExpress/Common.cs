@@ -47,12 +47,12 @@ namespace DevExpress.LookAndFeel
         public static UserLookAndFeel Default { get { return def; } }
         public event EventHandler StyleChanged;
         LookAndFeelStyle style = LookAndFeelStyle.Skin;
-        string skin = "Caramel";
+        string skin = "Standard";
         bool xp;
         public LookAndFeelStyle Style { get { return style; } set { style = value; Changed(); } }
         public string SkinName { get { return skin; } set { skin = value; Changed(); } }
         public bool UseWindowsXPTheme { get { return xp; } set { xp = value; Changed(); } }
-        public void Reset() { style = LookAndFeelStyle.Skin; skin = "Caramel"; xp = false; Changed(); }
+        public void Reset() { style = LookAndFeelStyle.Skin; skin = "Standard"; xp = false; Changed(); }
         public void SetFlatStyle() { Set(LookAndFeelStyle.Flat, false); }
         public void SetUltraFlatStyle() { Set(LookAndFeelStyle.UltraFlat, false); }
         public void SetStyle3D() { Set(LookAndFeelStyle.Style3D, false); }
@@ -110,7 +110,7 @@ namespace DevExpress.Skins
         public static SkinManager Default { get { return def; } }
         public static bool AllowFormSkins { get; private set; }
         public static bool AllowMdiFormSkins { get; private set; }
-        SkinManager() { foreach (string n in new[] { "Caramel", "Money Twins", "Lilian", "The Asphalt World", "iMaginary", "Black", "Blue" }) Add(n); }
+        SkinManager() { foreach (string n in new[] { "Standard", "Sand", "Graphite", "Ocean" }) Add(n); }
         public IList<SkinContainer> Skins { get { return skins; } }
         public static void EnableFormSkins() { AllowFormSkins = true; }
         public static void EnableMdiFormSkins() { AllowMdiFormSkins = true; }
@@ -126,11 +126,11 @@ namespace DevExpress.UserSkins
 {
     public static class OfficeSkins
     {
-        public static void Register() { foreach (string n in new[] { "Office 2007 Blue", "Office 2007 Black", "Office 2007 Silver" }) Skins.SkinManager.Default.Add(n); }
+        public static void Register() { foreach (string n in new[] { "Office 1", "Office 2", "Office 3" }) Skins.SkinManager.Default.Add(n); }
     }
     public static class BonusSkins
     {
-        public static void Register() { foreach (string n in new[] { "Coffee", "Liquid Sky", "London Liquid Sky", "Glass Oceans", "Stardust", "Xmas 2008 Blue", "Valentine", "McSkin", "Summer 2008", "Pumpkin", "Dark Side", "Springtime", "Darkroom", "Foggy", "High Contrast", "Seven", "Seven Classic", "Sharp", "Sharp Plus" }) Skins.SkinManager.Default.Add(n); }
+        public static void Register() { foreach (string n in new[] { "Bonus 1", "Bonus 2", "Bonus 3" }) Skins.SkinManager.Default.Add(n); }
     }
 }
 

@@ -88,7 +88,7 @@ namespace Office.Excel
                 int i = Convert.ToInt32(index) - 1;
                 if (i >= 0 && i < Book.NumberOfSheets) s = Book.GetSheetAt(i);
             }
-            if (s == null) throw new COMException("Invalid index: " + index, unchecked((int)0x8002000B));
+            if (s == null) throw new COMException("No sheet " + index);
             return new Worksheet(this, s);
         }
 

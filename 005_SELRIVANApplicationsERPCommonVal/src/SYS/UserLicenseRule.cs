@@ -201,6 +201,7 @@ namespace SELRIVAN.Applications.ERP.Common.ValleVik.SYS
                     DataRow dataRow = userLicenseRow;
                     dataRow = MBCDBCommon.SetCommonFieldDataForAdd(dataRow);
 
+                    this.DataUpdate(dataRow);
                     dataTable.Rows.Add(dataRow);
                     this.DataAdd(userLicenseRow);
                 }

@@ -11,6 +11,7 @@ using DevExpress.XtraEditors.Controls;
 using SELRIVAN.Applications.Base.LandaRel;
 using SELRIVAN.Common;
 using SELRIVAN.Common.CalviMex;
+using CalviMex = SELRIVAN.Common.CalviMex;
 using SELRIVAN.Common.CalviMex.Common;
 using SELRIVAN.Common.ValnoVel;
 using SELRIVAN.Common.EvtaRen;
@@ -138,7 +139,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
                 layoutGroupBody.Text = SELRIVANMessage.ITEM_MAILBODY;
 
                 //埋め込みデータ
-                IBusinessProxy proxy = (IBusinessProxy)CalviMex.CreateInstance("ClassProxy");
+                IBusinessProxy proxy = (IBusinessProxy)CalviMex.CalviMex.CreateInstance("ClassProxy");
                 if (proxy != null)
                 {
                     string targetTableName = "SELRIVAN_MAIL_MailList";
@@ -153,7 +154,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
                 layoutGroupResult.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
 
                 //進捗状況画面を作成
-                ProgressForm = (ProgressTaskForm)CalviMex.CreateInstance("ProgressTaskForm");
+                ProgressForm = (ProgressTaskForm)CalviMex.CalviMex.CreateInstance("ProgressTaskForm");
                 //イベントの登録
                 ProgressForm.OnStartWait += new EventHandler(ProgressForm_OnStartWait);
                 ProgressForm.OnEndWait += new EventHandler(ProgressForm_OnEndWait);
@@ -173,7 +174,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
         private void InitGroup()
         {
             //グループでフィルター
-            IBusinessProxy proxy = (IBusinessProxy)CalviMex.CreateInstance("ClassProxy");
+            IBusinessProxy proxy = (IBusinessProxy)CalviMex.CalviMex.CreateInstance("ClassProxy");
             if (proxy != null)
             {
                 string targetTableName = "SELRIVAN_MAIL_MailListGroup"; 
@@ -205,7 +206,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
 
                     string targetDataTypeName = null;//データ処理名
                     object[] parameters = null;//パラメータ
-                    IBusinessProxy proxy = (IBusinessProxy)CalviMex.CreateInstance("MailListProxy");
+                    IBusinessProxy proxy = (IBusinessProxy)CalviMex.CalviMex.CreateInstance("MailListProxy");
                     if (proxy != null)
                     {
                         // Without a selected group, every active recipient is loaded.
@@ -216,7 +217,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
 
                             //該当するマスタコードを保持するデータセットを作成
                             SELRIVANQueryDataSet groupQueryData = new SELRIVANQueryDataSet();
-                            ClassDataSet groupData = (ClassDataSet)CalviMex.CreateInstance("ClassDataSet");
+                            ClassDataSet groupData = (ClassDataSet)CalviMex.CalviMex.CreateInstance("ClassDataSet");
                             if (groupData != null)
                             {
                                 //グループコードが選択された行分ループしてデータを追加
@@ -443,7 +444,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
         {
             try
             {
-                MailSettingForm mailSettingForm = (MailSettingForm)CalviMex.CreateInstance("MailSettingForm");
+                MailSettingForm mailSettingForm = (MailSettingForm)CalviMex.CalviMex.CreateInstance("MailSettingForm");
                 mailSettingForm.MyParentForm = GetParentForm();
                 mailSettingForm.ShowDialog();
             }
@@ -510,7 +511,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
             if(mailListBindingSource.Current != null)
             {
                 DataRow row = ((DataRowView)mailListBindingSource.Current).Row;
-                fmtString = CalviMex.ReplaceDataRowFormat(row, fmtString);
+                fmtString = CalviMex.CalviMex.ReplaceDataRowFormat(row, fmtString);
             }
             dataPreviewLabel.Visible = true;
             //プレビュータブ選択中だけ値を変更
@@ -741,15 +742,15 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
                         {
                             string targetName = string.Empty;
                             //該当するマスタコードを保持するデータセットを作成
-                            ClassDataSet sendGroupData = (ClassDataSet)CalviMex.CreateInstance("ClassDataSet");
+                            ClassDataSet sendGroupData = (ClassDataSet)CalviMex.CalviMex.CreateInstance("ClassDataSet");
                             if (sendGroupData != null)
                             {
                                 //グループコードが選択された行分ループしてデータを追加
                                 foreach (int selectIndex in dataGroupList.SelectedIndices)
                                 {
                                     DataRowView groupRow = (DataRowView)groupListBindingSource[selectIndex];
-                                    targetName = CalviMex.SetSpace(targetName, string.Empty);
-                                    targetName = CalviMex.SetConma(targetName, ((ClassDataSet.SELRIVAN_APB_ClassRow)groupRow.Row).ClassDisplayValue);
+                                    targetName = CalviMex.CalviMex.SetSpace(targetName, string.Empty);
+                                    targetName = CalviMex.CalviMex.SetConma(targetName, ((ClassDataSet.SELRIVAN_APB_ClassRow)groupRow.Row).ClassDisplayValue);
                                     sendGroupData.SELRIVAN_APB_Class.ImportRow(groupRow.Row);
                                 }
                             }
@@ -761,7 +762,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
                         {
                             Hashtable parameterTable = new Hashtable();
 
-                            MailClientCommon mailClientCommon = (MailClientCommon)CalviMex.CreateInstance("MailClientCommon");
+                            MailClientCommon mailClientCommon = (MailClientCommon)CalviMex.CalviMex.CreateInstance("MailClientCommon");
                             parameterTable.Add(SENDTYPE_FIELD, SendTypeEnum.Users);
                             parameterTable.Add(GROUP_FIELD, groupData);
                             parameterTable.Add(TITLE_FIELD, signatureValue);
@@ -820,7 +821,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
                     {
                         Hashtable parameterTable = new Hashtable();
 
-                        MailClientCommon mailClientCommon = (MailClientCommon)CalviMex.CreateInstance("MailClientCommon");
+                        MailClientCommon mailClientCommon = (MailClientCommon)CalviMex.CalviMex.CreateInstance("MailClientCommon");
                         parameterTable.Add(SENDTYPE_FIELD, SendTypeEnum.Test);
                         parameterTable.Add(GROUP_FIELD, groupData);
                         parameterTable.Add(TITLE_FIELD, signatureValue);
@@ -859,7 +860,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
             try
             {
                 //送信者名が取得できなければ、エラーとする
-                MailClientCommon mailClientCommon = (MailClientCommon)CalviMex.CreateInstance("MailClientCommon");
+                MailClientCommon mailClientCommon = (MailClientCommon)CalviMex.CalviMex.CreateInstance("MailClientCommon");
                 // Sender name, sender address and server must all be configured before any text
                 // fields are checked.
                 if (string.IsNullOrEmpty(mailClientCommon.GetMailFromName()))
@@ -895,7 +896,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
         {
             string mailFromName = string.Empty;
 
-            MailClientCommon mailClientCommon = (MailClientCommon)CalviMex.CreateInstance("MailClientCommon");
+            MailClientCommon mailClientCommon = (MailClientCommon)CalviMex.CalviMex.CreateInstance("MailClientCommon");
             mailFromName = mailClientCommon.GetMailFromName();
             return mailFromName;
         }
@@ -907,7 +908,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
         {
             string mailFrom = string.Empty;
 
-            MailClientCommon mailClientCommon = (MailClientCommon)CalviMex.CreateInstance("MailClientCommon");
+            MailClientCommon mailClientCommon = (MailClientCommon)CalviMex.CalviMex.CreateInstance("MailClientCommon");
             mailFrom = mailClientCommon.GetMailFrom();
             return mailFrom;
         }
@@ -994,7 +995,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
                 if (sendType == SendTypeEnum.Test)
                 {
                     string findingAccount = (string)parameterTable[TESTACCOUNT_FIELD];
-                    masterDataSet = (MailListDataSet)CalviMex.CreateInstance("MailListDataSet");
+                    masterDataSet = (MailListDataSet)CalviMex.CalviMex.CreateInstance("MailListDataSet");
                     targetDataTable = masterDataSet.SELRIVAN_MAIL_MailList;
                     MailListDataSet.SELRIVAN_MAIL_MailListRow newRow = targetDataTable.NewSELRIVAN_MAIL_MailListRow();
                     newRow.MailListCode = findingAccount;
@@ -1004,14 +1005,14 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
                     newRow.FirstName = SELRIVANMessage.INFO_TESTFIRSTNAME;
                     newRow.CompanyName = SELRIVANMessage.INFO_TESTCOMPANYNAME;
                     newRow.IsRejected = false;
-                    newRow = (MailListDataSet.SELRIVAN_MAIL_MailListRow)MBCDBCommon.SetCommonFieldDataForAdd(newRow);
+                    newRow = (MailListDataSet.SELRIVAN_MAIL_MailListRow)CalviMex.MBCDBCommon.SetCommonFieldDataForAdd(newRow);
                     targetDataTable.Rows.Add(newRow);
                 }
                 else
                 {
                     string targetDataTypeName = null;
                     object[] parameters = null;
-                    IBusinessProxy proxy = (IBusinessProxy)CalviMex.CreateInstance("MailListProxy");
+                    IBusinessProxy proxy = (IBusinessProxy)CalviMex.CalviMex.CreateInstance("MailListProxy");
                     if (groupData == null)
                     {
                         //グループなしの場合
@@ -1073,7 +1074,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
                     }
                 }
 
-                MailClientCommon mailClientCommon = (MailClientCommon)CalviMex.CreateInstance("MailClientCommon");
+                MailClientCommon mailClientCommon = (MailClientCommon)CalviMex.CalviMex.CreateInstance("MailClientCommon");
                 string addressNameValue2 = (string)parameterTable["MailFromName"];
                 string mailFromValue2 = (string)parameterTable["MailFrom"];
                 string mailReplyToValue = (string)parameterTable["MailReplyTo"];
@@ -1144,7 +1145,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
                             msg.Headers.Add("X-Mailer", string.Format(Settings.X_Mailer, VERSION));
 
                             //ここでDataSetの情報を追加
-                            string bodyValue = CalviMex.ReplaceDataRowFormat(mailListRow, signatureValue2);
+                            string bodyValue = CalviMex.CalviMex.ReplaceDataRowFormat(mailListRow, signatureValue2);
 
                             //ボディ設定基はPlain/Text
                             byte[] bodyBufforField = enc.GetBytes(bodyValue);
@@ -1167,7 +1168,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
 
                             //タイトル設定
                             //差し込みを追加
-                            string titleValue = CalviMex.ReplaceDataRowFormat(mailListRow, signatureValue);
+                            string titleValue = CalviMex.CalviMex.ReplaceDataRowFormat(mailListRow, signatureValue);
 
                             byte[] titleBufferField = enc.GetBytes(titleValue);
                             // The subject is built by hand as an RFC 2047 encoded-word: charset
@@ -1330,7 +1331,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
             try
             {
                 //グループ割当画面を選択
-                GroupAssignmentForm groupAssignmentForm = (GroupAssignmentForm)CalviMex.CreateInstance("GroupAssignmentForm");
+                GroupAssignmentForm groupAssignmentForm = (GroupAssignmentForm)CalviMex.CalviMex.CreateInstance("GroupAssignmentForm");
                 if (groupAssignmentForm.ShowDialog() == DialogResult.OK)
                 {
                     string groupCode = groupAssignmentForm.GroupCode;
@@ -1338,7 +1339,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
 
                     //未送信のデータを抽出
 
-                    MailListDataSet targetMaillist = (MailListDataSet)CalviMex.CreateInstance("MailListDataSet");
+                    MailListDataSet targetMaillist = (MailListDataSet)CalviMex.CalviMex.CreateInstance("MailListDataSet");
                     MailListDataSet.SELRIVAN_MAIL_MailListDataTable targetTable = targetMaillist.SELRIVAN_MAIL_MailList;
                     foreach (MailListDataSet.SELRIVAN_MAIL_MailListRow row in mailListDataSetStatus.SELRIVAN_MAIL_MailList.Rows)
                     {
@@ -1367,14 +1368,14 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
             try
             {
                 //グループ割当画面を選択
-                GroupAssignmentForm groupAssignmentForm = (GroupAssignmentForm)CalviMex.CreateInstance("GroupAssignmentForm");
+                GroupAssignmentForm groupAssignmentForm = (GroupAssignmentForm)CalviMex.CalviMex.CreateInstance("GroupAssignmentForm");
                 if (groupAssignmentForm.ShowDialog() == DialogResult.OK)
                 {
                     string groupCode = groupAssignmentForm.GroupCode;
                     bool isInitGroup = groupAssignmentForm.IsInitGroup;
 
                     //選択行のデータを抽出
-                    MailListDataSet targetMaillist = (MailListDataSet)CalviMex.CreateInstance("MailListDataSet");
+                    MailListDataSet targetMaillist = (MailListDataSet)CalviMex.CalviMex.CreateInstance("MailListDataSet");
                     MailListDataSet.SELRIVAN_MAIL_MailListDataTable targetTable = targetMaillist.SELRIVAN_MAIL_MailList;
                     // GetSelectedRows returns view row handles, used directly as binding-source
                     // indices; negative handles are skipped.
@@ -1405,14 +1406,14 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
             try
             {
                 //グループ解除画面を表示
-                GroupUnAssignmentForm groupReleaseForm = (GroupUnAssignmentForm)CalviMex.CreateInstance("GroupUnAssignmentForm");
+                GroupUnAssignmentForm groupReleaseForm = (GroupUnAssignmentForm)CalviMex.CalviMex.CreateInstance("GroupUnAssignmentForm");
                 if (groupReleaseForm.ShowDialog() == DialogResult.OK)
                 {
                     string groupCode = groupReleaseForm.GroupCode;
 
                     //未送信のデータを抽出
 
-                    MailListDataSet targetMaillist = (MailListDataSet)CalviMex.CreateInstance("MailListDataSet");
+                    MailListDataSet targetMaillist = (MailListDataSet)CalviMex.CalviMex.CreateInstance("MailListDataSet");
                     MailListDataSet.SELRIVAN_MAIL_MailListDataTable targetTable = targetMaillist.SELRIVAN_MAIL_MailList;
                     foreach (MailListDataSet.SELRIVAN_MAIL_MailListRow row in mailListDataSetStatus.SELRIVAN_MAIL_MailList.Rows)
                     {   
@@ -1439,13 +1440,13 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
             try
             {
                 //グループ解除画面を表示
-                GroupUnAssignmentForm groupReleaseForm = (GroupUnAssignmentForm)CalviMex.CreateInstance("GroupUnAssignmentForm");
+                GroupUnAssignmentForm groupReleaseForm = (GroupUnAssignmentForm)CalviMex.CalviMex.CreateInstance("GroupUnAssignmentForm");
                 if (groupReleaseForm.ShowDialog() == DialogResult.OK)
                 {
                     string groupCode = groupReleaseForm.GroupCode;
 
                     //選択行のデータを抽出
-                    MailListDataSet targetMaillist = (MailListDataSet)CalviMex.CreateInstance("MailListDataSet");
+                    MailListDataSet targetMaillist = (MailListDataSet)CalviMex.CalviMex.CreateInstance("MailListDataSet");
                     MailListDataSet.SELRIVAN_MAIL_MailListDataTable targetTable = targetMaillist.SELRIVAN_MAIL_MailList;
                     foreach (int rowIndex in gridViewResult.GetSelectedRows())
                     {
@@ -1471,7 +1472,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
         /// <param name="groupCode">グループコード</param>
         private void AssignGroup(MailListDataSet dataSet, string groupCode, bool initGroup)
         {
-            IBusinessProxy proxy = (IBusinessProxy)CalviMex.CreateInstance("MailListGroupProxy");
+            IBusinessProxy proxy = (IBusinessProxy)CalviMex.CalviMex.CreateInstance("MailListGroupProxy");
             if (proxy != null)
             {
                 DataSet targetDataSet = dataSet;
@@ -1498,7 +1499,7 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
         /// <param name="groupCode">グループコード</param>
         private void ReleaseGroup(MailListDataSet dataSet, string groupCode)
         {
-            IBusinessProxy proxy = (IBusinessProxy)CalviMex.CreateInstance("MailListGroupProxy");
+            IBusinessProxy proxy = (IBusinessProxy)CalviMex.CalviMex.CreateInstance("MailListGroupProxy");
             if (proxy != null)
             {
                 DataSet targetDataSet = dataSet;

@@ -100,8 +100,8 @@ namespace SELRIVAN.Tests.Export
                     control("selrivanCalcEdit2").Text = "4";
                     control("selrivanMemoEdit1").Text = "memo";
                     click("menuAdd");
-                    Until(() => rule.GetData().Count == 1);
-                    ExportExcelDataSet.SELRIVAN_EXP_ExportExcelRow row = rule.GetData()[0];
+                    Until(() => rule.GetDataByActive().Count == 1);
+                    ExportExcelDataSet.SELRIVAN_EXP_ExportExcelRow row = rule.GetDataByActive()[0];
                     Assert.Equal(new object[] { "EXSTEMP_0001", "Mail list", "LIST", "Sheet1", 3m, 4m, "memo", false },
                         new object[] { row.ExportExcelCode, row.FormatName, row.FormatTypeCode, row.SheetName, row.SheetMaxX, row.SheetMaxY, row.Remark, row.IsUsable });
                     Settle();
@@ -114,17 +114,17 @@ namespace SELRIVAN.Tests.Export
                     click("menuEdit");
                     control("selrivanTextBox1").Text = "Renamed";
                     click("menuUpdate");
-                    Until(() => rule.GetData()[0].FormatName == "Renamed");
+                    Until(() => rule.GetDataByActive()[0].FormatName == "Renamed");
                     Settle();
 
                     click("menuUploadTemplate");
                     Until(() => Field<ToolStripButton>(form, "menuEditTemplate").Enabled);
                     Assert.Equal(System.IO.File.ReadAllBytes(template), new ExportTemplateRule().GetDataByActiveCode("EXSTEMP_0001")[0].Attachment);
-                    Assert.Equal(System.IO.Path.GetFileName(template), rule.GetData()[0].TemplateFileName);
+                    Assert.Equal(System.IO.Path.GetFileName(template), rule.GetDataByActive()[0].TemplateFileName);
                     Settle();
 
                     click("menuDelete");
-                    Until(() => rule.GetData().Count == 0);
+                    Until(() => rule.GetDataByActive().Count == 0);
                 }
                 finally
                 {

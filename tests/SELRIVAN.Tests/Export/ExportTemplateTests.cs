@@ -34,7 +34,7 @@ namespace SELRIVAN.Tests.Export
                 Assert.Equal(new byte[] { 9, 8 }, rule.GetDataByActiveCode(code)[0].Attachment);
 
                 Assert.Equal(1, proxy.Exec(new Hashtable(), SELRIVANBusinessProxyBase.DELETE_METHOD, new object[] { rule.GetDataByActiveCode(code)[0] }));
-                Assert.Equal(0, rule.GetData().Count);
+                Assert.Equal(0, rule.GetDataByActive().Count);
             }
         }
 
