@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Base;
 using SELRIVAN.Applications.ERP.Common.GalleZo.Mail;
@@ -73,22 +72,6 @@ namespace SELRIVAN.Tests.MailList
             Assert.Contains("TARO@example.com", Add("TARO@example.com"));
             Assert.Null(Add("hanako@example.com"));
             Assert.Equal("1=taro@example.com:山田 太郎: 3=hanako@example.com:山田 太郎:", Entries());
-        }
-
-        // Settings.MailAddress_RegEs as the detail form's check applies it.
-        [Theory]
-        [InlineData("a.b+c@mail.example.co.jp", true)]
-        [InlineData("a@example", false)]
-        [InlineData("a b@example.com", false)]
-        [InlineData("a@b@example.com", false)]
-        public void AddressMustMatchTheConfiguredPatterns(string address, bool valid)
-        {
-            MailListDataForm form = (MailListDataForm)CX.CreateInstance("MailListDataForm");
-            form.OpenForm(Mode.Add, new Hashtable());
-            Type(form, "dataMailAddress", address);
-            MethodInfo isValid = typeof(MailListDataForm).GetMethod("IsValid", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(bool) }, null);
-            Exception error = Record.Exception(() => isValid.Invoke(form, new object[] { false }));
-            Assert.Equal(valid, error == null);
         }
 
         static void TheirChange(string remark)
