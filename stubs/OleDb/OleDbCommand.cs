@@ -67,16 +67,16 @@ namespace System.Data.OleDb
 
         DbCommand Build(string method)
         {
-            if (connection == null) throw new InvalidOperationException(method + ": Connection property has not been initialized.");
-            if (connection.State != ConnectionState.Open) throw new InvalidOperationException(method + " requires an open and available Connection. The connection's current state is closed.");
-            if (Transaction != null && Transaction.Connection != connection) throw new InvalidOperationException("The transaction is either not associated with the current connection or has been completed.");
+            if (connection == null) throw new InvalidOperationException(method + ": the command has no connection.");
+            if (connection.State != ConnectionState.Open) throw new InvalidOperationException(method + ": the connection is not open.");
+            if (Transaction != null && Transaction.Connection != connection) throw new InvalidOperationException("The command's transaction belongs to another connection.");
             int markers;
             var c = connection.Db.CreateCommand();
             bool jet = connection.Db is SqliteConnection;
             c.CommandText = Translate(commandText, out markers, jet);
             c.CommandTimeout = timeout;
             if (connection.Tx != null) c.Transaction = connection.Tx.Inner;
-            if (parameters.Count < markers) { c.Dispose(); throw new OleDbException("No value given for one or more required parameters.", -2147217904); }
+            if (parameters.Count < markers) { c.Dispose(); throw new OleDbException("The SQL has " + markers + " parameter markers but only " + parameters.Count + " values."); }
             for (int i = 0; i < markers; i++)
             {
                 var p = c.CreateParameter();
@@ -269,7 +269,7 @@ namespace System.Data.OleDb
         int Find(string name)
         {
             int i = IndexOf(name);
-            if (i < 0) throw new IndexOutOfRangeException("An OleDbParameter with ParameterName '" + name + "' is not contained by this OleDbParameterCollection.");
+            if (i < 0) throw new IndexOutOfRangeException("No parameter named '" + name + "'.");
             return i;
         }
 

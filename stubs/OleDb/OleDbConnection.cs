@@ -2,7 +2,7 @@
 // OLE DB engine, which Mono does not have). "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=<file>" opens
 // <file> as an SQLite database through Mono.Data.Sqlite; other keys (passwords, Jet OLEDB:*) are ignored.
 // "Provider=SQLOLEDB" (SQL Server, not to be had here) opens the server's database on MariaDB through
-// MySqlConnector; Integrated Security logs in as the OS user over the local socket; AttachDbFilename fails.
+// MySqlConnector; Integrated Security logs in as the OS user on this machine's server; AttachDbFilename fails.
 using System.Data.Common;
 using System.IO;
 using Mono.Data.Sqlite;
@@ -25,7 +25,7 @@ namespace System.Data.OleDb
             get { return connectionString; }
             set
             {
-                if (state != ConnectionState.Closed) throw new InvalidOperationException("Not allowed to change the 'ConnectionString' property. The connection's current state is open.");
+                if (state != ConnectionState.Closed) throw new InvalidOperationException("Close the connection before changing its connection string.");
                 connectionString = value ?? "";
                 var b = new DbConnectionStringBuilder { ConnectionString = connectionString };
                 provider = Key(b, "Provider");
@@ -36,22 +36,22 @@ namespace System.Data.OleDb
         public override string Database { get { return ""; } }
         public override string DataSource { get { return dataSource; } }
         public string Provider { get { return provider; } }
-        public override string ServerVersion { get { return Db is MySqlConnection ? Db.ServerVersion : "04.00.0000"; } }
+        public override string ServerVersion { get { return Db == null ? "" : Db.ServerVersion; } }
         public override ConnectionState State { get { return state; } }
         protected override DbProviderFactory DbProviderFactory { get { return OleDbFactory.Instance; } }
 
         public override void Open()
         {
-            if (state != ConnectionState.Closed) throw new InvalidOperationException("The connection was not closed. The connection's current state is open.");
-            if (provider.Length == 0) throw new ArgumentException("An OLE DB Provider was not specified in the ConnectionString.  An example would be, 'Provider=SQLOLEDB;'.");
+            if (state != ConnectionState.Closed) throw new InvalidOperationException("The connection is already open.");
+            if (provider.Length == 0) throw new ArgumentException("The connection string names no Provider.");
             if (provider.StartsWith("SQLOLEDB", StringComparison.OrdinalIgnoreCase)) { Opened(OpenSqlServer()); return; }
             if (!provider.StartsWith("Microsoft.Jet.OLEDB.", StringComparison.OrdinalIgnoreCase) && !provider.StartsWith("Microsoft.ACE.OLEDB.", StringComparison.OrdinalIgnoreCase))
-                throw new InvalidOperationException("The '" + provider + "' provider is not registered on the local machine.");
+                throw new InvalidOperationException("Provider '" + provider + "' is not available here.");
             string file = dataSource.Replace("|DataDirectory|", (AppDomain.CurrentDomain.GetData("DataDirectory") as string ?? AppDomain.CurrentDomain.BaseDirectory) + "/");
             if (Path.DirectorySeparatorChar == '/') file = file.Replace('\\', '/');
             file = file.Length == 0 ? "" : Path.GetFullPath(file);
-            if (!File.Exists(file)) throw new OleDbException("Could not find file '" + file + "'.", -2147467259);
-            if (!IsSqliteFile(file)) throw new OleDbException("Unrecognized database format '" + file + "'.", -2147467259);
+            if (!File.Exists(file)) throw new OleDbException("No database file '" + file + "'.");
+            if (!IsSqliteFile(file)) throw new OleDbException("'" + file + "' is not a database file.");
             var db = new SqliteConnection("Data Source=" + file + ";Version=3;Journal Mode=Default");
             try
             {
@@ -66,7 +66,7 @@ namespace System.Data.OleDb
             {
                 db.Dispose();
                 bool locked = e.Message.IndexOf("locked", StringComparison.OrdinalIgnoreCase) >= 0 || e.Message.IndexOf("busy", StringComparison.OrdinalIgnoreCase) >= 0;
-                throw new OleDbException((locked ? "Could not use '" + file + "'; file already in use. " : "Unrecognized database format '" + file + "'. ") + e.Message, -2147467259);
+                throw new OleDbException("'" + file + (locked ? "' is in use: " : "' is not a database file: ") + e.Message);
             }
             Opened(db);
         }
@@ -78,38 +78,19 @@ namespace System.Data.OleDb
             OnStateChange(new StateChangeEventArgs(ConnectionState.Closed, ConnectionState.Open));
         }
 
-        // SQL Server's keys mapped onto MariaDB's: "host[\instance][,port]", the catalog, the login or, with
-        // Integrated Security, the OS user through MariaDB's unix_socket login on this machine.
+        // The keys GenerateDatabaseConnectStringForm writes, mapped onto MariaDB's: the server (Server or Data Source), the
+        // catalog and the login or, with Integrated Security, the OS user through MariaDB's unix_socket login on the
+        // socket of this machine's server (Debian's path).
         DbConnection OpenSqlServer()
         {
             var b = new DbConnectionStringBuilder { ConnectionString = connectionString };
-            Func<string[], string> key = names => { foreach (var n in names) { string v = Key(b, n); if (v.Length > 0) return v; } return ""; };
-            string attach = key(new[] { "AttachDbFilename", "Initial File Name" });
-            if (attach.Length > 0) throw new OleDbException("Cannot attach database file '" + attach + "': no SQL Server here to attach it to.", -2147467259);
-            string server = key(new[] { "Data Source", "Server", "Address", "Addr", "Network Address" }), port = "3306";
-            int comma = server.IndexOf(',');
-            if (comma >= 0) { port = server.Substring(comma + 1).Trim(); server = server.Substring(0, comma); }
-            server = server.Split('\\')[0].Trim();
-            if (server.StartsWith("tcp:", StringComparison.OrdinalIgnoreCase)) server = server.Substring(4);
-            if (server == "." || server == "(local)" || server.Length == 0) server = "localhost";
-            string sspi = key(new[] { "Integrated Security", "Trusted_Connection" }).ToLowerInvariant();
-            var m = new MySqlConnectionStringBuilder { Database = key(new[] { "Initial Catalog", "Database" }), Pooling = false };
-            string user = key(new[] { "User ID", "UID", "User" });
-            if (sspi == "true" || sspi == "yes" || sspi == "sspi")
+            if (Key(b, "AttachDbFilename").Length > 0) throw new OleDbException("There is no SQL Server here to attach a database file to.");
+            var m = new MySqlConnectionStringBuilder { Server = Key(b, "Server").Length > 0 ? Key(b, "Server") : dataSource, Database = Key(b, "Initial Catalog"),
+                UserID = Key(b, "User ID"), Password = Key(b, "Password"), Pooling = false };
+            if (string.Equals(Key(b, "Integrated Security"), "True", StringComparison.OrdinalIgnoreCase))
             {
-                user = Environment.UserName;
-                string sock = Array.Find(new[] { "/run/mysqld/mysqld.sock", "/var/run/mysqld/mysqld.sock", "/tmp/mysql.sock" }, File.Exists);
-                bool local = server == "localhost" || server == "127.0.0.1" || server == "::1" || string.Equals(server, Environment.MachineName, StringComparison.OrdinalIgnoreCase);
-                if (!local || sock == null) throw new OleDbException("Login failed for user '" + user + "': Windows authentication is only possible on this machine's own server.", -2147217843);
-                m.Server = sock; m.ConnectionProtocol = MySqlConnectionProtocol.UnixSocket;
+                m.Server = "/run/mysqld/mysqld.sock"; m.ConnectionProtocol = MySqlConnectionProtocol.UnixSocket; m.UserID = Environment.UserName;
             }
-            else
-            {
-                m.Server = server; m.Port = uint.Parse(port); m.Password = key(new[] { "Password", "PWD" });
-            }
-            m.UserID = user;
-            string timeout = key(new[] { "Connect Timeout", "Connection Timeout" });
-            if (timeout.Length > 0) m.ConnectionTimeout = uint.Parse(timeout);
             var db = new MySqlConnection(m.ConnectionString);
             try
             {
@@ -164,8 +145,8 @@ namespace System.Data.OleDb
         public new OleDbTransaction BeginTransaction(IsolationLevel isolationLevel) { return (OleDbTransaction)BeginDbTransaction(isolationLevel); }
         protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel)
         {
-            if (state != ConnectionState.Open) throw new InvalidOperationException("BeginTransaction requires an open and available Connection. The connection's current state is closed.");
-            if (Tx != null) throw new InvalidOperationException("OleDbConnection does not support parallel transactions.");
+            if (state != ConnectionState.Open) throw new InvalidOperationException("The connection is not open.");
+            if (Tx != null) throw new InvalidOperationException("A transaction is already running on this connection.");
             // A write lock is taken at once (BEGIN IMMEDIATE), as Jet locks on first write, so a transaction never fails half way on a lock.
             if (isolationLevel == IsolationLevel.Unspecified) isolationLevel = IsolationLevel.ReadCommitted;
             Tx = new OleDbTransaction(this, Db.BeginTransaction(Db is SqliteConnection ? IsolationLevel.Serializable : isolationLevel), isolationLevel);
@@ -201,7 +182,7 @@ namespace System.Data.OleDb
         public override void Rollback() { Check(); try { inner.Rollback(); } finally { End(); } }
         void Check()
         {
-            if (connection == null) throw new InvalidOperationException("This OleDbTransaction has completed; it is no longer usable.");
+            if (connection == null) throw new InvalidOperationException("The transaction has ended.");
         }
         void End()
         {
@@ -217,8 +198,8 @@ namespace System.Data.OleDb
 
     public sealed class OleDbException : DbException
     {
-        internal OleDbException(string message, int errorCode) : base(message, errorCode) { }
-        internal OleDbException(string message, Exception inner) : base(message, inner) { HResult = -2147467259; }
+        internal OleDbException(string message) : base(message) { }
+        internal OleDbException(string message, Exception inner) : base(message, inner) { }
     }
 
     // DbProviderFactories.GetFactory(anOleDbConnection) returns this factory. GetFactory("System.Data.OleDb") returns it
