@@ -819,8 +819,12 @@ namespace SELRIVAN.Applications.Base.LandaRel
             {
                 try
                 {
-                    // Application.Exit closes every open form, so each one receives its own
-                    // FormClosing.
+                    // Closing the main menu asks the MDI children and the user before anything
+                    // closes, then exits (Mono's Application.Exit closes this window first).
+                    foreach (Form child in this.MdiChildren)
+                    {
+                        if (child is MainMenuFormBase) { child.Close(); return; }
+                    }
                     Application.Exit();
                 }
                 catch (Exception ex)

@@ -169,6 +169,7 @@ namespace SELRIVAN.Applications.Base.LandaRel
 							// ending the message loop for the whole program.
 							isExiting = true;
 							Application.Exit();
+							e.Cancel = true;	// Application.Exit has closed this menu; the close that asked goes no further
 						}
 						else
 						{

@@ -56,7 +56,9 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Common
             try
             {
                 // アプリケーション終了
-                Application.Exit();
+                // Closing this menu asks the other MDI children and the user first, then exits
+                // (Mono's Application.Exit closes the MDI parent before asking them).
+                this.Close();
             }
             catch (Exception ex)
             {
