@@ -528,6 +528,13 @@ namespace DevExpress.XtraEditors
         {
             CheckBox c = new CheckBox();
             c.CheckStateChanged += (s, e) => { if (!Syncing) SetValueFromUser(StateValue(c.CheckState)); };
+            // a radio-style check edit draws a radio button in place of the check box
+            c.Paint += (s, e) =>
+            {
+                if (Properties.CheckStyle != CheckStyles.Radio) return;
+                using (Brush b = new SolidBrush(c.BackColor)) e.Graphics.FillRectangle(b, 0, 0, 14, c.Height);
+                ControlPaint.DrawRadioButton(e.Graphics, new Rectangle(0, (c.Height - 13) / 2, 13, 13), (c.Checked ? ButtonState.Checked : ButtonState.Normal) | (c.Enabled ? 0 : ButtonState.Inactive));
+            };
             return c;
         }
         CheckBox Box { get { return (CheckBox)Inner; } }
@@ -547,11 +554,11 @@ namespace DevExpress.XtraEditors
         {
             base.OnEditValueChanged();
             RepositoryItemCheckEdit p = Properties;
-            if (Checked && p.CheckStyle == CheckStyles.Radio && Parent != null)
+            if (Checked && p.RadioGroupIndex >= 0 && Parent != null)
                 foreach (Control c in Parent.Controls)
                 {
                     CheckEdit o = c as CheckEdit;
-                    if (o != null && o != this && o.Properties.CheckStyle == CheckStyles.Radio && o.Properties.RadioGroupIndex == p.RadioGroupIndex) o.Checked = false;
+                    if (o != null && o != this && o.Properties.RadioGroupIndex == p.RadioGroupIndex) o.Checked = false;
                 }
             if (CheckedChanged != null) CheckedChanged(this, EventArgs.Empty);
         }

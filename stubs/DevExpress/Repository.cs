@@ -245,7 +245,7 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemCheckEdit : RepositoryItem
     {
         string caption = "";
-        CheckStyles style; int radioIndex; StyleIndeterminate nullStyle = StyleIndeterminate.Grayed;
+        CheckStyles style; int radioIndex = -1; StyleIndeterminate nullStyle = StyleIndeterminate.Grayed;
         public RepositoryItemCheckEdit() { ValueChecked = true; ValueUnchecked = false; }
         public string Caption { get { return caption; } set { caption = value; NotifyOwner(); } }
         public CheckStyles CheckStyle { get { return style; } set { style = value; NotifyOwner(); } }
