@@ -14,8 +14,8 @@ namespace DevExpress.XtraGrid.Columns
     {
         bool allowEdit = true, readOnly;
         internal GridColumn Owner;
-        public bool AllowEdit { get { return allowEdit; } set { allowEdit = value; Owner.Changed(); } }
-        public bool ReadOnly { get { return readOnly; } set { readOnly = value; Owner.Changed(); } }
+        public bool AllowEdit { get { return allowEdit; } set { allowEdit = value; Owner.OptionsChanged(); } }
+        public bool ReadOnly { get { return readOnly; } set { readOnly = value; Owner.OptionsChanged(); } }
     }
 
     public class GridColumn : Component
@@ -45,6 +45,7 @@ namespace DevExpress.XtraGrid.Columns
         public int AbsoluteIndex { get { return OwnerView == null ? -1 : OwnerView.Columns.IndexOf(this); } }
         public object Tag { get; set; }
         internal void Changed() { if (OwnerView != null) OwnerView.ColumnsChanged(); }
+        internal void OptionsChanged() { if (OwnerView != null) OwnerView.ColumnOptionsChanged(this); }
         public override string ToString() { return Caption; }
     }
 

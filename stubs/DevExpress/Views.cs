@@ -91,13 +91,14 @@ namespace DevExpress.XtraGrid.Views.Base
         int lastPosition = GridControl.InvalidRowHandle, lastCount;
         bool syncing, rowDirty;
         GridColumn focusedColumn;
+        object userRow; // the row last added for the new-item row
 
         public ColumnView() : this(null) { }
         public ColumnView(GridControl grid)
         {
             GridControl = grid;
             columns = new GridColumnCollection(this);
-            Grid = new DataGridView
+            Grid = new ViewGrid(this)
             {
                 AutoGenerateColumns = false, AllowUserToDeleteRows = false, AllowUserToResizeRows = false, Dock = DockStyle.Fill,
                 BackgroundColor = SystemColors.Window, EditMode = DataGridViewEditMode.EditOnKeystrokeOrF2,
@@ -153,7 +154,6 @@ namespace DevExpress.XtraGrid.Views.Base
             g.VisibleChanged += (s, e) => FireVisibleChanged();
             g.SelectionChanged += (s, e) => SelectionFromGrid();
             g.CurrentCellChanged += (s, e) => { if (g.CurrentCell != null) focusedColumn = ColumnOf(g.CurrentCell.ColumnIndex); };
-            g.CellBeginEdit += (s, e) => { rowDirty = true; };
             g.EditingControlShowing += (s, e) => ApplyEditorLimits(e.Control as TextBox);
             g.CurrentCellDirtyStateChanged += (s, e) =>
             {
@@ -162,11 +162,14 @@ namespace DevExpress.XtraGrid.Views.Base
                 if (g.CurrentCell is DataGridViewCheckBoxCell) g.CommitEdit(DataGridViewDataErrorContexts.Commit);
             };
             g.CellValueChanged += (s, e) => { if (e.RowIndex >= 0 && !syncing) { rowDirty = true; RaiseCellEvent(CellValueChanged, e.RowIndex, ColumnOf(e.ColumnIndex), g.Rows[e.RowIndex].Cells[e.ColumnIndex].Value); } };
-            g.UserAddedRow += (s, e) => { rowDirty = true; RaiseInitNewRow(e.Row.Index - 1); };
-            g.RowValidating += (s, e) =>
+            // cell text is drawn as it is: Mono's text cells take '&' for a mnemonic
+            g.CellPainting += (s, e) =>
             {
-                if (syncing || cm == null || e.RowIndex != cm.Position) return;
-                if (!AllowLeaveRow(e.RowIndex) || !ValidateCurrent(true)) e.Cancel = true;
+                if (e.RowIndex < 0 || !(e.FormattedValue is string) || ((string)e.FormattedValue).IndexOf('&') < 0 || !(g.Columns[e.ColumnIndex] is DataGridViewTextBoxColumn)) return;
+                e.Paint(e.ClipBounds, e.PaintParts & ~DataGridViewPaintParts.ContentForeground);
+                bool sel = (e.State & DataGridViewElementStates.Selected) != 0;
+                TextRenderer.DrawText(e.Graphics, (string)e.FormattedValue, e.CellStyle.Font, e.CellBounds, sel ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
+                e.Handled = true;
             };
             g.RowPrePaint += (s, e) => rowStyles.Remove(e.RowIndex);
             g.CellFormatting += (s, e) =>
@@ -194,6 +197,23 @@ namespace DevExpress.XtraGrid.Views.Base
             if (max == 0 && dv != null && col != null && dv.Table.Columns.Contains(col.FieldName)) max = Math.Max(0, dv.Table.Columns[col.FieldName].MaxLength);
             tb.MaxLength = max > 0 ? max : 32767;
         }
+
+        // A user's move to another grid row (Mono raises no RowValidating): the row left is validated first, and the
+        // new-item row becomes a new row of the list, added here (Mono's grid adds it twice to an empty list).
+        internal bool LeaveRow(ref int row)
+        {
+            if (syncing || cm == null || row < 0 || row == cm.Position) return true;
+            int at = cm.Position, count = cm.Count;
+            if (Grid.CurrentCellAddress.Y == at && (!AllowLeaveRow(at) || !ValidateCurrent(false))) return false;
+            if (row > at) row -= count - cm.Count;
+            if (row != Grid.NewRowIndex || !Grid.AllowUserToAddRows) return true;
+            cm.AddNew();
+            userRow = cm.Current;
+            RaiseInitNewRow(row = cm.Position);
+            return true;
+        }
+
+        internal void ColumnOptionsChanged(GridColumn col) { foreach (DataGridViewColumn c in Grid.Columns) if (c.Tag == col) ApplyColumnReadOnly(c); }
 
         RowStyleEventArgs RowStyleOf(int row)
         {
@@ -274,7 +294,28 @@ namespace DevExpress.XtraGrid.Views.Base
                 c.DataSource = pairs;
                 return c;
             }
-            return new DataGridViewTextBoxColumn();
+            return new DataGridViewTextBoxColumn { CellTemplate = new TextCell() };
+        }
+
+        // An empty input gives the column's null value, as WinForms' cell does (Mono's tries to convert it).
+        class TextCell : DataGridViewTextBoxCell
+        {
+            public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+            {
+                return "".Equals(formattedValue) && ValueType != typeof(string) ? cellStyle.DataSourceNullValue : base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+            }
+        }
+
+        // The view's grid: a user's move to another cell asks the view first; the view adds the rows of the new-item row.
+        class ViewGrid : DataGridView
+        {
+            readonly ColumnView view;
+            public ViewGrid(ColumnView view) { this.view = view; }
+            protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
+            {
+                return view.LeaveRow(ref rowIndex) && base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
+            }
+            protected override void OnUserAddedRow(DataGridViewRowEventArgs e) { if (DataSource == null) base.OnUserAddedRow(e); }
         }
 
         // ---- data ----
@@ -405,17 +446,20 @@ namespace DevExpress.XtraGrid.Views.Base
         bool ValidateCurrent(bool fromGrid)
         {
             if (cm == null || cm.Position < 0 || cm.Position >= cm.Count) return true;
+            if (!fromGrid) CloseEditor();
             object row = cm.Current;
             DataRowView drv = row as DataRowView;
             bool edited = rowDirty || (drv != null && (drv.IsEdit || drv.IsNew || drv.Row.RowState == DataRowState.Detached));
             if (!edited) return true;
-            if (!fromGrid) CloseEditor();
+            if (row == userRow && drv != null && drv.IsNew && !rowDirty) { Grid.CurrentCell = null; cm.CancelCurrentEdit(); OnPositionChanged(cm, EventArgs.Empty); return true; } // an untouched new-item row is no row
             ValidateRowEventArgs a = new ValidateRowEventArgs(cm.Position, row);
             if (ValidateRow != null) ValidateRow(this, a);
             if (cm.Position < Grid.Rows.Count) Grid.Rows[cm.Position].ErrorText = a.Valid ? "" : a.ErrorText;
             if (!a.Valid) { LastValidationError = a.ErrorText ?? ""; return false; }
             LastValidationError = null;
             try { cm.EndCurrentEdit(); } catch (Exception ex) { LastValidationError = ex.Message; if (cm.Position < Grid.Rows.Count) Grid.Rows[cm.Position].ErrorText = ex.Message; return false; }
+            // Mono's list reports a committed new row as added again, and its grid shows it twice: the rows are read anew
+            if (Grid.Rows.Count > RowCount + (Grid.AllowUserToAddRows ? 1 : 0)) cm.Refresh();
             rowDirty = false;
             return true;
         }

@@ -56,12 +56,17 @@ namespace SELRIVAN.Tests.MailList
             }
         }
 
-        static void NewRow(ColumnView view, string address, string last, string first)
+        // Types an entry into the grid's new-item row as a user does: each cell focused, its editor shown and typed into;
+        // the next cell taken commits the one before, and leaving the row validates it.
+        static void NewRow(DataGridView grid, string address, string last, string first)
         {
-            view.AddNewRow();
-            view.SetRowCellValue(view.FocusedRowHandle, "MailAddress", address);
-            view.SetRowCellValue(view.FocusedRowHandle, "LastName", last);
-            view.SetRowCellValue(view.FocusedRowHandle, "FirstName", first);
+            int row = grid.NewRowIndex;
+            foreach (string[] cell in new[] { new[] { "MailAddress", address }, new[] { "LastName", last }, new[] { "FirstName", first } })
+            {
+                grid.CurrentCell = grid.Rows[row].Cells[grid.Columns.Cast<DataGridViewColumn>().Single(c => c.DataPropertyName == cell[0]).Index];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = cell[1];
+            }
         }
 
         [Fact]
@@ -74,8 +79,9 @@ namespace SELRIVAN.Tests.MailList
             Pump(300);
             Assert.True(((Control)Get(list, "selrivanGridControl2")).Visible && !((Control)Get(list, "selrivanGridControl1")).Visible);
             ColumnView grid = (ColumnView)Get(list, "selrivanGridView2");
-            NewRow(grid, "shiro@example.com", "田中", "四郎");
-            NewRow(grid, "goro@example.com", "鈴木", "五郎");
+            DataGridView cells = ((Control)Get(list, "selrivanGridControl2")).Controls.OfType<DataGridView>().Single();
+            NewRow(cells, "shiro@example.com", "田中", "四郎");
+            NewRow(cells, "goro@example.com", "鈴木", "五郎");
             grid.FocusedRowHandle = 0;
             grid.SetRowCellValue(0, "Remark", "一括");
             Click(list, "barUpdate");
@@ -86,8 +92,8 @@ namespace SELRIVAN.Tests.MailList
             string saved = Entries();
             Click(list, "barEdit");
             Pump(300);
-            NewRow(grid, "rokuro@example.com", "伊藤", "六郎");
-            NewRow(grid, "TARO@example.com", "重複", "");
+            NewRow(cells, "rokuro@example.com", "伊藤", "六郎");
+            NewRow(cells, "TARO@example.com", "重複", "");
             Click(list, "barUpdate");
             Expect(1, () => Shown.Count);
             Assert.Contains("TARO@example.com", Shown[0]);
