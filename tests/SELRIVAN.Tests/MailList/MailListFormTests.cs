@@ -10,7 +10,7 @@ using Xunit;
 namespace SELRIVAN.Tests.MailList
 {
     // Jobs 10, 13, 14 (c) and 16-19 on the list form opened as the main menu opens it.
-    public class MailListFormTests : MailListFormTest
+    public class MailListFormTests : MailListFormTestBase
     {
         static readonly string[] TextFilters = { "filterMailListCode", "filterLastNameYomi", "filterLastName", "filterFirstName", "filterMailAddress", "filterRemark" };
 

@@ -20,7 +20,7 @@ namespace SELRIVAN.Tests.MailList
     // The mail list forms as the user drives them: controls typed into, bar items and buttons clicked, message boxes
     // answered; the proxies' completions arrive through the form thread's message loop, pumped here.
     [Collection("Database")]
-    public abstract class MailListFormTest : IDisposable
+    public abstract class MailListFormTestBase : IDisposable
     {
         readonly TestDatabase database = new TestDatabase();
         readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 }, dialogs = new System.Windows.Forms.Timer { Interval = 100 };
@@ -29,7 +29,7 @@ namespace SELRIVAN.Tests.MailList
         protected readonly Queue<DialogResult> Answers = new Queue<DialogResult>();
         protected Func<Form, bool> Dialog = f => false;
 
-        protected MailListFormTest()
+        protected MailListFormTestBase()
         {
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             timer.Tick += (s, e) =>
