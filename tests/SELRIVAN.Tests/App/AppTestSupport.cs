@@ -1,37 +1,10 @@
 using System;
 using System.IO;
-using System.Linq;
-using System.Windows.Forms;
 using Microsoft.Win32;
 using CX = SELRIVAN.Common.CalviMex.CalviMex;
 
 namespace SELRIVAN.Tests.App
 {
-    // Answers the program's dialogs as a user would: a timer on the UI thread hands every open form to the test.
-    internal sealed class DialogAnswerer : IDisposable
-    {
-        readonly Timer timer = new Timer { Interval = 200 };
-
-        public DialogAnswerer(Func<Form, bool> answer)
-        {
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
-                {
-                    if (form.Visible && answer(form)) return;
-                }
-            };
-            timer.Start();
-        }
-
-        public static void Click(Form form, string buttonName)
-        {
-            ((Button)form.Controls.Find(buttonName, true)[0]).PerformClick();
-        }
-
-        public void Dispose() { timer.Dispose(); }
-    }
-
     // Keeps the user's DBFileNameEnc value and puts it back afterwards.
     internal sealed class SavedDatabaseChoice : IDisposable
     {

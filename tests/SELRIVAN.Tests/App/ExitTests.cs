@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using SELRIVAN.Applications.ERP.Common.GalleZo.Common;
 using SELRIVAN.Common.SELRIVANSetting;
@@ -33,8 +32,9 @@ namespace SELRIVAN.Tests.App
             }));
             using (new DialogAnswerer(form =>
             {
-                if (!form.GetType().Name.Contains("MessageBox")) return false;
-                asked.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form));
+                string text = DialogAnswerer.MessageBoxText(form);
+                if (text == null) return false;
+                asked.Add(text);
                 form.DialogResult = answers.Dequeue();
                 return true;
             }))
