@@ -15,21 +15,6 @@ namespace SELRIVAN.Tests.Forms
 
     public class MBCDBFormBaseTests
     {
-        // Answers every message box with the given result and returns their texts.
-        static List<string> Answering(DialogResult answer, Action action)
-        {
-            List<string> shown = new List<string>();
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms)
-                    if (f.GetType().Name.Contains("MessageBox")) { shown.Add(f.Text); f.DialogResult = answer; return; }
-            };
-            timer.Start();
-            try { action(); } finally { timer.Dispose(); }
-            return shown;
-        }
-
         // Adding asks before closing (No keeps the form), viewing closes at once.
         [Theory]
         [InlineData("Add", true)] [InlineData("View", false)]
@@ -38,7 +23,16 @@ namespace SELRIVAN.Tests.Forms
             using (ListForm form = new ListForm { Mode = (Mode)Enum.Parse(typeof(Mode), mode) })
             {
                 bool result = true;
-                List<string> shown = Answering(DialogResult.No, () => result = form.CanClose());
+                List<string> shown = new List<string>();
+                using (new DialogAnswerer(f =>
+                {
+                    string text = DialogAnswerer.MessageBoxText(f);
+                    if (text == null) return false;
+                    shown.Add(text);
+                    f.DialogResult = DialogResult.No;
+                    return true;
+                }))
+                    result = form.CanClose();
                 Assert.Equal(asks ? 1 : 0, shown.Count);
                 Assert.Equal(!asks, result);
                 form.SetCanCloseForm();
