@@ -28,20 +28,15 @@ namespace SELRIVAN.Tests.Library
             List<string> seen = new List<string>();
             HashSet<Form> done = new HashSet<Form>();
             int next = 0;
-            Timer timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
+            using (new DialogAnswerer(f =>
             {
-                foreach (Form f in new ArrayList(Application.OpenForms))
-                    if (f.Modal && f.Visible && done.Add(f))
-                    {
-                        seen.Add(f.GetType().Name);
-                        if (f.GetType().Name.Contains("MessageBox")) f.DialogResult = DialogResult.OK;
-                        else if (next < answers.Length) { Action<Form> answer = answers[next++]; f.BeginInvoke((Action)(() => answer(f))); }
-                        return;
-                    }
-            };
-            timer.Start();
-            try { action(); } finally { timer.Dispose(); }
+                if (!f.Modal || !done.Add(f)) return false;
+                seen.Add(f.GetType().Name);
+                if (f.GetType().Name.Contains("MessageBox")) f.DialogResult = DialogResult.OK;
+                else if (next < answers.Length) { Action<Form> answer = answers[next++]; f.BeginInvoke((Action)(() => answer(f))); }
+                return true;
+            }))
+                action();
             return seen;
         }
 
