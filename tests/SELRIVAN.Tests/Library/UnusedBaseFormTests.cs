@@ -14,7 +14,6 @@ using SELRIVAN.Common.CalviMex.Interfaces;
 using Xunit;
 using CX = SELRIVAN.Common.CalviMex.CalviMex;
 using Mode = SELRIVAN.Common.ValnoVel.ValnoVelBase.FormModeEnum;
-using Timer = System.Windows.Forms.Timer;
 
 namespace SELRIVAN.Tests.Library
 {
@@ -88,10 +87,13 @@ namespace SELRIVAN.Tests.Library
                 if (address == "taro@example.com") groups.AssignGroup(entry.MailListCode, "2");
             }
             List<string> boxes = new List<string>();
-            using (Timer timer = new Timer { Interval = 100 })
+            using (new DialogAnswerer(f =>
             {
-                timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f.GetType().Name.Contains("MessageBox")) { boxes.Add(f.Text); f.DialogResult = DialogResult.OK; return; } };
-                timer.Start();
+                string text = DialogAnswerer.MessageBoxText(f);
+                if (text != null) { boxes.Add(text); f.DialogResult = DialogResult.OK; }
+                return text != null;
+            }))
+            {
                 open();
                 for (DateTime end = DateTime.Now.AddSeconds(20); !loaded() && DateTime.Now < end; Thread.Sleep(20)) Application.DoEvents();
             }
