@@ -46,38 +46,33 @@ namespace SELRIVAN.Tests.Import
             object[][] shown = null;
             bool started = false;
             Stopwatch watch = Stopwatch.StartNew();
-            using (Timer timer = new Timer { Interval = 100 })
+            using (new DialogAnswerer(form =>
             {
-                timer.Tick += (s, e) =>
+                if (watch.Elapsed.TotalSeconds > 60 && form != list) form.BeginInvoke((Action)form.Close);
+                else if (form is MailListImportResultForm)
                 {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).Reverse().ToArray())
-                    {
-                        if (watch.Elapsed.TotalSeconds > 60 && form != list) form.BeginInvoke((Action)form.Close);
-                        else if (form is MailListImportResultForm)
-                        {
-                            SELRIVANGridView view = Get<SELRIVANGridView>(form, "selrivanGridView1");
-                            shown = Enumerable.Range(0, view.RowCount).Select(r => new[] { "MailAddress", "IsSucceeded", "Status" }.Select(c => view.GetRowCellValue(r, c)).ToArray()).ToArray();
-                            form.BeginInvoke((Action)(() => form.DialogResult = DialogResult.OK));
-                        }
-                        else if (form is SelectExcelSheetForm)
-                        {
-                            ListBox sheets = Get<ListBox>(form, "dataSheetNames");
-                            listed = string.Join(",", sheets.Items.Cast<string>());
-                            sheets.SetSelected(sheets.Items.IndexOf("名簿"), true);
-                            Get<Button>(form, "buttonOK").PerformClick();
-                        }
-                        else if (form.GetType().Name.Contains("MessageBox")) form.DialogResult = DialogResult.Yes;
-                        else if (form is MailListImportForm && shown != null) form.BeginInvoke((Action)form.Close);
-                        else if (form is MailListImportForm && !started && Get<ClassDataSet>(form, "importColumnClassDataSet").SELRIVAN_APB_Class.Count > 0 && fill((MailListImportForm)form))
-                        {
-                            started = true;
-                            form.BeginInvoke((Action)Get<BarItem>(form, "barImport").PerformClick);
-                        }
-                        else continue;
-                        return;
-                    }
-                };
-                timer.Start();
+                    SELRIVANGridView view = Get<SELRIVANGridView>(form, "selrivanGridView1");
+                    shown = Enumerable.Range(0, view.RowCount).Select(r => new[] { "MailAddress", "IsSucceeded", "Status" }.Select(c => view.GetRowCellValue(r, c)).ToArray()).ToArray();
+                    form.BeginInvoke((Action)(() => form.DialogResult = DialogResult.OK));
+                }
+                else if (form is SelectExcelSheetForm)
+                {
+                    ListBox sheets = Get<ListBox>(form, "dataSheetNames");
+                    listed = string.Join(",", sheets.Items.Cast<string>());
+                    sheets.SetSelected(sheets.Items.IndexOf("名簿"), true);
+                    Get<Button>(form, "buttonOK").PerformClick();
+                }
+                else if (form.GetType().Name.Contains("MessageBox")) form.DialogResult = DialogResult.Yes;
+                else if (form is MailListImportForm && shown != null) form.BeginInvoke((Action)form.Close);
+                else if (form is MailListImportForm && !started && Get<ClassDataSet>(form, "importColumnClassDataSet").SELRIVAN_APB_Class.Count > 0 && fill((MailListImportForm)form))
+                {
+                    started = true;
+                    form.BeginInvoke((Action)Get<BarItem>(form, "barImport").PerformClick);
+                }
+                else return false;
+                return true;
+            }))
+            {
                 Get<BarItem>(list, "barImport").PerformClick();
             }
             Assert.True(shown != null, "no import result shown");
