@@ -11,7 +11,6 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using MimeKit;
-using Timer = System.Windows.Forms.Timer;
 using Thread = System.Threading.Thread;
 using SELRIVAN.Applications.ERP.Common.GalleZo.Common;
 using SELRIVAN.Applications.ERP.Common.GalleZo.Mail;
@@ -200,54 +199,47 @@ namespace SELRIVAN.Tests.Send
         {
             List<string> boxes = new List<string>();
             Queue<object> next = new Queue<object>(answers);
-            if (answers.Length > 0 && answers[0] is FileDialog) ((FileDialog)answers[0]).InitialDirectory = Path.GetDirectoryName((string)answers[1]);
+            // a file dialog shown again keeps its form, which Mono does not list in OpenForms again
+            Form fileForm = answers.Length > 0 && answers[0] is FileDialog ? (Form)SendSetup.Field(answers[0], "form") : null;
+            if (fileForm != null) ((FileDialog)answers[0]).InitialDirectory = Path.GetDirectoryName((string)answers[1]);
             Dictionary<Form, object> given = new Dictionary<Form, object>();
             HashSet<Form> busy = new HashSet<Form>();
-            int ticks = 0;
+            int tries = 0;
             Control poster = new Control();
             IntPtr handle = poster.Handle;
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
+            using (poster)
+            using (new DialogAnswerer(f =>
             {
-                ticks++;
-                // a file dialog shown again keeps its form, which Mono does not list in OpenForms again
-                ArrayList forms = new ArrayList(Application.OpenForms);
-                Form fileForm = answers.Length > 0 && answers[0] is FileDialog ? (Form)SendSetup.Field(answers[0], "form") : null;
-                if (fileForm != null && !forms.Contains(fileForm)) forms.Insert(0, fileForm);
-                foreach (Form f in forms)
+                if (!(f.Modal || f == fileForm) || f is ProgressTaskForm) return false;
+                object answer;
+                if (!given.TryGetValue(f, out answer))
                 {
-                    if (!f.Visible || !(f.Modal || f == fileForm) || f is ProgressTaskForm) continue;
-                    object answer;
-                    if (!given.TryGetValue(f, out answer))
-                    {
-                        bool box = f.GetType().Name.Contains("MessageBox");
-                        given[f] = answer = box ? null : next.Count > 0 ? next.Dequeue() : null;
-                        if (answer is FileDialog) given[f] = Tuple.Create(answer, next.Dequeue());
-                        if (box) { boxes.Add((string)SendSetup.Field(f, "msgbox_text")); f.DialogResult = DialogResult.Yes; }
-                        return;
-                    }
-                    // the answer is given again every few ticks until the dialog closes (it may not be ready for the first)
-                    if (answer == null || busy.Contains(f) || ticks % 5 != 0) continue;
-                    Tuple<object, object> file = answer as Tuple<object, object>;
-                    busy.Add(f);
-                    poster.BeginInvoke((Action)(() =>
-                    {
-                        try
-                        {
-                            if (file == null) ((Action<Form>)answer)(f);
-                            else
-                            {
-                                ((ComboBox)SendSetup.Field(file.Item1, "fileNameComboBox")).Text = (string)file.Item2;
-                                ((Button)SendSetup.Field(file.Item1, "openSaveButton")).PerformClick();
-                            }
-                        }
-                        finally { busy.Remove(f); }
-                    }));
-                    return;
+                    string box = DialogAnswerer.MessageBoxText(f);
+                    given[f] = answer = box != null ? null : next.Count > 0 ? next.Dequeue() : null;
+                    if (answer is FileDialog) given[f] = Tuple.Create(answer, next.Dequeue());
+                    if (box != null) { boxes.Add(box); f.DialogResult = DialogResult.Yes; }
+                    return true;
                 }
-            };
-            timer.Start();
-            try { action(); } finally { timer.Dispose(); poster.Dispose(); }
+                // the answer is given again every few ticks until the dialog closes (it may not be ready for the first)
+                if (answer == null || busy.Contains(f) || ++tries % 5 != 0) return false;
+                Tuple<object, object> file = answer as Tuple<object, object>;
+                busy.Add(f);
+                poster.BeginInvoke((Action)(() =>
+                {
+                    try
+                    {
+                        if (file == null) ((Action<Form>)answer)(f);
+                        else
+                        {
+                            ((ComboBox)SendSetup.Field(file.Item1, "fileNameComboBox")).Text = (string)file.Item2;
+                            ((Button)SendSetup.Field(file.Item1, "openSaveButton")).PerformClick();
+                        }
+                    }
+                    finally { busy.Remove(f); }
+                }));
+                return true;
+            }, fileForm == null ? new Form[0] : new[] { fileForm }))
+                action();
             return boxes;
         }
     }
