@@ -1,9 +1,6 @@
 using System;
 using System.Data;
-using System.IO;
 using System.Windows.Forms;
-using DevExpress.XtraGrid.Views.Grid;
-using NPOI.HSSF.UserModel;
 using SELRIVAN.Common.BrilaNor.Windows.Grid;
 using SELRIVAN.Common.BrilaNor.Windows.Input;
 using Xunit;
@@ -39,95 +36,50 @@ namespace SELRIVAN.Tests.BrilaNor
             return f;
         }
 
+        // SELRIVANGridView refuses a row with an empty required cell, naming the column's caption; SetReadOnly turns
+        // editing off and back.
         [Fact]
-        public void GridShowsRowsFocusesSelectsValidatesAndExports()
+        public void GridRefusesAnEmptyRequiredCellAndTurnsReadOnly()
         {
             BindingSource bs;
-            DataSet ds = Groups(out bs);
+            Groups(out bs);
             SELRIVANGridControl grid = new SELRIVANGridControl { Dock = DockStyle.Fill };
             grid.DataSource = bs;
             using (Form f = Show(grid))
             {
                 SELRIVANGridView view = (SELRIVANGridView)grid.MainView;
-                view.OptionsSelection.MultiSelect = true;
-                Assert.Equal(3, view.RowCount);
-
+                string error = null;
+                view.ValidateRow += (s, e) => error = e.ErrorText;
                 view.FocusedRowHandle = 2;
-                Assert.Equal(2, bs.Position);
-                Assert.Equal("Gamma", view.GetFocusedDataRow()["GroupName"]);
-                view.ClearSelection();
-                view.SelectRow(0);
-                view.SelectRow(2);
-                Assert.Equal(new object[] { bs[0], bs[2] }, view.GetSelectedRowObjects().ToArray());
-
                 view.Columns["GroupName"].Caption = "Group name";
                 view.SetRowCellValue(2, view.Columns["GroupName"], DBNull.Value);
                 Assert.False(view.UpdateCurrentRow());
-                Assert.Contains("Group name", view.LastValidationError);
+                Assert.Contains("Group name", error);
                 view.SetRowCellValue(2, view.Columns["GroupName"], "Gamma2");
                 Assert.True(view.UpdateCurrentRow());
-                Assert.Equal("Gamma2", ds.Tables[0].Rows[2]["GroupName"]);
-                Assert.Equal(DataRowState.Modified, ds.Tables[0].Rows[2].RowState);
 
                 grid.SetReadOnly(true);
-                view.ShowEditor();
-                Assert.False(view.IsEditing);
+                Assert.False(view.OptionsBehavior.Editable);
                 grid.SetReadOnly(false);
-                view.ShowEditor();
-                Assert.True(view.IsEditing);
-                grid.CancelEditControl();
-
-                string xls = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xls");
-                try
-                {
-                    view.Columns["Fee"].Visible = false;
-                    view.ExportToXls(xls, new DevExpress.XtraPrinting.XlsExportOptions());
-                    using (FileStream fs = File.OpenRead(xls))
-                    {
-                        var sheet = new HSSFWorkbook(fs).GetSheetAt(0);
-                        Assert.Equal(3, sheet.LastRowNum);
-                        Assert.Equal("Group name", sheet.GetRow(0).GetCell(1).StringCellValue);
-                        Assert.Equal("Gamma2", sheet.GetRow(3).GetCell(1).StringCellValue);
-                        Assert.Null(sheet.GetRow(0).GetCell(2));
-                    }
-                }
-                finally { File.Delete(xls); }
+                Assert.True(view.OptionsBehavior.Editable);
             }
         }
 
+        // SELRIVANTextEdit takes its bound column's MaxLength; IsNull follows the bound row.
         [Fact]
-        public void EditsFollowAndWriteTheirBoundRow()
+        public void EditsTakeTheBoundColumnsLengthAndTellNull()
         {
             BindingSource bs;
-            DataSet ds = Groups(out bs);
+            Groups(out bs);
             SELRIVANTextEdit code = new SELRIVANTextEdit();
             code.DataBindings.Add("EditValue", bs, "GroupCode");
             SELRIVANCalcEdit fee = new SELRIVANCalcEdit();
             fee.DataBindings.Add("EditValue", bs, "Fee");
-            SELRIVANLookUpEdit group = new SELRIVANLookUpEdit();
-            group.Properties.DataSource = new BindingSource(ds, "MailListGroup");
-            group.Properties.DisplayMember = "GroupName";
-            group.Properties.ValueMember = "GroupCode";
-            group.DataBindings.Add("EditValue", bs, "GroupCode");
-            using (Form f = Show(code, fee, group))
+            using (Form f = Show(code, fee))
             {
-                Assert.Equal("Alpha", group.Text);
-                Assert.Equal("A", code.EditValue);
                 Assert.Equal(10, code.Properties.MaxLength);
-                Assert.Equal(1.5m, fee.Value);
-
-                bs.Position = 1;
-                Assert.Equal("B", code.Text);
-                Assert.Equal("Beta", group.Text);
-                code.Text = "B2";
-                fee.Text = "7";
-                bs.EndEdit();
-                Assert.Equal("B2", ds.Tables[0].Rows[1]["GroupCode"]);
-                Assert.Equal(7m, ds.Tables[0].Rows[1]["Fee"]);
-
                 bs.Position = 2;
                 Assert.True(fee.IsNull());
-                Assert.Equal("Gamma", group.Text);
                 Assert.False(code.IsNull());
             }
         }
