@@ -23,7 +23,7 @@ namespace SELRIVAN.Tests.MailList
     public abstract class MailListFormTestBase : IDisposable
     {
         readonly TestDatabase database = new TestDatabase();
-        readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 }, dialogs = new System.Windows.Forms.Timer { Interval = 100 };
+        readonly DialogAnswerer boxes, dialogs;
         readonly List<Form> opened = new List<Form>();
         protected readonly List<string> Shown = new List<string>();
         protected readonly Queue<DialogResult> Answers = new Queue<DialogResult>();
@@ -32,29 +32,21 @@ namespace SELRIVAN.Tests.MailList
         protected MailListFormTestBase()
         {
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            timer.Tick += (s, e) =>
+            boxes = new DialogAnswerer(f =>
             {
-                Form[] forms = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToArray();
-                Form box = forms.FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
-                if (box != null)
-                {
-                    FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                    Shown.Add(text != null ? (string)text.GetValue(box) : box.Text);
-                    box.DialogResult = Answers.Count > 0 ? Answers.Dequeue() : DialogResult.OK;
-                }
-            };
+                string text = DialogAnswerer.MessageBoxText(f);
+                if (text == null) return false;
+                Shown.Add(text);
+                f.DialogResult = Answers.Count > 0 ? Answers.Dequeue() : DialogResult.OK;
+                return true;
+            });
             // other dialogs on a timer of their own: a dialog's script may wait on message boxes answered meanwhile
-            dialogs.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !f.GetType().Name.Contains("MessageBox")).ToArray()) if (Dialog(f)) return;
-            };
-            timer.Start();
-            dialogs.Start();
+            dialogs = new DialogAnswerer(f => DialogAnswerer.MessageBoxText(f) == null && Dialog(f));
         }
 
         public void Dispose()
         {
-            timer.Dispose();
+            boxes.Dispose();
             dialogs.Dispose();
             foreach (Form f in opened) f.Dispose();
             database.Dispose();
