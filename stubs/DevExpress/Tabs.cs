@@ -25,7 +25,7 @@ namespace DevExpress.XtraTab
 
 namespace DevExpress.XtraTabbedMdi
 {
-    // Shows one tab button per MDI child on a strip at the top of the MDI parent; the children stay plain MDI windows.
+    // Shows one tab button per MDI child on a strip at the top of the MDI parent; each child fills the client area as a borderless page.
     public class XtraTabbedMdiManager : Component, ISupportInitialize
     {
         Form parent;
@@ -56,6 +56,8 @@ namespace DevExpress.XtraTabbedMdi
             {
                 Form c = child;
                 if (c.IsDisposed) continue;
+                c.FormBorderStyle = FormBorderStyle.None;
+                c.Dock = DockStyle.Fill;
                 ToolStripButton b = new ToolStripButton(c.Text) { Checked = c == parent.ActiveMdiChild };
                 b.Click += (s, ev) => c.Activate();
                 strip.Items.Add(b);
