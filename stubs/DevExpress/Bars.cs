@@ -67,6 +67,8 @@ namespace DevExpress.XtraBars
                 s.ImageList = ImageList;
                 s.Dock = bar.DockStyle == BarDockStyle.Bottom || bar == StatusBar ? DockStyle.Bottom : bar.DockStyle == BarDockStyle.Left ? DockStyle.Left : bar.DockStyle == BarDockStyle.Right ? DockStyle.Right : DockStyle.Top;
                 if (s is StatusStrip) ((StatusStrip)s).SizingGrip = false;
+                // items wrap onto further rows rather than into an overflow menu (set after Dock, which resets it)
+                if (s.GetType() == typeof(ToolStrip)) s.LayoutStyle = ToolStripLayoutStyle.Flow;
                 bool menu = s is MenuStrip;
                 foreach (LinkPersistInfo link in bar.LinksPersistInfo)
                 {
@@ -206,8 +208,8 @@ namespace DevExpress.XtraBars
             t.Visible = IsShown;
             t.Name = Name;
             if (Glyph != null) t.Image = Glyph; else if (imageIndex >= 0 && manager != null && manager.ImageList != null && imageIndex < manager.ImageList.Images.Count) t.Image = manager.ImageList.Images[imageIndex];
-            if (!inMenu && t.Image != null) t.DisplayStyle = style == BarItemPaintStyle.CaptionGlyph || style == BarItemPaintStyle.Caption ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Image;
-            if (!inMenu && t.Image == null) t.DisplayStyle = ToolStripItemDisplayStyle.Text;
+            // the forms' glyphs are blank placeholders: a bar item shows its caption whatever its paint style
+            if (!inMenu) t.DisplayStyle = t.Image != null ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Text;
             if (Alignment == BarItemLinkAlignment.Right) t.Alignment = ToolStripItemAlignment.Right;
             Links.Add(t);
             t.Disposed += (s, e) => Links.Remove(t);
