@@ -625,6 +625,14 @@ namespace DevExpress.XtraEditors
     public class SimpleButton : Button
     {
         public SimpleButton() { UseVisualStyleBackColor = true; }
+        // Mono's button leaves out a caption whose line does not fit in the button less 4 px a side (the 21 px buttons): it is drawn here, centred.
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            int chars, lines;
+            using (StringFormat f = new StringFormat(StringFormatFlags.LineLimit)) e.Graphics.MeasureString(Text, Font, new SizeF(ClientSize.Width - 8, ClientSize.Height - 8), f, out chars, out lines);
+            if (lines == 0) TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
+        }
     }
 
     public class PanelControl : Panel, ISupportInitialize
