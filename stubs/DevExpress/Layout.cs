@@ -76,20 +76,23 @@ namespace DevExpress.XtraLayout
             TabbedControlGroup tg = item as TabbedControlGroup;
             if (tg != null)
             {
-                TabControl tc = (TabControl)Chrome(tg, () => { TabControl t = new TabControl(); t.SelectedIndexChanged += (s, e) => tg.OnTabChanged(t.SelectedIndex); return t; });
+                TabControl tc = (TabControl)Chrome(tg, () => { TabControl t = new TabControl(); t.SelectedIndexChanged += (s, e) => { if (t.SelectedTab != null) tg.OnTabChanged(tg.TabPages.IndexOf((LayoutGroup)t.SelectedTab.Tag)); }; return t; });
                 Reparent(tc, host);
                 tc.Bounds = r;
                 tc.Visible = visible;
                 tg.Tabs = tc;
-                while (tc.TabPages.Count > tg.TabPages.Count) tc.TabPages.RemoveAt(tc.TabPages.Count - 1);
-                while (tc.TabPages.Count < tg.TabPages.Count) tc.TabPages.Add(new TabPage());
-                Point pageOrigin = new Point(item.Location.X + tc.DisplayRectangle.X, item.Location.Y + tc.DisplayRectangle.Y);
-                for (int i = 0; i < tg.TabPages.Count; i++)
+                // each page group has its own tab page, in the tab control only while the group is visible
+                int shown = 0;
+                foreach (LayoutGroup pg in tg.TabPages)
                 {
-                    tc.TabPages[i].Text = tg.TabPages[i].Text;
-                    foreach (BaseLayoutItem child in tg.TabPages[i].Items) Place(child, tc.TabPages[i], pageOrigin, visible);
+                    TabPage tp = (TabPage)Chrome(pg, () => new TabPage { Tag = pg });
+                    tp.Text = pg.Text;
+                    if (!pg.Visible) tc.TabPages.Remove(tp);
+                    else { if (!tc.TabPages.Contains(tp)) tc.TabPages.Insert(shown, tp); shown++; }
+                    // a page group's items are placed from the page group's own origin
+                    foreach (BaseLayoutItem child in pg.Items) Place(child, tp, pg.Location, visible && pg.Visible);
                 }
-                if (tg.SelectedTabPageIndex >= 0 && tg.SelectedTabPageIndex < tc.TabPages.Count) tc.SelectedIndex = tg.SelectedTabPageIndex;
+                foreach (TabPage tp in tc.TabPages) if (tp.Tag == tg.SelectedTabPage) tc.SelectedTab = tp;
                 return;
             }
             LayoutControlGroup g = item as LayoutControlGroup;
@@ -207,7 +210,7 @@ namespace DevExpress.XtraLayout
         public int SelectedTabPageIndex
         {
             get { return pages.Count == 0 ? -1 : selected; }
-            set { if (value < 0 || value >= pages.Count || value == selected) return; int prev = selected; selected = value; if (Tabs != null && Tabs.SelectedIndex != value && value < Tabs.TabPages.Count) Tabs.SelectedIndex = value; Raise(prev); }
+            set { if (value < 0 || value >= pages.Count || value == selected) return; int prev = selected; selected = value; if (Tabs != null) foreach (TabPage tp in Tabs.TabPages) if (tp.Tag == pages[value]) Tabs.SelectedTab = tp; Raise(prev); }
         }
         public LayoutGroup SelectedTabPage
         {
