@@ -103,7 +103,7 @@ namespace SELRIVAN.Tests.Import
                         Get<SELRIVANTextEdit>(form, "dataGroupName").Text = "展示会";
                         Get<SELRIVANButton>(form, "buttonCreateGroup").PerformClick();
                     }
-                    if (Get<SELRIVANSelectedListBoxControl>(form, "dataGroupList").ItemCount == 0) return false;
+                    if (Get<SELRIVANSelectedListBoxControl>(form, "dataGroupList").Items.Count == 0) return false;
                     refused = !Fill(form, 1, false);
                     return Fill(form, 2, false);
                 });

@@ -129,9 +129,10 @@ namespace SELRIVAN.Tests.MailList
                     Press(form, "buttonCreateGroup");
                     Pump(500);
                 }
-                Expect("お客様,上得意", () => string.Join(",", Enumerable.Range(0, groups.ItemCount).Select(groups.GetItemText)));
+                Expect("お客様,上得意", () => string.Join(",", groups.Items.Cast<object>()));
 
-                groups.SelectAll();
+                groups.SetSelected(0, true);
+                groups.SetSelected(1, true);
                 Click(form, "barUpdateGroup");
                 Expect("CUST:1 VIP:1", Members);
                 Press(form, "buttonClearGroupSelection");

@@ -80,11 +80,13 @@ namespace SELRIVAN.Tests.MailList
         protected static void Click(object form, string item) { ((DevExpress.XtraBars.BarItem)Get(form, item)).PerformClick(); }
         protected static void Press(object form, string button) { ((Button)Get(form, button)).PerformClick(); }
 
-        // Types into an editor's own box (or ticks its check box), so the value reaches the bound row as typing does.
+        // Types into an editor's own box (or ticks its check box, or the radio button of the given index), so the value reaches
+        // the bound row as typing does.
         protected static void Type(object form, string editor, object value)
         {
             Control inner = (Control)Get(Get(form, editor), "Inner");
             if (inner is CheckBox) ((CheckBox)inner).CheckState = (bool)value ? CheckState.Checked : CheckState.Unchecked;
+            else if (value is int) ((RadioButton)inner.Controls[(int)value]).Checked = true;
             else inner.Text = (string)value;
         }
 

@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using DevExpress.XtraGrid.Views.Base;
 using SELRIVAN.Applications.ERP.Common.GalleZo.Mail;
 using Xunit;
 
@@ -24,14 +23,14 @@ namespace SELRIVAN.Tests.MailList
         static string Groups(MailListForm list)
         {
             BaseListBoxControl groups = (BaseListBoxControl)Get(list, "filterGroupList");
-            return string.Join(",", Enumerable.Range(0, groups.ItemCount).Select(groups.GetItemText));
+            return string.Join(",", groups.Items.Cast<object>());
         }
 
         static void PickGroup(MailListForm list, string code)
         {
             BaseListBoxControl groups = (BaseListBoxControl)Get(list, "filterGroupList");
             groups.UnSelectAll();
-            for (int i = 0; i < groups.ItemCount; i++) if (Equals(groups.GetItemValue(i), code)) groups.SetSelected(i, true);
+            for (int i = 0; i < groups.Items.Count; i++) if (Equals(groups.GetItemValue(i), code)) groups.SetSelected(i, true);
         }
 
         [Fact]
@@ -48,25 +47,36 @@ namespace SELRIVAN.Tests.MailList
             {
                 foreach (string filter in TextFilters) Type(list, filter, "");
                 Type(list, "filterIsCompanyNameNull", false);
-                ((RadioGroup)Get(list, "filterIsRejected")).SelectedIndex = 0;
-                if (search[1] is int) ((RadioGroup)Get(list, "filterIsRejected")).SelectedIndex = (int)search[1];
+                Type(list, "filterIsRejected", 0);
+                if (search[1] is int) Type(list, "filterIsRejected", search[1]);
                 else Type(list, (string)search[0], search[1]);
                 Click(list, "barFind");
                 Expect((string)search[2], () => Listed(list));
             }
         }
 
-        // Types an entry into the grid's new-item row as a user does: each cell focused, its editor shown and typed into;
-        // the next cell taken commits the one before, and leaving the row validates it.
+        // Types into a grid cell as a user does: the cell focused, its editor shown and typed into; the next cell taken
+        // commits the one before, and leaving the row validates it.
+        static void TypeCell(DataGridView grid, int row, string field, string text)
+        {
+            grid.CurrentCell = grid.Rows[row].Cells[grid.Columns.Cast<DataGridViewColumn>().Single(c => c.DataPropertyName == field).Index];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = text;
+        }
+
+        // Types an entry into the grid's new-item row.
         static void NewRow(DataGridView grid, string address, string last, string first)
         {
             int row = grid.NewRowIndex;
-            foreach (string[] cell in new[] { new[] { "MailAddress", address }, new[] { "LastName", last }, new[] { "FirstName", first } })
-            {
-                grid.CurrentCell = grid.Rows[row].Cells[grid.Columns.Cast<DataGridViewColumn>().Single(c => c.DataPropertyName == cell[0]).Index];
-                grid.BeginEdit(true);
-                grid.EditingControl.Text = cell[1];
-            }
+            foreach (string[] cell in new[] { new[] { "MailAddress", address }, new[] { "LastName", last }, new[] { "FirstName", first } }) TypeCell(grid, row, cell[0], cell[1]);
+        }
+
+        // Selects rows of the list grid as a user's ctrl-clicks do.
+        static void SelectRows(MailListForm list, params int[] rows)
+        {
+            DataGridView cells = ((Control)Get(list, "selrivanGridControl1")).Controls.OfType<DataGridView>().Single();
+            cells.ClearSelection();
+            foreach (int row in rows) cells.Rows[row].Selected = true;
         }
 
         [Fact]
@@ -78,12 +88,10 @@ namespace SELRIVAN.Tests.MailList
             Click(list, "barEdit");
             Pump(300);
             Assert.True(((Control)Get(list, "selrivanGridControl2")).Visible && !((Control)Get(list, "selrivanGridControl1")).Visible);
-            ColumnView grid = (ColumnView)Get(list, "selrivanGridView2");
             DataGridView cells = ((Control)Get(list, "selrivanGridControl2")).Controls.OfType<DataGridView>().Single();
             NewRow(cells, "shiro@example.com", "田中", "四郎");
             NewRow(cells, "goro@example.com", "鈴木", "五郎");
-            grid.FocusedRowHandle = 0;
-            grid.SetRowCellValue(0, "Remark", "一括");
+            TypeCell(cells, 0, "Remark", "一括");
             Click(list, "barUpdate");
             Expect("1=taro@example.com:山田 太郎:一括 2=hanako@example.com:佐藤 花子: 3=jiro@example.org:山本 次郎:送らない:x 4=shiro@example.com:田中 四郎: 5=goro@example.com:鈴木 五郎:", Entries);
             Expect(true, () => ((Control)Get(list, "selrivanGridControl1")).Visible);
@@ -106,9 +114,7 @@ namespace SELRIVAN.Tests.MailList
         // 選択アドレスのグループ登録 on the given rows, answered in GroupAssignmentForm.
         void Assign(MailListForm list, string group, string newName, bool reset, params int[] rows)
         {
-            ColumnView view = (ColumnView)Get(list, "selrivanGridView1");
-            view.ClearSelection();
-            foreach (int row in rows) view.SelectRow(row);
+            SelectRows(list, rows);
             Dialog = f =>
             {
                 GroupAssignmentForm form = f as GroupAssignmentForm;
@@ -156,7 +162,7 @@ namespace SELRIVAN.Tests.MailList
             Click(list, "barFind");
             Expect("1,2,3", () => Listed(list));
 
-            ((ColumnView)Get(list, "selrivanGridView1")).SelectRow(1);
+            SelectRows(list, 1);
             Dialog = f =>
             {
                 if (!(f is GroupUnAssignmentForm) || ((DataSet)Get(f, "groupClassDataSet1")).Tables[0].Rows.Count == 0) return false;

@@ -199,7 +199,7 @@ namespace SELRIVAN.Tests.Send
                     ((Control)S.Field(f, "dataGroupName")).Text = "未送信";
                     ((Button)S.Field(f, "buttonOK")).PerformClick();
                 }));
-                s.Get<DevExpress.XtraGrid.Views.Grid.GridView>("gridViewResult").SelectRow(0);
+                s.Get<Control>("gridControlResult").Controls.OfType<DataGridView>().Single().Rows[0].Selected = true;
                 Dialogs.Answering(() => { s.Click("barReleaseSelectedToGroup_ItemClick"); S.Until(() => members().Split(',').Length == 3); }, (Action<Form>)(f =>
                 {
                     ((DevExpress.XtraEditors.BaseEdit)S.Field(f, "dataGroup")).EditValue = "UNSENT";
