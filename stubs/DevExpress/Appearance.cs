@@ -8,14 +8,12 @@ namespace DevExpress.Utils
     {
         public bool UseBackColor { get; set; }
         public bool UseForeColor { get; set; }
-        public bool UseFont { get; set; }
         public bool UseTextOptions { get; set; }
     }
 
     public class TextOptions
     {
         public HorzAlignment HAlignment { get; set; }
-        public bool WordWrap { get; set; }
     }
 
     public class AppearanceObject
@@ -28,7 +26,6 @@ namespace DevExpress.Utils
         public Color BackColor2 { get; set; }
         public Color ForeColor { get { return fore; } set { fore = value; options.UseForeColor = true; OnChanged(); } }
         public Color BorderColor { get; set; }
-        public Font Font { get; set; }
         public AppearanceOptions Options { get { return options; } }
         public TextOptions TextOptions { get { return textOptions; } }
         void OnChanged() { if (Changed != null) Changed(this, EventArgs.Empty); }

@@ -9,12 +9,12 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraBars
 {
-    public enum BarDockStyle { None, Left, Top, Right, Bottom, Standalone }
-    [Flags] public enum BarCanDockStyle { None = 0, Floating = 1, Left = 2, Top = 4, Right = 8, Bottom = 16, Standalone = 32, All = 63 }
-    public enum BarItemLinkAlignment { Default, Left, Right }
-    public enum BarItemPaintStyle { Standard, Caption, CaptionInMenu, CaptionGlyph }
-    public enum BarItemVisibility { Always, Never, OnlyInCustomizing, OnlyInRuntime }
-    [Flags] public enum BarLinkUserDefines { None = 0, Caption = 1, Glyph = 2, PaintStyle = 4, Width = 8 }
+    public enum BarDockStyle { None, Top, Bottom }
+    [Flags] public enum BarCanDockStyle { None = 0, Bottom = 16 }
+    public enum BarItemLinkAlignment { Default, Right }
+    public enum BarItemPaintStyle { Standard, CaptionInMenu, CaptionGlyph }
+    public enum BarItemVisibility { Always, Never }
+    [Flags] public enum BarLinkUserDefines { None = 0, PaintStyle = 4 }
 
     public class ItemClickEventArgs : EventArgs
     {
@@ -33,7 +33,6 @@ namespace DevExpress.XtraBars
         Control form;
         int initCount;
         public BarManager() { bars = new BarCollection(this); items = new BarItemCollection(this); }
-        public BarManager(IContainer container) : this() { if (container != null) container.Add(this); }
         public BarCollection Bars { get { return bars; } }
         public BarItemCollection Items { get { return items; } }
         public BarDockControlCollection DockControls { get { return dockControls; } }
@@ -60,12 +59,11 @@ namespace DevExpress.XtraBars
             strips.Clear();
             foreach (Bar bar in bars)
             {
-                if (!bar.Visible) continue;
                 ToolStrip s = bar == MainMenu ? new MenuStrip() : bar == StatusBar ? (ToolStrip)new StatusStrip() : new ToolStrip();
                 s.Name = bar.BarName;
                 s.Text = bar.Text;
                 s.ImageList = ImageList;
-                s.Dock = bar.DockStyle == BarDockStyle.Bottom || bar == StatusBar ? DockStyle.Bottom : bar.DockStyle == BarDockStyle.Left ? DockStyle.Left : bar.DockStyle == BarDockStyle.Right ? DockStyle.Right : DockStyle.Top;
+                s.Dock = bar.DockStyle == BarDockStyle.Bottom || bar == StatusBar ? DockStyle.Bottom : DockStyle.Top;
                 if (s is StatusStrip) ((StatusStrip)s).SizingGrip = false;
                 // items wrap onto further rows rather than into an overflow menu (set after Dock, which resets it)
                 if (s.GetType() == typeof(ToolStrip)) s.LayoutStyle = ToolStripLayoutStyle.Flow;
@@ -74,7 +72,7 @@ namespace DevExpress.XtraBars
                 {
                     if (link.Item == null) continue;
                     if (link.BeginGroup && s.Items.Count > 0) s.Items.Add(new ToolStripSeparator());
-                    ToolStripItem ti = link.Item.CreateStripItem(menu, link.PaintStyle);
+                    ToolStripItem ti = link.Item.CreateStripItem(menu);
                     if (ti != null) s.Items.Add(ti);
                 }
                 strips.Add(s);
@@ -86,16 +84,12 @@ namespace DevExpress.XtraBars
             if (f != null && ms != null) f.MainMenuStrip = ms;
             form.ResumeLayout(true);
         }
-        internal IList<ToolStrip> Strips { get { return strips; } }
     }
 
     public class BarCollection : CollectionBase
     {
         readonly BarManager manager;
         internal BarCollection(BarManager m) { manager = m; }
-        public Bar this[int i] { get { return (Bar)List[i]; } }
-        public Bar this[string name] { get { foreach (Bar b in List) if (b.BarName == name) return b; return null; } }
-        public int Add(Bar b) { return List.Add(b); }
         public void AddRange(Bar[] bars) { foreach (Bar b in bars) List.Add(b); }
         protected override void OnInsertComplete(int index, object value) { ((Bar)value).Manager = manager; manager.Rebuild(); }
     }
@@ -104,7 +98,6 @@ namespace DevExpress.XtraBars
     {
         readonly BarManager manager;
         internal BarItemCollection(BarManager m) { manager = m; }
-        public BarItem this[int i] { get { return (BarItem)List[i]; } }
         public int Add(BarItem i) { return List.Contains(i) ? List.IndexOf(i) : List.Add(i); }
         public void AddRange(BarItem[] items) { foreach (BarItem i in items) Add(i); }
         protected override void OnInsertComplete(int index, object value) { ((BarItem)value).Manager = manager; }
@@ -122,7 +115,6 @@ namespace DevExpress.XtraBars
     public class LinksInfo : CollectionBase
     {
         internal Action Changed;
-        public LinkPersistInfo this[int i] { get { return (LinkPersistInfo)List[i]; } }
         public int Add(LinkPersistInfo l) { return List.Add(l); }
         public void AddRange(LinkPersistInfo[] links) { foreach (LinkPersistInfo l in links) List.Add(l); }
         protected override void OnInsertComplete(int index, object value) { if (Changed != null) Changed(); }
@@ -134,12 +126,11 @@ namespace DevExpress.XtraBars
     {
         public LinkPersistInfo(BarItem item) { Item = item; }
         public LinkPersistInfo(BarItem item, bool beginGroup) { Item = item; BeginGroup = beginGroup; }
-        public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, BarItemPaintStyle paintStyle) { Item = item; PaintStyle = paintStyle; }
+        public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, BarItemPaintStyle paintStyle) { Item = item; }
         public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, string caption, bool beginGroup, bool mostRecentlyUsed, bool visible, int width, Image glyph, BarItemPaintStyle paintStyle)
-        { Item = item; BeginGroup = beginGroup; PaintStyle = paintStyle; }
+        { Item = item; BeginGroup = beginGroup; }
         public BarItem Item { get; private set; }
         public bool BeginGroup { get; set; }
-        public BarItemPaintStyle PaintStyle { get; set; }
     }
 
     public class BarOptions
@@ -154,9 +145,7 @@ namespace DevExpress.XtraBars
     {
         readonly LinksInfo links = new LinksInfo();
         readonly BarOptions options = new BarOptions();
-        bool visible = true;
         public Bar() { links.Changed = () => { if (Manager != null) Manager.Rebuild(); }; }
-        public Bar(BarManager manager) : this() { manager.Bars.Add(this); }
         internal BarManager Manager;
         public string BarName { get; set; }
         public string Text { get; set; }
@@ -166,8 +155,6 @@ namespace DevExpress.XtraBars
         public BarCanDockStyle CanDockStyle { get; set; }
         public BarOptions OptionsBar { get { return options; } }
         public LinksInfo LinksPersistInfo { get { return links; } }
-        public bool Visible { get { return visible; } set { visible = value; if (Manager != null) Manager.Rebuild(); } }
-        public void AddItem(BarItem item) { links.Add(new LinkPersistInfo(item)); }
     }
 
     public class BarItem : Component
@@ -182,9 +169,6 @@ namespace DevExpress.XtraBars
         public string Caption { get { return caption; } set { caption = value ?? ""; foreach (ToolStripItem t in Links) t.Text = caption; } }
         public int Id { get; set; }
         public string Name { get; set; }
-        public string Hint { get; set; }
-        public object Tag { get; set; }
-        public Image Glyph { get; set; }
         public int ImageIndex { get { return imageIndex; } set { imageIndex = value; } }
         public BarItemLinkAlignment Alignment { get; set; }
         public bool Enabled { get { return enabled; } set { enabled = value; foreach (ToolStripItem t in Links) t.Enabled = value; } }
@@ -193,21 +177,20 @@ namespace DevExpress.XtraBars
             get { return visibility; }
             set { visibility = value; foreach (ToolStripItem t in Links) t.Visible = IsShown; }
         }
-        bool IsShown { get { return visibility == BarItemVisibility.Always || visibility == BarItemVisibility.OnlyInRuntime; } }
+        bool IsShown { get { return visibility == BarItemVisibility.Always; } }
         public event ItemClickEventHandler ItemClick;
         public virtual void PerformClick() { if (enabled) OnClick(); }
         protected virtual void OnClick() { if (ItemClick != null) ItemClick(this, new ItemClickEventArgs(this)); }
 
-        internal ToolStripItem CreateStripItem(bool inMenu, BarItemPaintStyle style)
+        internal ToolStripItem CreateStripItem(bool inMenu)
         {
             ToolStripItem t = CreateCore(inMenu);
             if (t == null) return null;
             t.Text = caption;
-            t.ToolTipText = Hint;
             t.Enabled = enabled;
             t.Visible = IsShown;
             t.Name = Name;
-            if (Glyph != null) t.Image = Glyph; else if (imageIndex >= 0 && manager != null && manager.ImageList != null && imageIndex < manager.ImageList.Images.Count) t.Image = manager.ImageList.Images[imageIndex];
+            if (imageIndex >= 0 && manager != null && manager.ImageList != null && imageIndex < manager.ImageList.Images.Count) t.Image = manager.ImageList.Images[imageIndex];
             // the forms' glyphs are blank placeholders: a bar item shows its caption whatever its paint style
             if (!inMenu) t.DisplayStyle = t.Image != null ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Text;
             if (Alignment == BarItemLinkAlignment.Right) t.Alignment = ToolStripItemAlignment.Right;
@@ -223,13 +206,7 @@ namespace DevExpress.XtraBars
         }
     }
 
-    public class BarButtonItem : BarItem
-    {
-        public BarButtonItem() { }
-        public BarButtonItem(BarManager manager, string caption) { Manager = manager; Caption = caption; }
-    }
-
-    public class BarLargeButtonItem : BarButtonItem { }
+    public class BarButtonItem : BarItem { }
 
     public class BarCheckItem : BarItem
     {
@@ -247,10 +224,8 @@ namespace DevExpress.XtraBars
                 foreach (ToolStripItem t in Links) { if (t is ToolStripMenuItem) ((ToolStripMenuItem)t).Checked = value; else if (t is ToolStripButton) ((ToolStripButton)t).Checked = value; }
                 if (value && GroupIndex != 0 && Manager != null)
                     foreach (BarItem i in Manager.Items) { BarCheckItem c = i as BarCheckItem; if (c != null && c != this && c.GroupIndex == GroupIndex) c.Checked = false; }
-                if (CheckedChanged != null) CheckedChanged(this, new ItemClickEventArgs(this));
             }
         }
-        public event ItemClickEventHandler CheckedChanged;
         protected override void OnClick() { Checked = GroupIndex != 0 || !Checked; base.OnClick(); }
         protected override ToolStripItem CreateCore(bool inMenu)
         {
@@ -264,12 +239,9 @@ namespace DevExpress.XtraBars
     {
         public XtraEditors.Controls.BorderStyles Border { get; set; }
         public StringAlignment TextAlignment { get; set; }
-        public bool AutoSize { get; set; }
-        public int Width { get; set; }
         protected override ToolStripItem CreateCore(bool inMenu)
         {
-            ToolStripLabel l = new ToolStripStatusLabel { Spring = Width == 0 && TextAlignment == StringAlignment.Near, TextAlign = TextAlignment == StringAlignment.Far ? ContentAlignment.MiddleRight : TextAlignment == StringAlignment.Center ? ContentAlignment.MiddleCenter : ContentAlignment.MiddleLeft };
-            if (Width > 0) { l.AutoSize = false; l.Width = Width; }
+            ToolStripLabel l = new ToolStripStatusLabel { Spring = TextAlignment == StringAlignment.Near, TextAlign = TextAlignment == StringAlignment.Far ? ContentAlignment.MiddleRight : TextAlignment == StringAlignment.Center ? ContentAlignment.MiddleCenter : ContentAlignment.MiddleLeft };
             l.Click += (s, e) => PerformClick();
             return l;
         }
@@ -288,7 +260,7 @@ namespace DevExpress.XtraBars
             {
                 if (link.Item == null) continue;
                 if (link.BeginGroup && d.DropDownItems.Count > 0) d.DropDownItems.Add(new ToolStripSeparator());
-                ToolStripItem ti = link.Item.CreateStripItem(true, link.PaintStyle);
+                ToolStripItem ti = link.Item.CreateStripItem(true);
                 if (ti != null) d.DropDownItems.Add(ti);
             }
             d.DropDownOpening += (s, e) => PerformClick();
@@ -317,54 +289,32 @@ namespace DevExpress.XtraBars
                 d.DropDownItems.Add(new ToolStripMenuItem(c.Text, null, (s, e) => c.Activate()) { Checked = c == f.ActiveMdiChild });
             }
         }
-        public IList<Form> Children { get { Form f = Manager != null ? Manager.Form as Form : null; return f == null ? new Form[0] : f.MdiChildren; } }
     }
 
     public class BarEditItem : BarItem
     {
         object value;
-        public RepositoryItem Edit { get; set; }
-        public int Width { get; set; }
         public object EditValue
         {
             get { return value; }
-            set { if (Equals(this.value, value)) return; this.value = value; foreach (ToolStripItem t in Links) t.Text = Edit != null ? Edit.GetDisplayText(value) : Convert.ToString(value); if (EditValueChanged != null) EditValueChanged(this, EventArgs.Empty); }
+            set { if (Equals(this.value, value)) return; this.value = value; foreach (ToolStripItem t in Links) t.Text = Convert.ToString(value); if (EditValueChanged != null) EditValueChanged(this, EventArgs.Empty); }
         }
         public event EventHandler EditValueChanged;
         protected override ToolStripItem CreateCore(bool inMenu)
         {
             ToolStripTextBox t = new ToolStripTextBox { Text = Convert.ToString(value) };
-            if (Width > 0) t.Width = Width;
             t.Leave += (s, e) => EditValue = t.Text;
             return t;
         }
     }
 
-    public class PopupMenu : Component
-    {
-        readonly LinksInfo links = new LinksInfo();
-        public PopupMenu() { }
-        public PopupMenu(IContainer c) { if (c != null) c.Add(this); }
-        public BarManager Manager { get; set; }
-        public LinksInfo LinksPersistInfo { get { return links; } }
-        public void AddItem(BarItem item) { links.Add(new LinkPersistInfo(item)); }
-        public void ShowPopup(Point screenPoint)
-        {
-            ContextMenuStrip m = new ContextMenuStrip();
-            foreach (LinkPersistInfo l in links) if (l.Item != null) m.Items.Add(l.Item.CreateStripItem(true, l.PaintStyle));
-            m.Show(screenPoint);
-        }
-    }
+    public class PopupMenu : Component { }
 }
 
 namespace DevExpress.XtraBars.Docking
 {
-    public enum DockingStyle { Float, Top, Bottom, Left, Right, Fill }
     public class DockManager : Component, ISupportInitialize
     {
-        public DockManager() { }
-        public DockManager(IContainer c) { if (c != null) c.Add(this); }
-        public ContainerControl Form { get; set; }
         public void BeginInit() { }
         public void EndInit() { }
     }

@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Base;
@@ -24,13 +23,11 @@ namespace DevExpress.XtraGrid.Columns
         int visibleIndex = -1, width = 75;
         RepositoryItem columnEdit;
         readonly OptionsColumn options = new OptionsColumn();
-        readonly AppearanceObject cellAppearance = new AppearanceObject();
         internal ColumnView OwnerView;
         public GridColumn() { options.Owner = this; }
         public string Name { get; set; }
         public string FieldName { get { return fieldName; } set { fieldName = value ?? ""; Changed(); } }
         public string Caption { get { return string.IsNullOrEmpty(caption) ? fieldName : caption; } set { caption = value; Changed(); } }
-        public string CustomizationCaption { get; set; }
         public int VisibleIndex { get { return visibleIndex; } set { visibleIndex = value < 0 ? -1 : value; Changed(); } }
         public bool Visible
         {
@@ -40,10 +37,6 @@ namespace DevExpress.XtraGrid.Columns
         public int Width { get { return width; } set { width = value; Changed(); } }
         public RepositoryItem ColumnEdit { get { return columnEdit; } set { columnEdit = value; Changed(); } }
         public OptionsColumn OptionsColumn { get { return options; } }
-        public AppearanceObject AppearanceCell { get { return cellAppearance; } }
-        public ColumnView View { get { return OwnerView; } }
-        public int AbsoluteIndex { get { return OwnerView == null ? -1 : OwnerView.Columns.IndexOf(this); } }
-        public object Tag { get; set; }
         internal void Changed() { if (OwnerView != null) OwnerView.ColumnsChanged(); }
         internal void OptionsChanged() { if (OwnerView != null) OwnerView.ColumnOptionsChanged(this); }
         public override string ToString() { return Caption; }
@@ -53,17 +46,10 @@ namespace DevExpress.XtraGrid.Columns
     {
         readonly ColumnView view;
         public GridColumnCollection(ColumnView view) { this.view = view; }
-        public GridColumn this[int index] { get { return (GridColumn)List[index]; } }
         public GridColumn this[string fieldName] { get { return ColumnByFieldName(fieldName); } }
-        public GridColumn Add() { GridColumn c = new GridColumn(); Add(c); return c; }
         public int Add(GridColumn c) { return List.Add(c); }
-        public GridColumn AddField(string fieldName) { GridColumn c = new GridColumn { FieldName = fieldName }; c.VisibleIndex = Count; Add(c); return c; }
         public void AddRange(GridColumn[] columns) { foreach (GridColumn c in columns) List.Add(c); }
-        public void Remove(GridColumn c) { List.Remove(c); }
-        public int IndexOf(GridColumn c) { return List.IndexOf(c); }
-        public bool Contains(GridColumn c) { return List.Contains(c); }
         public GridColumn ColumnByFieldName(string fieldName) { foreach (GridColumn c in List) if (c.FieldName == fieldName) return c; return null; }
-        public GridColumn ColumnByName(string name) { foreach (GridColumn c in List) if (c.Name == name) return c; return null; }
         protected override void OnInsertComplete(int index, object value) { ((GridColumn)value).OwnerView = view; view.ColumnsChanged(); }
         protected override void OnRemoveComplete(int index, object value) { ((GridColumn)value).OwnerView = null; view.ColumnsChanged(); }
         protected override void OnClearComplete() { view.ColumnsChanged(); }
@@ -123,8 +109,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class RowAllowEventArgs : EventArgs
     {
-        public RowAllowEventArgs(int rowHandle) { RowHandle = rowHandle; Allow = true; }
-        public int RowHandle { get; private set; }
+        public RowAllowEventArgs() { Allow = true; }
         public bool Allow { get; set; }
     }
     public delegate void RowAllowEventHandler(object sender, RowAllowEventArgs e);
@@ -132,39 +117,34 @@ namespace DevExpress.XtraGrid.Views.Base
 
 namespace DevExpress.XtraGrid.Views.Grid
 {
-    public enum NewItemRowPosition { None, Top, Bottom }
-    public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
+    public enum NewItemRowPosition { None, Bottom }
+    public enum DrawFocusRectStyle { None, RowFocus }
     public enum GridMultiSelectMode { RowSelect, CellSelect }
 
     public class GridOptionsView : Base.ViewOptions
     {
-        bool showGroupPanel = true, even, odd, showIndicator = true, columnAutoWidth = true;
+        bool showGroupPanel = true, even, odd;
         NewItemRowPosition newItem;
         public bool ShowGroupPanel { get { return showGroupPanel; } set { showGroupPanel = value; OnChanged(); } }
         public bool EnableAppearanceEvenRow { get { return even; } set { even = value; OnChanged(); } }
         public bool EnableAppearanceOddRow { get { return odd; } set { odd = value; OnChanged(); } }
-        public bool ShowIndicator { get { return showIndicator; } set { showIndicator = value; OnChanged(); } }
-        public bool ColumnAutoWidth { get { return columnAutoWidth; } set { columnAutoWidth = value; OnChanged(); } }
         public NewItemRowPosition NewItemRowPosition { get { return newItem; } set { newItem = value; OnChanged(); } }
     }
     public class GridOptionsBehavior : Base.ViewOptions
     {
-        bool editable = true, readOnly;
+        bool editable = true;
         public bool Editable { get { return editable; } set { editable = value; OnChanged(); } }
-        public bool ReadOnly { get { return readOnly; } set { readOnly = value; OnChanged(); } }
     }
     public class GridOptionsCustomization : Base.ViewOptions
     {
         public bool AllowGroup { get; set; }
         public bool AllowFilter { get; set; }
-        public bool AllowSort { get; set; }
     }
     public class GridOptionsSelection : Base.ViewOptions
     {
         bool multi, focusedCell = true, focusedRow = true, invert;
-        GridMultiSelectMode mode;
         public bool MultiSelect { get { return multi; } set { multi = value; OnChanged(); } }
-        public GridMultiSelectMode MultiSelectMode { get { return mode; } set { mode = value; OnChanged(); } }
+        public GridMultiSelectMode MultiSelectMode { get { return GridMultiSelectMode.RowSelect; } }
         public bool EnableAppearanceFocusedCell { get { return focusedCell; } set { focusedCell = value; OnChanged(); } }
         public bool EnableAppearanceFocusedRow { get { return focusedRow; } set { focusedRow = value; OnChanged(); } }
         public bool InvertSelection { get { return invert; } set { invert = value; OnChanged(); } }
@@ -173,7 +153,6 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         public bool AllowExpandEmptyDetails { get; set; }
         public bool ShowDetailTabs { get; set; }
-        public bool EnableMasterViewMode { get; set; }
     }
 
     public class InitNewRowEventArgs : EventArgs
@@ -194,17 +173,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 {
-    public enum GridHitTest { None, Row, RowCell, Column, RowIndicator, EmptyRow }
     public class GridHitInfo
     {
         public GridHitInfo() { RowHandle = GridControl.InvalidRowHandle; }
         public int RowHandle { get; internal set; }
-        public Columns.GridColumn Column { get; internal set; }
-        public GridHitTest HitTest { get; internal set; }
-        public Point HitPoint { get; internal set; }
-        public bool InRow { get { return HitTest == GridHitTest.Row || HitTest == GridHitTest.RowCell || HitTest == GridHitTest.RowIndicator; } }
-        public bool InRowCell { get { return HitTest == GridHitTest.RowCell; } }
-        public bool InColumn { get { return HitTest == GridHitTest.Column; } }
-        public bool IsValid { get { return HitTest != GridHitTest.None; } }
     }
 }

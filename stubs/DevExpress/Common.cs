@@ -6,17 +6,11 @@ using System.Windows.Forms;
 
 namespace DevExpress.Utils
 {
-    public enum DefaultBoolean { True, False, Default }
-    public enum HorzAlignment { Default, Near, Center, Far }
-    public enum FormatType { None, Numeric, DateTime, Custom }
+    public enum DefaultBoolean { True }
+    public enum HorzAlignment { Default, Near, Far }
+    public enum FormatType { None }
 
-    public class ToolTipController : Component
-    {
-        readonly ToolTip tip = new ToolTip();
-        public ToolTipController() { }
-        public ToolTipController(IContainer c) { if (c != null) c.Add(this); }
-        public void SetToolTip(Control c, string text) { tip.SetToolTip(c, text); }
-    }
+    public class ToolTipController : Component { }
 
     public class ImageCollection : Component { }
 
@@ -31,8 +25,7 @@ namespace DevExpress.Utils.Design
     [AttributeUsage(AttributeTargets.Class)]
     public class DefaultBindingPropertyExAttribute : Attribute
     {
-        public DefaultBindingPropertyExAttribute(string name) { Name = name; }
-        public string Name { get; private set; }
+        public DefaultBindingPropertyExAttribute(string name) { }
     }
     public class BaseControlDesigner : System.Windows.Forms.Design.ControlDesigner { }
 }
@@ -49,9 +42,9 @@ namespace DevExpress.LookAndFeel
         LookAndFeelStyle style = LookAndFeelStyle.Skin;
         string skin = "Standard";
         bool xp;
-        public LookAndFeelStyle Style { get { return style; } set { style = value; Changed(); } }
-        public string SkinName { get { return skin; } set { skin = value; Changed(); } }
-        public bool UseWindowsXPTheme { get { return xp; } set { xp = value; Changed(); } }
+        public LookAndFeelStyle Style { get { return style; } }
+        public string SkinName { get { return skin; } }
+        public bool UseWindowsXPTheme { get { return xp; } }
         public void Reset() { style = LookAndFeelStyle.Skin; skin = "Standard"; xp = false; Changed(); }
         public void SetFlatStyle() { Set(LookAndFeelStyle.Flat, false); }
         public void SetUltraFlatStyle() { Set(LookAndFeelStyle.UltraFlat, false); }
@@ -82,12 +75,7 @@ namespace DevExpress.LookAndFeel
         }
     }
 
-    public class DefaultLookAndFeel : Component
-    {
-        public DefaultLookAndFeel() { }
-        public DefaultLookAndFeel(IContainer c) { if (c != null) c.Add(this); }
-        public UserLookAndFeel LookAndFeel { get { return UserLookAndFeel.Default; } }
-    }
+    public class DefaultLookAndFeel : Component { }
 
     public static class LookAndFeelHelper
     {
@@ -108,12 +96,10 @@ namespace DevExpress.Skins
         static readonly SkinManager def = new SkinManager();
         readonly List<SkinContainer> skins = new List<SkinContainer>();
         public static SkinManager Default { get { return def; } }
-        public static bool AllowFormSkins { get; private set; }
-        public static bool AllowMdiFormSkins { get; private set; }
         SkinManager() { foreach (string n in new[] { "Standard", "Sand", "Graphite", "Ocean" }) Add(n); }
         public IList<SkinContainer> Skins { get { return skins; } }
-        public static void EnableFormSkins() { AllowFormSkins = true; }
-        public static void EnableMdiFormSkins() { AllowMdiFormSkins = true; }
+        public static void EnableFormSkins() { }
+        public static void EnableMdiFormSkins() { }
         internal void Add(string name)
         {
             if (skins.Exists(s => s.SkinName == name)) return;
@@ -144,7 +130,7 @@ namespace DevExpress.Data
 
 namespace DevExpress.XtraPrinting
 {
-    public class XlsExportOptions { public bool UseNativeFormat { get; set; } public string SheetName { get; set; } }
+    public class XlsExportOptions { public bool UseNativeFormat { get; set; } }
     public class TextExportOptions
     {
         public TextExportOptions() { Separator = "\t"; }

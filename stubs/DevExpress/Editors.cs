@@ -163,7 +163,6 @@ namespace DevExpress.XtraEditors
         protected override void OnBackColorChanged(EventArgs e) { base.OnBackColorChanged(e); Inner.BackColor = BackColor; }
         protected override void OnForeColorChanged(EventArgs e) { base.OnForeColorChanged(e); Inner.ForeColor = ForeColor; }
         protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); Inner.Font = Font; }
-        public bool IsModified { get; set; }
     }
 
     public class TextEdit : BaseEdit
@@ -190,20 +189,12 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class EditorButtonEventArgs : EventArgs
-    {
-        public EditorButtonEventArgs(EditorButton b) { Button = b; }
-        public EditorButton Button { get; private set; }
-    }
-    public delegate void ButtonPressedEventHandler(object sender, EditorButtonEventArgs e);
-
     public class ButtonEdit : TextEdit
     {
         readonly FlowLayoutPanel strip = new FlowLayoutPanel { Dock = DockStyle.Right, AutoSize = true, WrapContents = false, Padding = Padding.Empty, Margin = Padding.Empty };
         public ButtonEdit() { Controls.Add(strip); strip.SendToBack(); Inner.BringToFront(); }
         protected override RepositoryItem CreateDefaultProperties() { return new RepositoryItemButtonEdit(); }
         public new RepositoryItemButtonEdit Properties { get { return (RepositoryItemButtonEdit)base.Properties; } }
-        public event ButtonPressedEventHandler ButtonClick;
         EditorButton defaultButton;
         // the button shown when the editor has none of its own: the drop-down of popup editors without a list
         EditorButton DefaultButton { get { return Inner is TextBox && this is PopupBaseEdit ? defaultButton ?? (defaultButton = new EditorButton(ButtonPredefines.Combo)) : null; } }
@@ -214,7 +205,7 @@ namespace DevExpress.XtraEditors
             strip.Controls.Clear();
             List<EditorButton> shown = new List<EditorButton>();
             foreach (EditorButton b in buttons)
-                if (b.Visible && !shown.Exists(x => x.Kind == b.Kind && x.Caption == b.Caption)) shown.Add(b); // designer code repeats buttons a constructor made
+                if (b.Visible && !shown.Exists(x => x.Kind == b.Kind)) shown.Add(b); // designer code repeats buttons a constructor made
             if (shown.Count == 0 && DefaultButton != null) shown.Add(DefaultButton);
             foreach (EditorButton b in shown)
             {
@@ -229,15 +220,12 @@ namespace DevExpress.XtraEditors
             if (Properties.ReadOnly || !button.Enabled) return;
             OnClickButton(new EditorButtonObjectInfoArgs(button));
         }
-        protected virtual void OnClickButton(EditorButtonObjectInfoArgs buttonInfo)
-        {
-            if (ButtonClick != null) ButtonClick(this, new EditorButtonEventArgs(buttonInfo.Button));
-        }
+        protected virtual void OnClickButton(EditorButtonObjectInfoArgs buttonInfo) { }
         internal override void OnPropertiesChanged() { base.OnPropertiesChanged(); RebuildButtons(); }
         protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); RebuildButtons(); }
     }
 
-    // An editor button drawn with its caption or a glyph for its kind.
+    // An editor button drawn with a glyph for its kind.
     class GlyphButton : Control
     {
         readonly EditorButton button;
@@ -249,15 +237,12 @@ namespace DevExpress.XtraEditors
             ControlPaint.DrawButton(g, r, Enabled ? ButtonState.Normal : ButtonState.Inactive);
             Color c = Enabled ? SystemColors.ControlText : SystemColors.GrayText;
             int cx = r.Width / 2, cy = r.Height / 2;
-            if (!string.IsNullOrEmpty(button.Caption)) { TextRenderer.DrawText(g, button.Caption, Font, r, c); return; }
             using (Pen p = new Pen(c, 1.5f))
             using (Brush b = new SolidBrush(c))
                 switch (button.Kind)
                 {
                     case ButtonPredefines.Delete: case ButtonPredefines.Close: g.DrawLine(p, cx - 3, cy - 3, cx + 3, cy + 3); g.DrawLine(p, cx - 3, cy + 3, cx + 3, cy - 3); break;
                     case ButtonPredefines.Combo: case ButtonPredefines.DropDown: g.FillPolygon(b, new[] { new Point(cx - 4, cy - 2), new Point(cx + 4, cy - 2), new Point(cx, cy + 2) }); break;
-                    case ButtonPredefines.Plus: g.DrawLine(p, cx - 3, cy, cx + 3, cy); g.DrawLine(p, cx, cy - 3, cx, cy + 3); break;
-                    case ButtonPredefines.Minus: g.DrawLine(p, cx - 3, cy, cx + 3, cy); break;
                     default: for (int i = -1; i <= 1; i++) g.FillRectangle(b, cx + i * 4 - 1, cy + 2, 2, 2); break;
                 }
         }
@@ -266,9 +251,8 @@ namespace DevExpress.XtraEditors
     public class PopupBaseEdit : ButtonEdit
     {
         public bool IsPopupOpen { get; protected set; }
-        public event EventHandler QueryPopUp, Closed;
-        public virtual void ShowPopup() { IsPopupOpen = true; if (QueryPopUp != null) QueryPopUp(this, EventArgs.Empty); }
-        public virtual void ClosePopup() { if (IsPopupOpen) { IsPopupOpen = false; if (Closed != null) Closed(this, EventArgs.Empty); } }
+        public virtual void ShowPopup() { IsPopupOpen = true; }
+        public virtual void ClosePopup() { IsPopupOpen = false; }
         public virtual void CancelPopup() { IsPopupOpen = false; }
         protected virtual Popup.PopupBaseForm CreatePopupForm() { return new Popup.PopupBaseForm(this); }
         protected override void OnClickButton(EditorButtonObjectInfoArgs buttonInfo)
@@ -289,11 +273,7 @@ namespace DevExpress.XtraEditors
             if (string.IsNullOrEmpty(text.Trim())) return Properties.AllowNullInput == Utils.DefaultBoolean.True ? (object)DBNull.Value : 0m;
             return decimal.TryParse(text, NumberStyles.Any, CultureInfo.CurrentCulture, out d) ? (object)d : EditValue;
         }
-        public decimal Value
-        {
-            get { object v = EditValue; return v == null || v is DBNull ? 0m : Convert.ToDecimal(v, CultureInfo.CurrentCulture); }
-            set { EditValue = value; }
-        }
+        public decimal Value { get { object v = EditValue; return v == null || v is DBNull ? 0m : Convert.ToDecimal(v, CultureInfo.CurrentCulture); } }
         public override void ShowPopup()
         {
             base.ShowPopup();
@@ -314,11 +294,6 @@ namespace DevExpress.XtraEditors
             return DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.None, out d) ? (object)d : EditValue;
         }
         protected override string DisplayText(object value) { return value is DateTime ? ((DateTime)value).ToString("d", CultureInfo.CurrentCulture) : base.DisplayText(value); }
-        public DateTime DateTime
-        {
-            get { return EditValue is DateTime ? (DateTime)EditValue : DateTime.MinValue; }
-            set { EditValue = value; }
-        }
         public override void ShowPopup()
         {
             base.ShowPopup();
@@ -383,57 +358,17 @@ namespace DevExpress.XtraEditors
 
     public class ComboBoxEdit : PopupBaseEdit
     {
-        protected override Control CreateInner()
-        {
-            ComboBox c = new ComboBox { DropDownStyle = ComboBoxStyle.DropDown };
-            c.SelectedIndexChanged += (s, e) => { if (!Syncing) SetValueFromUser(ItemValue(c.SelectedItem)); };
-            c.TextChanged += (s, e) => { if (!Syncing && c.SelectedIndex < 0 && c.DropDownStyle == ComboBoxStyle.DropDown) SetValueFromUser(c.Text); };
-            return c;
-        }
+        protected override Control CreateInner() { return new ComboBox { DropDownStyle = ComboBoxStyle.DropDown }; }
         protected ComboBox Combo { get { return (ComboBox)Inner; } }
         protected override RepositoryItem CreateDefaultProperties() { return new RepositoryItemComboBox(); }
         public new RepositoryItemComboBox Properties { get { return (RepositoryItemComboBox)base.Properties; } }
-        protected virtual object ItemValue(object item) { return item; }
-        public int SelectedIndex { get { return Combo.SelectedIndex; } set { Combo.SelectedIndex = value; } }
-        public object SelectedItem { get { return Combo.SelectedItem; } set { Combo.SelectedItem = value; } }
-        protected override void ShowValue(object value)
-        {
-            int i = IndexOfValue(value);
-            if (i >= 0) Combo.SelectedIndex = i; else { Combo.SelectedIndex = -1; Combo.Text = DisplayText(value); }
-        }
-        protected virtual int IndexOfValue(object value) { for (int i = 0; i < Combo.Items.Count; i++) if (Equals(ItemValue(Combo.Items[i]), value)) return i; return -1; }
-        internal virtual void ReloadItems()
-        {
-            Combo.BeginUpdate();
-            Combo.Items.Clear();
-            foreach (object o in Properties.Items) Combo.Items.Add(o);
-            Combo.EndUpdate();
-            RefreshDisplay();
-        }
-        internal override void OnPropertiesChanged()
-        {
-            base.OnPropertiesChanged();
-            Combo.DropDownStyle = Properties.TextEditStyle == TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
-            ReloadItems();
-        }
         protected override void ApplyReadOnly(bool ro) { Combo.Enabled = !ro && Enabled; }
         public override void ShowPopup() { base.ShowPopup(); Combo.DroppedDown = true; }
         public override void ClosePopup() { Combo.DroppedDown = false; base.ClosePopup(); }
         public override void CancelPopup() { Combo.DroppedDown = false; base.CancelPopup(); }
     }
 
-    public class ImageComboBoxEdit : ComboBoxEdit
-    {
-        protected override RepositoryItem CreateDefaultProperties() { return new RepositoryItemImageComboBox(); }
-        public new RepositoryItemImageComboBox Properties { get { return (RepositoryItemImageComboBox)base.Properties; } }
-        protected override object ItemValue(object item) { ImageComboBoxItem i = item as ImageComboBoxItem; return i != null ? i.Value : item; }
-        internal override void ReloadItems()
-        {
-            Combo.Items.Clear();
-            foreach (ImageComboBoxItem o in Properties.Items) Combo.Items.Add(o);
-            RefreshDisplay();
-        }
-    }
+    public class ImageComboBoxEdit : ComboBoxEdit { }
 
     // Lookup editors: a combo box filled from DataSource rows, EditValue is the ValueMember value.
     public class LookUpEditBase : PopupBaseEdit
@@ -478,11 +413,9 @@ namespace DevExpress.XtraEditors
             if (a == null || b == null || a is DBNull || b is DBNull) return false;
             return Convert.ToString(a, CultureInfo.InvariantCulture) == Convert.ToString(b, CultureInfo.InvariantCulture);
         }
-        public object GetColumnValue(string field) { int i = Combo.SelectedIndex; return i < 0 ? null : Properties.GetRowValue(i, field); }
         internal override void OnPropertiesChanged()
         {
             base.OnPropertiesChanged();
-            Combo.DropDownStyle = Properties.TextEditStyle == TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
             ReloadList();
         }
         protected override void ApplyReadOnly(bool ro) { Combo.Enabled = !ro && Enabled; }
@@ -503,23 +436,7 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemGridLookUpEdit Properties { get { return (RepositoryItemGridLookUpEdit)base.Properties; } }
     }
 
-    public class PopupContainerControl : Panel { }
-
-    public class PopupContainerEdit : PopupBaseEdit
-    {
-        protected override RepositoryItem CreateDefaultProperties() { return new RepositoryItemPopupContainerEdit(); }
-        public new RepositoryItemPopupContainerEdit Properties { get { return (RepositoryItemPopupContainerEdit)base.Properties; } }
-        public override void ShowPopup()
-        {
-            base.ShowPopup();
-            PopupContainerControl c = Properties.PopupControl;
-            if (c == null) return;
-            Control oldParent = c.Parent;
-            CreatePopupForm().ShowFor(c);
-            if (oldParent != null) oldParent.Controls.Add(c);
-            ClosePopup();
-        }
-    }
+    public class PopupContainerEdit : PopupBaseEdit { }
 
     public class CheckEdit : BaseEdit
     {
@@ -548,7 +465,6 @@ namespace DevExpress.XtraEditors
                 : p.NullStyle == StyleIndeterminate.Unchecked ? CheckState.Unchecked : CheckState.Indeterminate;
         }
         public bool Checked { get { return Box.CheckState == CheckState.Checked; } set { EditValue = value ? Properties.ValueChecked : Properties.ValueUnchecked; } }
-        public CheckState CheckState { get { return Box.CheckState; } set { EditValue = StateValue(value); } }
         public event EventHandler CheckedChanged;
         protected override void OnEditValueChanged()
         {
@@ -571,11 +487,7 @@ namespace DevExpress.XtraEditors
         protected override Control CreateInner() { return new FlowLayoutPanel { FlowDirection = FlowDirection.LeftToRight }; }
         protected override RepositoryItem CreateDefaultProperties() { return new RepositoryItemRadioGroup(); }
         public new RepositoryItemRadioGroup Properties { get { return (RepositoryItemRadioGroup)base.Properties; } }
-        public int SelectedIndex
-        {
-            get { for (int i = 0; i < Properties.Items.Count; i++) if (Equals(Properties.Items[i].Value, EditValue)) return i; return -1; }
-            set { EditValue = value >= 0 && value < Properties.Items.Count ? Properties.Items[value].Value : null; }
-        }
+        public int SelectedIndex { get { for (int i = 0; i < Properties.Items.Count; i++) if (Equals(Properties.Items[i].Value, EditValue)) return i; return -1; } }
         protected override void ShowValue(object value)
         {
             int idx = SelectedIndex;
@@ -599,8 +511,6 @@ namespace DevExpress.XtraEditors
     public class PictureEdit : BaseEdit
     {
         protected override Control CreateInner() { return new PictureBox { SizeMode = PictureBoxSizeMode.Zoom }; }
-        protected override RepositoryItem CreateDefaultProperties() { return new RepositoryItemPictureEdit(); }
-        public new RepositoryItemPictureEdit Properties { get { return (RepositoryItemPictureEdit)base.Properties; } }
         protected override void ShowValue(object value)
         {
             Image img = value as Image;
@@ -608,25 +518,18 @@ namespace DevExpress.XtraEditors
             if (img == null && b != null && b.Length > 0) try { img = Image.FromStream(new System.IO.MemoryStream(b)); } catch { }
             ((PictureBox)Inner).Image = img;
         }
-        public Image Image { get { return ((PictureBox)Inner).Image; } set { EditValue = value; } }
     }
 
     public class ProgressBarControl : BaseEdit
     {
         protected override Control CreateInner() { return new ProgressBar(); }
-        protected override RepositoryItem CreateDefaultProperties() { return new RepositoryItemProgressBar(); }
-        public new RepositoryItemProgressBar Properties { get { return (RepositoryItemProgressBar)base.Properties; } }
         protected override void ShowValue(object value) { ProgressBar p = (ProgressBar)Inner; int v = value == null || value is DBNull ? 0 : Convert.ToInt32(value); p.Value = Math.Max(p.Minimum, Math.Min(p.Maximum, v)); }
         public int Position { get { return ((ProgressBar)Inner).Value; } set { EditValue = value; } }
-        internal override void OnPropertiesChanged() { ProgressBar p = (ProgressBar)Inner; p.Minimum = Properties.Minimum; p.Maximum = Properties.Maximum; }
-        public void PerformStep() { Position = Position + Properties.Step; }
     }
 
     public class LabelControl : Label
     {
-        readonly Utils.AppearanceObject appearance = new Utils.AppearanceObject();
-        public LabelControl() { AutoSize = true; appearance.Changed += (s, e) => { if (appearance.Options.UseForeColor) ForeColor = appearance.ForeColor; if (appearance.Options.UseBackColor) BackColor = appearance.BackColor; }; }
-        public Utils.AppearanceObject Appearance { get { return appearance; } }
+        public LabelControl() { AutoSize = true; }
     }
 
     public class SimpleButton : Button
@@ -651,7 +554,7 @@ namespace DevExpress.XtraEditors
         public new BorderStyles BorderStyle
         {
             get { return border; }
-            set { border = value; base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : value == BorderStyles.Style3D ? System.Windows.Forms.BorderStyle.Fixed3D : System.Windows.Forms.BorderStyle.FixedSingle; }
+            set { border = value; base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; }
         }
         public void BeginInit() { SuspendLayout(); }
         public void EndInit() { ResumeLayout(); }

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress grid export (xls through NPOI, text, rtf, html, a hand-written pdf), written for this project.
+// Stand-in for DevExpress grid export (xls through NPOI, text, rtf, a hand-written pdf), written for this project.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -24,10 +24,10 @@ namespace DevExpress.XtraGrid.Views.Base
 
     internal static class Exporter
     {
-        public static void ToXls(ExportTable t, string file, XtraPrinting.XlsExportOptions o)
+        public static void ToXls(ExportTable t, string file)
         {
             HSSFWorkbook wb = new HSSFWorkbook();
-            ISheet sheet = wb.CreateSheet(string.IsNullOrEmpty(o != null ? o.SheetName : null) ? "Sheet" : o.SheetName);
+            ISheet sheet = wb.CreateSheet("Sheet");
             ICellStyle dateStyle = wb.CreateCellStyle();
             dateStyle.DataFormat = wb.CreateDataFormat().GetFormat("yyyy/mm/dd hh:mm");
             ICellStyle head = wb.CreateCellStyle();
@@ -53,8 +53,8 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public static void ToText(ExportTable t, string file, XtraPrinting.TextExportOptions o)
         {
-            string sep = o != null && !string.IsNullOrEmpty(o.Separator) ? o.Separator : "\t";
-            bool quote = o != null && o.QuoteStringsWithSeparators;
+            string sep = !string.IsNullOrEmpty(o.Separator) ? o.Separator : "\t";
+            bool quote = o.QuoteStringsWithSeparators;
             StringBuilder sb = new StringBuilder();
             Func<string, string> q = s => quote && (s.Contains(sep) || s.Contains("\"") || s.Contains("\n")) ? "\"" + s.Replace("\"", "\"\"") + "\"" : s;
             sb.Append(string.Join(sep, t.Headers.ConvertAll(h => q(h ?? "")))).Append("\r\n");
@@ -96,16 +96,6 @@ namespace DevExpress.XtraGrid.Views.Base
             for (int r = 0; r < t.Rows.Count; r++) { int rr = r; row(c => t.Text(rr, c), false); }
             sb.Append("\\pard\\par}");
             File.WriteAllText(file, sb.ToString(), Encoding.ASCII);
-        }
-
-        public static void ToHtml(ExportTable t, string file)
-        {
-            Func<string, string> h = System.Net.WebUtility.HtmlEncode;
-            StringBuilder sb = new StringBuilder("<html><head><meta charset=\"utf-8\"></head><body><table border=\"1\"><tr>");
-            foreach (string s in t.Headers) sb.Append("<th>").Append(h(s ?? "")).Append("</th>");
-            sb.Append("</tr>");
-            for (int r = 0; r < t.Rows.Count; r++) { sb.Append("<tr>"); for (int c = 0; c < t.Headers.Count; c++) sb.Append("<td>").Append(h(t.Text(r, c))).Append("</td>"); sb.Append("</tr>"); }
-            File.WriteAllText(file, sb.Append("</table></body></html>").ToString(), Encoding.UTF8);
         }
 
         // A plain PDF 1.4 file: A4 pages of text lines, one line per row, columns padded. Latin text uses Courier;
@@ -194,9 +184,7 @@ namespace DevExpress.XtraPivotGrid
             }
             return t;
         }
-        public void ExportToXls(string fileName) { XtraGrid.Views.Base.Exporter.ToXls(Table(), fileName, null); }
-        public void ExportToXls(string fileName, XtraPrinting.XlsExportOptions options) { XtraGrid.Views.Base.Exporter.ToXls(Table(), fileName, options); }
-        public void ExportToText(string fileName) { XtraGrid.Views.Base.Exporter.ToText(Table(), fileName, null); }
+        public void ExportToXls(string fileName, XtraPrinting.XlsExportOptions options) { XtraGrid.Views.Base.Exporter.ToXls(Table(), fileName); }
         public void ExportToText(string fileName, XtraPrinting.TextExportOptions options) { XtraGrid.Views.Base.Exporter.ToText(Table(), fileName, options); }
         public void ExportToRtf(string fileName) { XtraGrid.Views.Base.Exporter.ToRtf(Table(), fileName); }
         public void ExportToPdf(string fileName) { XtraGrid.Views.Base.Exporter.ToPdf(Table(), fileName); }

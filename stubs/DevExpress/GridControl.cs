@@ -14,7 +14,6 @@ namespace DevExpress.XtraGrid
     public class GridControl : Control, ISupportInitialize
     {
         public const int InvalidRowHandle = int.MinValue;
-        public const int NewItemRowHandle = int.MinValue + 1;
         readonly InfoCollection available = new InfoCollection();
         readonly ViewRepositoryCollection viewCollection = new ViewRepositoryCollection();
         readonly RepositoryItemCollection repositoryItems = new RepositoryItemCollection();
@@ -41,8 +40,6 @@ namespace DevExpress.XtraGrid
             collection.Add(new AdvBandedGridInfoRegistrator());
             collection.Add(new LayoutViewInfoRegistrator());
         }
-
-        public InfoCollection AvailableViews { get { return available; } }
 
         public BaseView CreateView(string name)
         {
@@ -83,7 +80,6 @@ namespace DevExpress.XtraGrid
         public RepositoryItemCollection RepositoryItems { get { return repositoryItems; } }
         public GridLevelNode LevelTree { get { return levelTree; } }
         public ControlNavigator EmbeddedNavigator { get { return navigator; } }
-        public bool UseEmbeddedNavigator { get; set; }
 
         [AttributeProvider(typeof(IListSource)), RefreshProperties(RefreshProperties.Repaint)]
         public object DataSource { get { return dataSource; } set { if (dataSource == value) return; dataSource = value; Rebind(); } }
@@ -111,14 +107,12 @@ namespace DevExpress.XtraGrid
 
         public void BeginInit() { initCount++; }
         public void EndInit() { if (initCount > 0 && --initCount == 0) Rebind(); }
-        public void RefreshDataSource() { Rebind(); }
     }
 
-    public class ControlNavigator { public string Name { get; set; } public bool Visible { get; set; } }
+    public class ControlNavigator { public string Name { get; set; } }
 
     public class ViewRepositoryCollection : CollectionBase
     {
-        public BaseView this[int i] { get { return (BaseView)List[i]; } }
         public int Add(BaseView v) { return List.Add(v); }
         public void AddRange(BaseView[] views) { foreach (BaseView v in views) if (!List.Contains(v)) List.Add(v); }
         public bool Contains(BaseView v) { return List.Contains(v); }
@@ -195,8 +189,8 @@ namespace DevExpress.XtraGrid.Registrator
     }
 }
 
-namespace DevExpress.XtraGrid.Views.Base.ViewInfo { public class BaseViewInfo { public BaseViewInfo(BaseView view) { View = view; } public BaseView View { get; private set; } } }
-namespace DevExpress.XtraGrid.Views.Base.Handler { public class BaseViewHandler { public BaseViewHandler(BaseView view) { View = view; } public BaseView View { get; private set; } } }
+namespace DevExpress.XtraGrid.Views.Base.ViewInfo { public class BaseViewInfo { public BaseViewInfo(BaseView view) { } } }
+namespace DevExpress.XtraGrid.Views.Base.Handler { public class BaseViewHandler { public BaseViewHandler(BaseView view) { } } }
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 {
     public class GridViewInfo : Base.ViewInfo.BaseViewInfo { public GridViewInfo(Grid.GridView view) : base(view) { } }

@@ -9,14 +9,10 @@ using DevExpress.XtraLayout.Utils;
 
 namespace DevExpress.XtraLayout.Utils
 {
-    public enum LayoutVisibility { Always, Never, OnlyInCustomization, OnlyInRuntime }
+    public enum LayoutVisibility { Always, Never }
     public struct Padding
     {
-        public Padding(int left, int right, int top, int bottom) : this() { Left = left; Right = right; Top = top; Bottom = bottom; }
-        public int Left { get; set; }
-        public int Right { get; set; }
-        public int Top { get; set; }
-        public int Bottom { get; set; }
+        public Padding(int left, int right, int top, int bottom) { }
     }
 }
 
@@ -48,7 +44,7 @@ namespace DevExpress.XtraLayout
 
         void Place(BaseLayoutItem item, Control host, Point offset, bool visible)
         {
-            visible = visible && item.Visibility != LayoutVisibility.Never && item.Visibility != LayoutVisibility.OnlyInCustomization;
+            visible = visible && item.Visibility != LayoutVisibility.Never;
             Rectangle r = new Rectangle(item.Location.X - offset.X, item.Location.Y - offset.Y, item.Size.Width, item.Size.Height);
             LayoutControlItem ci = item as LayoutControlItem;
             if (ci != null)
@@ -119,12 +115,7 @@ namespace DevExpress.XtraLayout
         static void Reparent(Control c, Control host) { if (c.Parent != host) host.Controls.Add(c); }
     }
 
-    public class LayoutTabPageChangedEventArgs : EventArgs
-    {
-        public LayoutTabPageChangedEventArgs(LayoutGroup prevPage, LayoutGroup page) { PrevPage = prevPage; Page = page; }
-        public LayoutGroup PrevPage { get; private set; }
-        public LayoutGroup Page { get; private set; }
-    }
+    public class LayoutTabPageChangedEventArgs : EventArgs { }
     public delegate void LayoutTabPageChangedEventHandler(object sender, LayoutTabPageChangedEventArgs e);
 
     public class BaseLayoutItem : Component, ISupportInitialize
@@ -139,15 +130,12 @@ namespace DevExpress.XtraLayout
         public Point Location { get; set; }
         public Size Size { get; set; }
         public Utils.Padding Padding { get; set; }
-        public Utils.Padding Spacing { get; set; }
         public LayoutVisibility Visibility { get { return visibility; } set { visibility = value; Changed(); } }
-        public bool Visible { get { return visibility == LayoutVisibility.Always || visibility == LayoutVisibility.OnlyInRuntime; } }
+        public bool Visible { get { return visibility == LayoutVisibility.Always; } }
         LayoutGroup parent;
         public LayoutGroup Parent { get { LayoutGroup g = this as LayoutGroup; return parent ?? (g != null && g.TabParent != null ? g.TabParent.Parent : null); } internal set { parent = value; } }
-        public LayoutControl Owner { get { return OwnerControl; } }
         public Size TextSize { get; set; }
         public int TextToControlDistance { get; set; }
-        public object Tag { get; set; }
         public void BeginInit() { }
         public void EndInit() { Changed(); }
         internal virtual void SetOwner(LayoutControl owner) { OwnerControl = owner; }
@@ -161,14 +149,11 @@ namespace DevExpress.XtraLayout
         public Control Control { get { return control; } set { control = value; Changed(); } }
     }
 
-    public class EmptySpaceItem : BaseLayoutItem { }
-
     public class LayoutGroupItemCollection : CollectionBase
     {
         readonly LayoutGroup owner;
         internal LayoutGroupItemCollection(LayoutGroup owner) { this.owner = owner; }
         public BaseLayoutItem this[int i] { get { return (BaseLayoutItem)List[i]; } }
-        public int Add(BaseLayoutItem item) { return List.Add(item); }
         public void AddRange(BaseLayoutItem[] items) { foreach (BaseLayoutItem i in items) List.Add(i); }
         protected override void OnInsertComplete(int index, object value) { BaseLayoutItem i = (BaseLayoutItem)value; i.Parent = owner; if (owner.OwnerControl != null) i.SetOwner(owner.OwnerControl); }
     }
@@ -180,11 +165,8 @@ namespace DevExpress.XtraLayout
         public LayoutGroupItemCollection Items { get { return items; } }
         public int Count { get { return items.Count; } }
         public BaseLayoutItem this[int index] { get { return items[index]; } }
-        public bool GroupBordersVisible { get; set; }
-        public bool EnableIndentsWithoutBorders { get; set; }
         internal TabbedGroup TabParent;
         internal override void SetOwner(LayoutControl owner) { base.SetOwner(owner); foreach (BaseLayoutItem i in items) i.SetOwner(owner); }
-        public LayoutControlItem AddItem(string text, Control control) { LayoutControlItem i = new LayoutControlItem { Text = text, Control = control }; items.Add(i); Changed(); return i; }
     }
 
     public class LayoutControlGroup : LayoutGroup { }
@@ -194,7 +176,6 @@ namespace DevExpress.XtraLayout
         readonly TabbedControlGroup owner;
         internal TabbedGroupPageCollection(TabbedControlGroup owner) { this.owner = owner; }
         public LayoutGroup this[int i] { get { return (LayoutGroup)List[i]; } }
-        public int Add(LayoutGroup g) { return List.Add(g); }
         public void AddRange(BaseLayoutItem[] pages) { foreach (BaseLayoutItem p in pages) List.Add(p); }
         public int IndexOf(LayoutGroup g) { return List.IndexOf(g); }
         protected override void OnInsertComplete(int index, object value) { LayoutGroup g = (LayoutGroup)value; g.Parent = null; g.TabParent = owner; if (owner.OwnerControl != null) g.SetOwner(owner.OwnerControl); }
@@ -210,15 +191,15 @@ namespace DevExpress.XtraLayout
         public int SelectedTabPageIndex
         {
             get { return pages.Count == 0 ? -1 : selected; }
-            set { if (value < 0 || value >= pages.Count || value == selected) return; int prev = selected; selected = value; if (Tabs != null) foreach (TabPage tp in Tabs.TabPages) if (tp.Tag == pages[value]) Tabs.SelectedTab = tp; Raise(prev); }
+            set { if (value < 0 || value >= pages.Count || value == selected) return; selected = value; if (Tabs != null) foreach (TabPage tp in Tabs.TabPages) if (tp.Tag == pages[value]) Tabs.SelectedTab = tp; Raise(); }
         }
         public LayoutGroup SelectedTabPage
         {
             get { return pages.Count == 0 ? null : pages[selected]; }
             set { int i = pages.IndexOf(value); if (i >= 0) SelectedTabPageIndex = i; }
         }
-        internal void OnTabChanged(int index) { if (index >= 0 && index != selected) { int prev = selected; selected = index; Raise(prev); } }
-        void Raise(int prev) { if (SelectedPageChanged != null) SelectedPageChanged(this, new LayoutTabPageChangedEventArgs(prev < pages.Count ? pages[prev] : null, SelectedTabPage)); }
+        internal void OnTabChanged(int index) { if (index >= 0 && index != selected) { selected = index; Raise(); } }
+        void Raise() { if (SelectedPageChanged != null) SelectedPageChanged(this, new LayoutTabPageChangedEventArgs()); }
         public event LayoutTabPageChangedEventHandler SelectedPageChanged;
         internal override void SetOwner(LayoutControl owner) { base.SetOwner(owner); foreach (LayoutGroup g in pages) g.SetOwner(owner); }
     }
@@ -228,10 +209,5 @@ namespace DevExpress.XtraLayout
 
 namespace DevExpress.XtraLayout.Converter
 {
-    public class LayoutConverter : Component
-    {
-        public LayoutConverter() { }
-        public LayoutConverter(LayoutControl layoutControl) { LayoutControl = layoutControl; }
-        public LayoutControl LayoutControl { get; set; }
-    }
+    public class LayoutConverter : Component { }
 }

@@ -43,16 +43,12 @@ namespace DevExpress.XtraEditors
         public string DisplayMember { get { return displayMember; } set { displayMember = value ?? ""; Reload(); } }
         public string ValueMember { get { return valueMember; } set { valueMember = value ?? ""; } }
         public ListBox.ObjectCollection Items { get { return Box.Items; } }
-        public int ItemCount { get { return Box.Items.Count; } }
         public ListBox.SelectedIndexCollection SelectedIndices { get { return Box.SelectedIndices; } }
         public SelectionMode SelectionMode { get { return Box.SelectionMode; } set { Box.SelectionMode = value; } }
         public int SelectedIndex { get { return Box.SelectedIndex; } set { if (value < Box.Items.Count) Box.SelectedIndex = value; } }
-        public object SelectedItem { get { return list != null && Box.SelectedIndex >= 0 ? list[Box.SelectedIndex] : Box.SelectedItem; } }
         public object SelectedValue { get { int i = Box.SelectedIndex; return i < 0 ? null : GetItemValue(i); } }
         public void SetSelected(int index, bool value) { Box.SetSelected(index, value); }
-        public bool GetSelected(int index) { return Box.GetSelected(index); }
         public void UnSelectAll() { Box.ClearSelected(); }
-        public void SelectAll() { for (int i = 0; i < Box.Items.Count; i++) Box.SetSelected(i, true); }
         public event EventHandler SelectedIndexChanged;
         protected virtual void OnSelectedIndexChanged(EventArgs e) { if (SelectedIndexChanged != null) SelectedIndexChanged(this, e); }
 
@@ -61,7 +57,6 @@ namespace DevExpress.XtraEditors
             if (list == null) return Box.Items[index];
             return Member(list[index], valueMember);
         }
-        public string GetItemText(int index) { return Box.GetItemText(Box.Items[index]); }
 
         static object Member(object item, string name)
         {
@@ -105,8 +100,5 @@ namespace DevExpress.XtraEditors
     public class CheckedListBoxControl : BaseListBoxControl
     {
         protected override ListBox CreateBox() { return new CheckedListBox { CheckOnClick = true }; }
-        public CheckedListBox.CheckedIndexCollection CheckedIndices { get { return ((CheckedListBox)Box).CheckedIndices; } }
-        public void SetItemChecked(int index, bool value) { ((CheckedListBox)Box).SetItemChecked(index, value); }
-        public bool GetItemChecked(int index) { return ((CheckedListBox)Box).GetItemChecked(index); }
     }
 }

@@ -11,9 +11,9 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum ButtonPredefines { Glyph, Ellipsis, Close, Delete, Combo, DropDown, Plus, Minus, Left, Right, Up, Down, OK, Search }
-    public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
-    public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
+    public enum ButtonPredefines { Glyph, Ellipsis, Close, Delete, Combo, DropDown }
+    public enum TextEditStyles { Standard }
+    public enum BorderStyles { Default, NoBorder }
     public enum CheckStyles { Standard, Radio }
     public enum StyleIndeterminate { Unchecked, Inactive, Grayed }
 
@@ -23,9 +23,7 @@ namespace DevExpress.XtraEditors.Controls
         public EditorButton() : this(ButtonPredefines.Ellipsis) { }
         public EditorButton(ButtonPredefines kind) { Kind = kind; Visible = true; }
         public ButtonPredefines Kind { get; set; }
-        public string Caption { get; set; }
         public bool Visible { get; set; }
-        public object Tag { get; set; }
         public bool Enabled { get { return enabled; } set { if (enabled == value) return; enabled = value; if (Collection != null) Collection.Changed(); } }
         internal EditorButtonCollection Collection;
     }
@@ -33,8 +31,6 @@ namespace DevExpress.XtraEditors.Controls
     public class EditorButtonCollection : CollectionBase
     {
         internal Repository.RepositoryItem Owner;
-        public EditorButton this[int i] { get { return (EditorButton)List[i]; } }
-        public int Add(EditorButton b) { return List.Add(b); }
         public void AddRange(EditorButton[] bs) { foreach (EditorButton b in bs) List.Add(b); }
         protected override void OnInsertComplete(int index, object value) { ((EditorButton)value).Collection = this; Changed(); }
         protected override void OnRemoveComplete(int index, object value) { Changed(); }
@@ -44,21 +40,12 @@ namespace DevExpress.XtraEditors.Controls
 
     public class LookUpColumnInfo
     {
-        public LookUpColumnInfo() { Visible = true; }
-        public LookUpColumnInfo(string fieldName, string caption) : this() { FieldName = fieldName; Caption = caption; }
-        public LookUpColumnInfo(string fieldName, string caption, int width, FormatType formatType, string formatString, bool visible, HorzAlignment alignment)
-        { FieldName = fieldName; Caption = caption; Width = width; FormatString = formatString; Visible = visible; }
-        public string FieldName { get; set; }
-        public string Caption { get; set; }
-        public int Width { get; set; }
-        public string FormatString { get; set; }
-        public bool Visible { get; set; }
+        public LookUpColumnInfo(string fieldName, string caption, int width, FormatType formatType, string formatString, bool visible, HorzAlignment alignment) { }
     }
     public class LookUpColumnInfoCollection : List<LookUpColumnInfo> { }
 
     public class RadioGroupItem
     {
-        public RadioGroupItem() { }
         public RadioGroupItem(object value, string description) { Value = value; Description = description; }
         public object Value { get; set; }
         public string Description { get; set; }
@@ -67,33 +54,10 @@ namespace DevExpress.XtraEditors.Controls
     {
         internal Repository.RepositoryItem Owner;
         public RadioGroupItem this[int i] { get { return (RadioGroupItem)List[i]; } }
-        public int Add(RadioGroupItem i) { return List.Add(i); }
         public void AddRange(RadioGroupItem[] items) { foreach (RadioGroupItem i in items) List.Add(i); }
         protected override void OnInsertComplete(int index, object value) { if (Owner != null) Owner.NotifyOwner(); }
     }
 
-    public class ComboBoxItemCollection : CollectionBase
-    {
-        internal Repository.RepositoryItem Owner;
-        public object this[int i] { get { return List[i]; } }
-        public int Add(object o) { return List.Add(o); }
-        public void AddRange(object[] items) { foreach (object o in items) List.Add(o); }
-        public void Remove(object o) { List.Remove(o); }
-        protected override void OnInsertComplete(int index, object value) { if (Owner != null) Owner.NotifyOwner(); }
-        protected override void OnRemoveComplete(int index, object value) { if (Owner != null) Owner.NotifyOwner(); }
-        protected override void OnClearComplete() { if (Owner != null) Owner.NotifyOwner(); }
-    }
-
-    public class ImageComboBoxItem
-    {
-        public ImageComboBoxItem() { }
-        public ImageComboBoxItem(string description, object value, int imageIndex) { Description = description; Value = value; ImageIndex = imageIndex; }
-        public ImageComboBoxItem(string description, object value) : this(description, value, -1) { }
-        public string Description { get; set; }
-        public object Value { get; set; }
-        public int ImageIndex { get; set; }
-        public override string ToString() { return Description; }
-    }
 }
 
 namespace DevExpress.XtraEditors.Drawing
@@ -123,12 +87,9 @@ namespace DevExpress.XtraEditors.Registrator
     public class EditorClassInfo
     {
         public EditorClassInfo(string name, Type editorType, Type propertiesType, Type viewInfoType, Drawing.BaseEditPainter painter, bool designTimeVisible, Image image)
-        { Name = name; EditorType = editorType; PropertiesType = propertiesType; ViewInfoType = viewInfoType; Painter = painter; }
+        { Name = name; PropertiesType = propertiesType; }
         public string Name { get; private set; }
-        public Type EditorType { get; private set; }
         public Type PropertiesType { get; private set; }
-        public Type ViewInfoType { get; private set; }
-        public Drawing.BaseEditPainter Painter { get; private set; }
     }
 
     // Keyed by editor name; adding a name again replaces the earlier entry.
@@ -137,7 +98,6 @@ namespace DevExpress.XtraEditors.Registrator
         readonly Dictionary<string, EditorClassInfo> items = new Dictionary<string, EditorClassInfo>();
         public void Add(EditorClassInfo info) { lock (items) items[info.Name] = info; }
         public EditorClassInfo this[string name] { get { EditorClassInfo i; lock (items) return name != null && items.TryGetValue(name, out i) ? i : null; } }
-        public int Count { get { return items.Count; } }
     }
 
     public class EditorRegistrationInfo
@@ -151,8 +111,7 @@ namespace DevExpress.XtraEditors.Registrator
     [AttributeUsage(AttributeTargets.Class)]
     public class UserRepositoryItemAttribute : Attribute
     {
-        public UserRepositoryItemAttribute(string registerMethodName) { RegisterMethodName = registerMethodName; }
-        public string RegisterMethodName { get; private set; }
+        public UserRepositoryItemAttribute(string registerMethodName) { }
     }
 }
 
@@ -165,11 +124,9 @@ namespace DevExpress.XtraEditors.Repository
         int initCount;
         readonly AppearanceObject appearance = new AppearanceObject();
         internal BaseEdit OwnerEdit;
-        public RepositoryItem() { AutoHeight = true; }
         public virtual string EditorTypeName { get { return GetType().Name.Replace("RepositoryItem", ""); } }
         public string Name { get; set; }
         public bool AutoHeight { get; set; }
-        public object Tag { get; set; }
         public AppearanceObject Appearance { get { return appearance; } }
         public bool ReadOnly { get { return readOnly; } set { if (readOnly == value) return; readOnly = value; NotifyOwner(); } }
         public event EventHandler PropertiesChanged;
@@ -207,8 +164,6 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemDateEdit : RepositoryItemPopupBase { }
     public class RepositoryItemMemoEdit : RepositoryItemTextEdit { }
     public class RepositoryItemMemoExEdit : RepositoryItemPopupBase { }
-    public class RepositoryItemPopupContainerEdit : RepositoryItemPopupBase { public PopupContainerControl PopupControl { get; set; } }
-    public class RepositoryItemPictureEdit : RepositoryItem { }
 
     public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
     {
@@ -217,30 +172,7 @@ namespace DevExpress.XtraEditors.Repository
         public decimal MaxValue { get { return max; } set { max = value; NotifyOwner(); } }
     }
 
-    public class RepositoryItemProgressBar : RepositoryItem
-    {
-        int max = 100;
-        public RepositoryItemProgressBar() { Step = 10; }
-        public int Minimum { get; set; }
-        public int Maximum { get { return max; } set { max = value; NotifyOwner(); } }
-        public int Step { get; set; }
-    }
-
-    public class RepositoryItemComboBox : RepositoryItemPopupBase
-    {
-        readonly ComboBoxItemCollection items = new ComboBoxItemCollection();
-        public RepositoryItemComboBox() { items.Owner = this; }
-        public ComboBoxItemCollection Items { get { return items; } }
-    }
-
-    public class RepositoryItemImageComboBox : RepositoryItemComboBox
-    {
-        public override string GetDisplayText(object value)
-        {
-            foreach (object o in Items) { ImageComboBoxItem i = o as ImageComboBoxItem; if (i != null && Equals(i.Value, value)) return i.Description; }
-            return base.GetDisplayText(value);
-        }
-    }
+    public class RepositoryItemComboBox : RepositoryItemPopupBase { }
 
     public class RepositoryItemCheckEdit : RepositoryItem
     {
@@ -307,18 +239,10 @@ namespace DevExpress.XtraEditors.Repository
         public XtraGrid.Views.Grid.GridView View
         {
             get { if (view == null) { view = new XtraGrid.Views.Grid.GridView(); view.SetDataSource(DataSource, ""); } return view; }
-            set { view = value; }
         }
-        public new object DataSource { get { return base.DataSource; } set { base.DataSource = value; if (view != null) view.SetDataSource(value, ""); } }
     }
 
-    public class PersistentRepository : Component
-    {
-        readonly RepositoryItemCollection items = new RepositoryItemCollection();
-        public PersistentRepository() { }
-        public PersistentRepository(IContainer c) { if (c != null) c.Add(this); }
-        public RepositoryItemCollection Items { get { return items; } }
-    }
+    public class PersistentRepository : Component { }
 
     public class RepositoryItemCollection : List<RepositoryItem>
     {

@@ -5,19 +5,13 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraTab
 {
-    public enum ClosePageButtonShowMode { Default, InActiveTabPageHeader, InAllTabPageHeaders, InAllTabPagesAndTabControlHeader, InTabControlHeader }
+    public enum ClosePageButtonShowMode { Default, InAllTabPagesAndTabControlHeader }
 
-    public class XtraTabPage : TabPage
-    {
-        public XtraTabPage() { UseVisualStyleBackColor = true; }
-        public bool PageVisible { get; set; }
-    }
+    public class XtraTabPage : TabPage { }
 
     public class XtraTabControl : TabControl, ISupportInitialize
     {
         public XtraTabPage SelectedTabPage { get { return SelectedTab as XtraTabPage; } set { SelectedTab = value; } }
-        public int SelectedTabPageIndex { get { return SelectedIndex; } set { SelectedIndex = value; } }
-        public ClosePageButtonShowMode ClosePageButtonShowMode { get; set; }
         public void BeginInit() { }
         public void EndInit() { }
     }

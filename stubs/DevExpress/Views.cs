@@ -25,8 +25,6 @@ namespace DevExpress.XtraGrid.Views.Base
         string name = "";
         public string Name { get { return name; } set { name = value ?? ""; } }
         protected virtual string ViewName { get { return "BaseView"; } }
-        public string BaseViewName { get { return ViewName; } }
-        public object Tag { get; set; }
         internal ViewInfo.BaseViewInfo ViewInfo;
         internal Handler.BaseViewHandler Handler;
         internal virtual Control Display { get { throw new NotSupportedException(); } }
@@ -36,21 +34,15 @@ namespace DevExpress.XtraGrid.Views.Base
         public virtual void CloseEditor() { }
         public virtual bool UpdateCurrentRow() { return true; }
         public virtual void RefreshData() { }
-        public virtual bool IsVisible { get { return Display.Visible; } }
 
         public event KeyEventHandler KeyDown, KeyUp;
-        public event KeyPressEventHandler KeyPress;
-        public event MouseEventHandler MouseDown, MouseUp, MouseMove;
-        public event EventHandler DoubleClick, Click, GotFocus, LostFocus;
+        public event MouseEventHandler MouseDown, MouseUp;
+        public event EventHandler DoubleClick;
         protected internal void RaiseKeyDown(KeyEventArgs e) { if (KeyDown != null) KeyDown(this, e); }
         protected internal void RaiseKeyUp(KeyEventArgs e) { if (KeyUp != null) KeyUp(this, e); }
-        protected internal void RaiseKeyPress(KeyPressEventArgs e) { if (KeyPress != null) KeyPress(this, e); }
         protected internal void RaiseMouseDown(MouseEventArgs e) { if (MouseDown != null) MouseDown(this, e); }
         protected internal void RaiseMouseUp(MouseEventArgs e) { if (MouseUp != null) MouseUp(this, e); }
-        protected internal void RaiseMouseMove(MouseEventArgs e) { if (MouseMove != null) MouseMove(this, e); }
         protected internal void RaiseDoubleClick(EventArgs e) { if (DoubleClick != null) DoubleClick(this, e); }
-        protected internal void RaiseClick(EventArgs e) { if (Click != null) Click(this, e); }
-        protected internal void RaiseFocus(bool got) { EventHandler h = got ? GotFocus : LostFocus; if (h != null) h(this, EventArgs.Empty); }
         protected virtual void OnVisibleChanged() { }
         internal void FireVisibleChanged() { OnVisibleChanged(); }
 
@@ -61,13 +53,10 @@ namespace DevExpress.XtraGrid.Views.Base
         internal virtual void OnEndInit() { }
 
         internal virtual ExportTable GetExportTable() { return new ExportTable(); }
-        public void ExportToXls(string fileName) { ExportToXls(fileName, new XtraPrinting.XlsExportOptions()); }
-        public void ExportToXls(string fileName, XtraPrinting.XlsExportOptions options) { Exporter.ToXls(GetExportTable(), fileName, options); }
-        public void ExportToText(string fileName) { ExportToText(fileName, new XtraPrinting.TextExportOptions()); }
+        public void ExportToXls(string fileName, XtraPrinting.XlsExportOptions options) { Exporter.ToXls(GetExportTable(), fileName); }
         public void ExportToText(string fileName, XtraPrinting.TextExportOptions options) { Exporter.ToText(GetExportTable(), fileName, options); }
         public void ExportToRtf(string fileName) { Exporter.ToRtf(GetExportTable(), fileName); }
         public void ExportToPdf(string fileName) { Exporter.ToPdf(GetExportTable(), fileName); }
-        public void ExportToHtml(string fileName) { Exporter.ToHtml(GetExportTable(), fileName); }
     }
 
     public class ColumnView : BaseView
@@ -93,7 +82,6 @@ namespace DevExpress.XtraGrid.Views.Base
         GridColumn focusedColumn;
         object userRow; // the row last added for the new-item row
 
-        public ColumnView() : this(null) { }
         public ColumnView(GridControl grid)
         {
             GridControl = grid;
@@ -102,7 +90,8 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 AutoGenerateColumns = false, AllowUserToDeleteRows = false, AllowUserToResizeRows = false, Dock = DockStyle.Fill,
                 BackgroundColor = SystemColors.Window, EditMode = DataGridViewEditMode.EditOnKeystrokeOrF2,
-                SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false, RowHeadersWidth = 24
+                SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false, RowHeadersWidth = 24,
+                AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill
             };
             foreach (ViewOptions o in new ViewOptions[] { optionsView, optionsBehavior, optionsSelection }) o.Changed += (s, e) => ApplyOptions();
             HookGrid();
@@ -143,14 +132,9 @@ namespace DevExpress.XtraGrid.Views.Base
             g.DataError += (s, e) => { e.ThrowException = false; };
             g.KeyDown += (s, e) => RaiseKeyDown(e);
             g.KeyUp += (s, e) => RaiseKeyUp(e);
-            g.KeyPress += (s, e) => RaiseKeyPress(e);
             g.MouseDown += (s, e) => RaiseMouseDown(e);
             g.MouseUp += (s, e) => RaiseMouseUp(e);
-            g.MouseMove += (s, e) => RaiseMouseMove(e);
             g.DoubleClick += (s, e) => RaiseDoubleClick(e);
-            g.Click += (s, e) => RaiseClick(e);
-            g.GotFocus += (s, e) => RaiseFocus(true);
-            g.LostFocus += (s, e) => RaiseFocus(false);
             g.VisibleChanged += (s, e) => FireVisibleChanged();
             g.SelectionChanged += (s, e) => SelectionFromGrid();
             g.CurrentCellChanged += (s, e) => { if (g.CurrentCell != null) focusedColumn = ColumnOf(g.CurrentCell.ColumnIndex); };
@@ -233,7 +217,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         void ApplyOptions()
         {
-            bool editable = optionsBehavior.Editable && !optionsBehavior.ReadOnly;
+            bool editable = optionsBehavior.Editable;
             Grid.ReadOnly = !editable;
             // only a shown grid has a new-item row (a hidden one would make rows as the list's position moves)
             Grid.AllowUserToAddRows = editable && Grid.Visible && optionsView.NewItemRowPosition != NewItemRowPosition.None && (cm == null || (cm.List is IBindingList && ((IBindingList)cm.List).AllowNew));
@@ -241,10 +225,7 @@ namespace DevExpress.XtraGrid.Views.Base
             DataRowView cur = !editable && cm != null && cm.Position >= 0 && cm.Position < cm.Count ? cm.Current as DataRowView : null;
             if (cur != null && cur.IsNew && !rowDirty) cm.CancelCurrentEdit();
             Grid.MultiSelect = optionsSelection.MultiSelect;
-            Grid.SelectionMode = optionsSelection.MultiSelectMode == GridMultiSelectMode.CellSelect ? DataGridViewSelectionMode.CellSelect : DataGridViewSelectionMode.FullRowSelect;
-            Grid.RowHeadersVisible = optionsView.ShowIndicator;
             Grid.AlternatingRowsDefaultCellStyle.BackColor = optionsView.EnableAppearanceEvenRow || optionsView.EnableAppearanceOddRow ? Color.FromArgb(240, 244, 250) : Color.Empty;
-            Grid.AutoSizeColumnsMode = optionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
             foreach (DataGridViewColumn c in Grid.Columns) ApplyColumnReadOnly(c);
         }
 
@@ -283,12 +264,10 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (item is RepositoryItemCheckEdit) return new DataGridViewCheckBoxColumn { ThreeState = false };
             RepositoryItemLookUpEditBase lookup = item as RepositoryItemLookUpEditBase;
-            RepositoryItemComboBox combo = item as RepositoryItemComboBox;
-            if (lookup != null || item is RepositoryItemImageComboBox || item is RepositoryItemRadioGroup)
+            if (lookup != null || item is RepositoryItemRadioGroup)
             {
                 List<KeyValuePair<object, string>> pairs = new List<KeyValuePair<object, string>>();
                 if (lookup != null) { IList l = lookup.GetList(); if (l != null) for (int i = 0; i < l.Count; i++) pairs.Add(new KeyValuePair<object, string>(lookup.GetKeyValue(i), lookup.GetDisplayText(i))); }
-                else if (combo != null) foreach (object o in combo.Items) { XtraEditors.Controls.ImageComboBoxItem it = o as XtraEditors.Controls.ImageComboBoxItem; pairs.Add(new KeyValuePair<object, string>(it != null ? it.Value : o, Convert.ToString(o))); }
                 else foreach (XtraEditors.Controls.RadioGroupItem it in ((RepositoryItemRadioGroup)item).Items) pairs.Add(new KeyValuePair<object, string>(it.Value, it.Description));
                 DataGridViewComboBoxColumn c = new DataGridViewComboBoxColumn { DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing, ValueMember = "Key", DisplayMember = "Value" };
                 c.DataSource = pairs;
@@ -408,7 +387,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
         internal IList List { get { return cm != null ? cm.List : null; } }
         public int RowCount { get { IList l = List; return l == null ? 0 : l.Count; } }
-        public int DataRowCount { get { return RowCount; } }
 
         public int FocusedRowHandle
         {
@@ -437,7 +415,7 @@ namespace DevExpress.XtraGrid.Views.Base
         bool AllowLeaveRow(int handle)
         {
             if (BeforeLeaveRow == null || handle < 0) return true;
-            RowAllowEventArgs a = new RowAllowEventArgs(handle);
+            RowAllowEventArgs a = new RowAllowEventArgs();
             BeforeLeaveRow(this, a);
             return a.Allow;
         }
@@ -455,22 +433,17 @@ namespace DevExpress.XtraGrid.Views.Base
             ValidateRowEventArgs a = new ValidateRowEventArgs(cm.Position, row);
             if (ValidateRow != null) ValidateRow(this, a);
             if (cm.Position < Grid.Rows.Count) Grid.Rows[cm.Position].ErrorText = a.Valid ? "" : a.ErrorText;
-            if (!a.Valid) { LastValidationError = a.ErrorText ?? ""; return false; }
-            LastValidationError = null;
-            try { cm.EndCurrentEdit(); } catch (Exception ex) { LastValidationError = ex.Message; if (cm.Position < Grid.Rows.Count) Grid.Rows[cm.Position].ErrorText = ex.Message; return false; }
+            if (!a.Valid) return false;
+            try { cm.EndCurrentEdit(); } catch (Exception ex) { if (cm.Position < Grid.Rows.Count) Grid.Rows[cm.Position].ErrorText = ex.Message; return false; }
             // Mono's list reports a committed new row as added again, and its grid shows it twice: the rows are read anew
             if (Grid.Rows.Count > RowCount + (Grid.AllowUserToAddRows ? 1 : 0)) cm.Refresh();
             rowDirty = false;
             return true;
         }
-        public string LastValidationError { get; private set; }
 
         public object GetRow(int rowHandle) { IList l = List; return l != null && rowHandle >= 0 && rowHandle < l.Count ? l[rowHandle] : null; }
         public DataRow GetDataRow(int rowHandle) { DataRowView v = GetRow(rowHandle) as DataRowView; return v != null ? v.Row : null; }
         public DataRow GetFocusedDataRow() { return GetDataRow(FocusedRowHandle); }
-        public object GetFocusedRow() { return GetRow(FocusedRowHandle); }
-        public int GetDataSourceRowIndex(int rowHandle) { return rowHandle; }
-        public int GetRowHandle(int dataSourceIndex) { return dataSourceIndex; }
 
         PropertyDescriptor Prop(string field) { return cm == null || string.IsNullOrEmpty(field) ? null : cm.GetItemProperties().Find(field, true); }
 
@@ -480,19 +453,14 @@ namespace DevExpress.XtraGrid.Views.Base
             object row = GetRow(rowHandle); PropertyDescriptor p = Prop(fieldName);
             return row == null || p == null ? null : p.GetValue(row);
         }
-        public object GetFocusedRowCellValue(string fieldName) { return GetRowCellValue(FocusedRowHandle, fieldName); }
-        public object GetFocusedRowCellValue(GridColumn column) { return GetRowCellValue(FocusedRowHandle, column); }
         public string GetRowCellDisplayText(int rowHandle, GridColumn column)
         {
             object v = GetRowCellValue(rowHandle, column);
             if (column != null && column.ColumnEdit != null) return column.ColumnEdit.GetDisplayText(v);
             return v == null || v is DBNull ? "" : Convert.ToString(v, CultureInfo.CurrentCulture);
         }
-        public string GetRowCellDisplayText(int rowHandle, string fieldName) { return GetRowCellDisplayText(rowHandle, columns.ColumnByFieldName(fieldName) ?? new GridColumn { FieldName = fieldName }); }
 
         public void SetRowCellValue(int rowHandle, GridColumn column, object value) { if (column != null) SetRowCellValue(rowHandle, column.FieldName, value, column); }
-        public void SetRowCellValue(int rowHandle, string fieldName, object value) { SetRowCellValue(rowHandle, fieldName, value, columns.ColumnByFieldName(fieldName)); }
-        public void SetFocusedRowCellValue(string fieldName, object value) { SetRowCellValue(FocusedRowHandle, fieldName, value); }
         void SetRowCellValue(int rowHandle, string fieldName, object value, GridColumn column)
         {
             object row = GetRow(rowHandle); PropertyDescriptor p = Prop(fieldName);
@@ -503,7 +471,7 @@ namespace DevExpress.XtraGrid.Views.Base
             p.SetValue(row, value ?? DBNull.Value);
             if (focused) rowDirty = true; else if (eo != null) eo.EndEdit();
             Grid.InvalidateRow(rowHandle < Grid.Rows.Count ? rowHandle : 0);
-            RaiseCellEvent(CellValueChanged, rowHandle, column ?? new GridColumn { FieldName = fieldName }, value);
+            RaiseCellEvent(CellValueChanged, rowHandle, column, value);
         }
 
         void RaiseCellEvent(CellValueChangedEventHandler h, int row, GridColumn col, object value) { if (h != null && col != null) h(this, new CellValueChangedEventArgs(row, col, value)); }
@@ -517,7 +485,6 @@ namespace DevExpress.XtraGrid.Views.Base
             rowDirty = true;
             RaiseInitNewRow(cm.Position);
         }
-        public bool IsNewItemRow(int rowHandle) { DataRowView v = GetRow(rowHandle) as DataRowView; return rowHandle == GridControl.NewItemRowHandle || v != null && v.IsNew; }
         public void DeleteRow(int rowHandle) { if (cm != null && rowHandle >= 0 && rowHandle < cm.Count) { cm.RemoveAt(rowHandle); selected.Remove(rowHandle); } }
         public void DeleteSelectedRows()
         {
@@ -528,20 +495,11 @@ namespace DevExpress.XtraGrid.Views.Base
         public void CancelUpdateCurrentRow() { if (Grid.IsCurrentCellInEditMode) Grid.CancelEdit(); if (cm != null) cm.CancelCurrentEdit(); rowDirty = false; }
         public override void CloseEditor() { if (Grid.IsCurrentCellInEditMode) try { Grid.EndEdit(); } catch (InvalidOperationException) { } }
         public virtual void ShowEditor() { if (Grid.CurrentCell != null && !Grid.ReadOnly) Grid.BeginEdit(true); }
-        public void HideEditor() { Grid.CancelEdit(); }
-        public bool IsEditing { get { return Grid.IsCurrentCellInEditMode; } }
         public XtraEditors.BaseEdit ActiveEditor { get { return null; } }
         public override void RefreshData() { rowStyles.Clear(); Grid.Invalidate(); }
-        public void RefreshRow(int rowHandle) { if (rowHandle >= 0 && rowHandle < Grid.Rows.Count) Grid.InvalidateRow(rowHandle); }
-        public void LayoutChanged() { BuildGridColumns(); }
         public void MoveBy(int delta) { if (RowCount > 0) FocusedRowHandle = Math.Max(0, Math.Min(RowCount - 1, FocusedRowHandle + delta)); }
-        public void MoveFirst() { FocusedRowHandle = 0; }
-        public void MoveLast() { FocusedRowHandle = RowCount - 1; }
-        public void MoveNext() { MoveBy(1); }
-        public void MovePrev() { MoveBy(-1); }
         public bool IsGroupRow(int rowHandle) { return false; }
         public bool IsDataRow(int rowHandle) { return rowHandle >= 0 && rowHandle < RowCount; }
-        public bool IsValidRowHandle(int rowHandle) { return IsDataRow(rowHandle); }
         public int GetChildRowCount(int rowHandle) { return 0; }
         public int GetChildRowHandle(int rowHandle, int childIndex) { return GridControl.InvalidRowHandle; }
 
@@ -570,8 +528,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 foreach (DataGridViewRow r in Grid.Rows)
                 {
                     bool sel = selected.Contains(r.Index);
-                    if (Grid.SelectionMode == DataGridViewSelectionMode.FullRowSelect) { if (r.Selected != sel) r.Selected = sel; }
-                    else foreach (DataGridViewCell c in r.Cells) if (c.Selected != sel) c.Selected = sel;
+                    if (r.Selected != sel) r.Selected = sel;
                 }
             }
             finally { syncing = false; }
@@ -580,9 +537,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (syncing || !optionsSelection.MultiSelect) return;
             selected.Clear();
-            if (Grid.SelectionMode == DataGridViewSelectionMode.FullRowSelect) { foreach (DataGridViewRow r in Grid.SelectedRows) if (!r.IsNewRow) selected.Add(r.Index); }
-            else foreach (DataGridViewCell c in Grid.SelectedCells) if (!Grid.Rows[c.RowIndex].IsNewRow) selected.Add(c.RowIndex);
-            if (SelectionChanged != null) SelectionChanged(this, EventArgs.Empty);
+            foreach (DataGridViewRow r in Grid.SelectedRows) if (!r.IsNewRow) selected.Add(r.Index);
         }
         public int[] GetSelectedRows()
         {
@@ -590,22 +545,10 @@ namespace DevExpress.XtraGrid.Views.Base
             return selected.ToArray();
         }
         public int SelectedRowsCount { get { return GetSelectedRows().Length; } }
-        public bool IsRowSelected(int rowHandle) { return optionsSelection.MultiSelect ? selected.Contains(rowHandle) : rowHandle == FocusedRowHandle; }
-        public void SelectRow(int rowHandle) { if (IsDataRow(rowHandle) && optionsSelection.MultiSelect && selected.Add(rowHandle)) SelectionUpdated(); }
-        public void UnselectRow(int rowHandle) { if (selected.Remove(rowHandle)) SelectionUpdated(); }
-        public void SelectRange(int start, int end) { for (int i = Math.Min(start, end); i <= Math.Max(start, end); i++) if (IsDataRow(i)) selected.Add(i); SelectionUpdated(); }
-        public void SelectAll() { SelectRange(0, RowCount - 1); }
-        public void ClearSelection() { selected.Clear(); SelectionUpdated(); }
-        void SelectionUpdated() { SelectionToGrid(); if (SelectionChanged != null) SelectionChanged(this, EventArgs.Empty); }
         public GridCell[] GetSelectedCells()
         {
             List<GridCell> cells = new List<GridCell>();
-            if (optionsSelection.MultiSelectMode == GridMultiSelectMode.CellSelect && Grid.SelectedCells.Count > 0)
-            {
-                foreach (DataGridViewCell c in Grid.SelectedCells) { GridColumn col = ColumnOf(c.ColumnIndex); if (col != null && !Grid.Rows[c.RowIndex].IsNewRow) cells.Add(new GridCell(c.RowIndex, col)); }
-                cells.Sort((a, b) => a.RowHandle != b.RowHandle ? a.RowHandle.CompareTo(b.RowHandle) : a.Column.VisibleIndex.CompareTo(b.Column.VisibleIndex));
-            }
-            else foreach (int h in GetSelectedRows()) foreach (GridColumn col in VisibleColumns) cells.Add(new GridCell(h, col));
+            foreach (int h in GetSelectedRows()) foreach (GridColumn col in VisibleColumns) cells.Add(new GridCell(h, col));
             return cells.ToArray();
         }
 
@@ -615,27 +558,13 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             get { return new GridColumnReadOnlyCollection(columns.Cast<GridColumn>().Where(c => c.Visible).OrderBy(c => c.VisibleIndex)); }
         }
-        public GridColumn FocusedColumn
-        {
-            get { return focusedColumn ?? (VisibleColumns.Count > 0 ? VisibleColumns[0] : null); }
-            set
-            {
-                focusedColumn = value;
-                if (value == null || Grid.CurrentCell == null) return;
-                foreach (DataGridViewColumn c in Grid.Columns) if (c.Tag == value) { try { Grid.CurrentCell = Grid.Rows[Grid.CurrentCell.RowIndex].Cells[c.Index]; } catch (InvalidOperationException) { } }
-            }
-        }
+        public GridColumn FocusedColumn { get { return focusedColumn ?? (VisibleColumns.Count > 0 ? VisibleColumns[0] : null); } }
 
-        public GridHitInfo CalcHitInfo(Point pt) { return CalcHitInfo(pt.X, pt.Y); }
         public GridHitInfo CalcHitInfo(int x, int y)
         {
-            GridHitInfo hi = new GridHitInfo { HitPoint = new Point(x, y) };
+            GridHitInfo hi = new GridHitInfo();
             DataGridView.HitTestInfo t = Grid.HitTest(x, y);
-            hi.Column = ColumnOf(t.ColumnIndex);
-            if (t.Type == DataGridViewHitTestType.Cell && t.RowIndex < RowCount) { hi.RowHandle = t.RowIndex; hi.HitTest = GridHitTest.RowCell; }
-            else if (t.Type == DataGridViewHitTestType.RowHeader && t.RowIndex < RowCount) { hi.RowHandle = t.RowIndex; hi.HitTest = GridHitTest.RowIndicator; }
-            else if (t.Type == DataGridViewHitTestType.ColumnHeader) hi.HitTest = GridHitTest.Column;
-            else if (t.Type == DataGridViewHitTestType.None && Grid.ClientRectangle.Contains(x, y)) hi.HitTest = GridHitTest.EmptyRow;
+            if ((t.Type == DataGridViewHitTestType.Cell || t.Type == DataGridViewHitTestType.RowHeader) && t.RowIndex < RowCount) hi.RowHandle = t.RowIndex;
             return hi;
         }
 
@@ -645,7 +574,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public GridOptionsSelection OptionsSelection { get { return optionsSelection; } }
         public GridOptionsDetail OptionsDetail { get { return optionsDetail; } }
         public DrawFocusRectStyle FocusRectStyle { get; set; }
-        public string ViewCaption { get; set; }
 
         public event ValidateRowEventHandler ValidateRow;
         public event FocusedRowChangedEventHandler FocusedRowChanged;
@@ -653,7 +581,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public event CellValueChangedEventHandler CellValueChanging, CellValueChanged;
         public event InitNewRowEventHandler InitNewRow;
         public event RowStyleEventHandler RowStyle;
-        public event EventHandler RowCountChanged, SelectionChanged;
+        public event EventHandler RowCountChanged;
 
         internal override ExportTable GetExportTable()
         {
@@ -684,8 +612,6 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         public GridView() : this(null) { }
         public GridView(GridControl grid) : base(grid) { }
-        protected override string ViewName { get { return "GridView"; } }
-        public string GroupPanelText { get; set; }
     }
 }
 
@@ -693,15 +619,11 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 {
     public class BandedGridView : Grid.GridView
     {
-        public BandedGridView() : this(null) { }
         public BandedGridView(GridControl grid) : base(grid) { }
-        protected override string ViewName { get { return "BandedGridView"; } }
     }
     public class AdvBandedGridView : BandedGridView
     {
-        public AdvBandedGridView() : this(null) { }
         public AdvBandedGridView(GridControl grid) : base(grid) { }
-        protected override string ViewName { get { return "AdvBandedGridView"; } }
     }
 }
 
@@ -709,8 +631,6 @@ namespace DevExpress.XtraGrid.Views.Layout
 {
     public class LayoutView : Base.ColumnView
     {
-        public LayoutView() : this(null) { }
         public LayoutView(GridControl grid) : base(grid) { }
-        protected override string ViewName { get { return "LayoutView"; } }
     }
 }
