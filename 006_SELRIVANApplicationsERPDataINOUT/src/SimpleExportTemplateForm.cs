@@ -950,6 +950,27 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.RenvoNo.EXP
 		{
 			try
 			{
+				SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.EXP.ExportExcelDataSet.SELRIVAN_EXP_ExportExcelRow currentrow =
+					(SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.EXP.ExportExcelDataSet.SELRIVAN_EXP_ExportExcelRow)((DataRowView)this.SelectedBindingSource.Current).Row;
+				ExportTemplateRule rule = (ExportTemplateRule)CalviMex.CreateInstance("ExportTemplateService");
+
+				// 編集プログラムの終了はプロセスのスレッドで通知される。編集後のファイルをアップロードし、画面が開いていれば画面のスレッドで再表示する
+				rule.OnEndEditing += delegate(object s, string code, string fileName)
+				{
+					try
+					{
+						rule.UploadTemplateFile(code, fileName);
+						if (this.IsHandleCreated)
+						{
+							this.BeginInvoke(new MethodInvoker(delegate() { this.SelectData(currentrow, true); }));
+						}
+					}
+					catch (Exception ex)
+					{
+						ErrorMessageBox(ex);
+					}
+				};
+				rule.EditTemplateFile(currentrow.ExportExcelCode);
 			}
 			catch (Exception ex)
 			{
@@ -965,6 +986,12 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.RenvoNo.EXP
 		{
 			try
 			{
+				// インポートするテンプレートパッケージのパスを取得
+				if (this.openFileDialog1.ShowDialog() == DialogResult.OK)
+				{
+					((ExportExcelRule)CalviMex.CreateInstance("ExportExcelRule")).ImportTemplateFile(this.openFileDialog1.FileName);
+					this.Find();
+				}
 			}
 			catch (Exception ex)
 			{

@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
 using System.Diagnostics;
+using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -12,7 +14,7 @@ using CX = SELRIVAN.Common.CalviMex.CalviMex;
 
 namespace SELRIVAN.Tests.Export
 {
-    /// <summary>Job 29: the template maintenance forms of 006, opened as MainMenuForm opens them, driven through their tool strip.</summary>
+    /// <summary>Jobs 29-30: the template maintenance forms of 006, opened as MainMenuForm opens them, driven through their tool strip.</summary>
     [Collection("WinForms")]
     public class ExportTemplateFormTests
     {
@@ -84,7 +86,8 @@ namespace SELRIVAN.Tests.Export
                 var rule = new ExportExcelRule();
                 string template = ExportExcelRuleTests.MakeXls(new[] { "$Mail.Name$" });
                 MBCDBFormBase form = Open(formName);
-                var user = User(() => template);
+                string chosen = template;
+                var user = User(() => chosen);
                 try
                 {
                     Func<string, Control> control = name => Field<Control>(form, name);
@@ -123,8 +126,33 @@ namespace SELRIVAN.Tests.Export
                     Assert.Equal(System.IO.Path.GetFileName(template), rule.GetData()[0].TemplateFileName);
                     Settle();
 
+                    if (formName == "SimpleExportTemplateForm")
+                    {
+                        // テンプレート編集 opens the stored template through xdg-open (here a script that appends to it, then runs on for a second as an editor does); the edited file is stored when it ends.
+                        string bin = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), path = Environment.GetEnvironmentVariable("PATH");
+                        Directory.CreateDirectory(bin);
+                        File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\nprintf edited >> \"$1\"; sleep 1\n");
+                        Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+                        Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+                        click("menuEditTemplate");
+                        byte[] edited = File.ReadAllBytes(template).Concat(System.Text.Encoding.ASCII.GetBytes("edited")).ToArray();
+                        Until(() => edited.SequenceEqual(new ExportTemplateRule().GetDataByActiveCode("EXSTEMP_0001")[0].Attachment));
+                        Environment.SetEnvironmentVariable("PATH", path);
+                        Directory.Delete(bin, true);
+                        Settle();
+
+                        // テンプレートインポート of the format's package adds it as a new format to the list.
+                        chosen = Path.GetTempFileName();
+                        rule.GenerateTemplateFile("EXSTEMP_0001", chosen);
+                        click("menuImportTemplate");
+                        Until(() => form.ListDataSet.Tables[0].Rows.Count == 2);
+                        Assert.Equal(edited, new ExportTemplateRule().GetDataByActiveCode("EXSTEMP_0002")[0].Attachment);
+                        File.Delete(chosen);
+                        Settle();
+                    }
+
                     click("menuDelete");
-                    Until(() => rule.GetData().Count == 0);
+                    Until(() => rule.GetDataByActiveCode("EXSTEMP_0001").Count == 0);
                 }
                 finally
                 {
