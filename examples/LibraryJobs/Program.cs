@@ -1,22 +1,29 @@
-// README example: calls once each library job that no path of the program reaches (jobs 32-35) and prints its result,
+// README example: calls once each library job that no path of the program reaches (jobs 31-35) and prints its result,
 // then opens one form on each base form of 014 that no form of the program derives from (master/detail, dashboard),
-// with the program's own DataSets and proxies. "--close N" closes the forms after N seconds.
+// with the program's own DataSets and proxies, and the exporter editor dialog. "--close N" closes the forms after N seconds.
 using System;
 using System.Collections;
 using System.Data;
+using System.Drawing.Printing;
 using System.IO;
+using System.Linq;
 using System.Net.Mail;
 using System.Windows.Forms;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
 using SELRIVAN.Applications.Base.LandaRel;
 using SELRIVAN.Applications.ERP.Common.GarriVo.Mail;
 using SELRIVAN.Applications.ERP.Common.ValleVik;
 using SELRIVAN.Applications.ERP.Common.ValleVik.RSC;
 using SELRIVAN.Applications.ERP.Common.ValleVik.SYS;
+using SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.EXP;
 using SELRIVAN.Common.BrilaNor.Windows.Grid;
 using SELRIVAN.Common.CalviMex;
 using SELRIVAN.Common.CalviMex.Common;
+using SELRIVAN.Common.CalviMex.Export;
 using SELRIVAN.Common.CalviMex.Interfaces;
 using SELRIVAN.Common.MELVOVIK.File.WinAPI;
+using SELRIVAN.Common.EvtaRen;
 using SELRIVAN.Common.ValmeRix;
 using CX = SELRIVAN.Common.CalviMex.CalviMex;
 using Mode = SELRIVAN.Common.ValnoVel.ValnoVelBase.FormModeEnum;
@@ -39,6 +46,26 @@ namespace LibraryJobs
 
         internal static IBusinessProxy Proxy(string name) { return (IBusinessProxy)CX.CreateInstance(name); }
 
+        static DataTable Table(string name, string column1, string column2, params string[] rows)
+        {
+            DataTable table = new DataTable(name);
+            table.Columns.Add(column1);
+            table.Columns.Add(column2);
+            foreach (string row in rows) table.Rows.Add(row.Split(','));
+            return table;
+        }
+
+        /// <summary>Each sheet of an .xls as "[name] cell|cell / cell|cell".</summary>
+        static string Sheets(string file)
+        {
+            using (FileStream stream = File.OpenRead(file))
+            {
+                HSSFWorkbook book = new HSSFWorkbook(stream);
+                return string.Join(" ", Enumerable.Range(0, book.NumberOfSheets).Select(i => book.GetSheetAt(i)).Select(sheet => "[" + sheet.SheetName + "] "
+                    + string.Join(" / ", Enumerable.Range(0, sheet.LastRowNum + 1).Select(r => string.Join("|", sheet.GetRow(r).Cells))))) + (book.IsWriteProtected ? " (write-protected)" : "");
+            }
+        }
+
         [STAThread]
         static void Main(string[] args)
         {
@@ -51,6 +78,62 @@ namespace LibraryJobs
                 empty.CopyTo(file);
             MBCERPCommon.SetDBConnectStringSettingTemporary("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + db);
             Show("33 MBCERPCommon", "rules now use " + db);
+
+            // 31: a format whose uploaded template is filled with a table, saved with a password and printed; the two-sheet
+            // exporter on the same template; the format packaged and imported again as a new format
+            string template = Path.Combine(dir, "template.xls");
+            HSSFWorkbook book = new HSSFWorkbook();
+            IRow cells = book.CreateSheet("Sheet1").CreateRow(0);
+            cells.CreateCell(0).SetCellValue("$Mail.Name$");
+            cells.CreateCell(1).SetCellValue("<$Mail.Address$>");
+            book.CreateSheet("Sheet2").CreateRow(0).CreateCell(0).SetCellValue("$Group.Name$ ($Group.Members$)");
+            using (FileStream file = File.Create(template)) book.Write(file);
+            DataTable mail = Table("Mail", "Name", "Address", "山田,taro@example.com", "花子,hanako@example.com");
+            ExportExcelRule exports = (ExportExcelRule)CX.CreateInstance("ExportExcelRule");
+            ExportExcelDataSet excelData = new ExportExcelDataSet();
+            ExportExcelDataSet.SELRIVAN_EXP_ExportExcelRow format = excelData.SELRIVAN_EXP_ExportExcel.NewSELRIVAN_EXP_ExportExcelRow();
+            format.ExportExcelCode = exports.GetNewNumber();
+            format.FormatName = "メールリスト";
+            format.IsUsable = false;
+            format.SheetName = "Sheet1";
+            format.SheetMaxX = 2;
+            format.SheetMaxY = 1;
+            format.Table.Rows.Add(MBCDBCommon.SetCommonFieldDataForAdd(format));
+            exports.DataAdd(format);
+            ExportTemplateRule templates = (ExportTemplateRule)CX.CreateInstance("ExportTemplateRule");
+            templates.UploadTemplateFile(format.ExportExcelCode, template);
+            excelData.Tables.Add(templates.GetDataByActiveCode(format.ExportExcelCode));
+            string filled = Path.Combine(dir, "filled.xls");
+            exports.ExportTableData(filled, "secret", mail, excelData, true);
+            Show("31 ExportExcelRule.ExportTableData", filled + " saved with a password reads " + Sheets(filled));
+            exports.PrintOutTableData(ExportExcelRule.ExportModeEnum.TableData, new PrinterSettings { Copies = 2 }, mail, excelData);
+            Show("31 ExportExcelRule.PrintOutTableData", "Excel's PrintOut received \"" + Office.Excel.Application.PrintJobs.Last() + "\" (file!sheet from to copies printer collate)");
+
+            SELRIVANExcelExporterDataSet layout = new SELRIVANExcelExporterDataSet();
+            layout.HeaderTable.AddHeaderTableRow("template.xls");
+            SELRIVANExcelExporterManager manager = new SELRIVANExcelExporterManager();
+            foreach (DataTable table in new[] { mail, Table("Group", "Name", "Members", "お客様,2", "社員,1") })
+            {
+                SELRIVANExcelExporterDataSet.DetailTableRow sheet = layout.DetailTable.NewDetailTableRow();
+                sheet.FormatSheetName = "Sheet" + (layout.DetailTable.Count + 1);
+                sheet.DataTypeCode = table.TableName.ToUpper();
+                sheet.CopyLineCounts = sheet.MaxY = 1;
+                sheet.MaxX = 2;
+                layout.DetailTable.Rows.Add(sheet);
+                SELRIVANExcelExporter exporter = new SELRIVANExcelExporter();
+                exporter.SetBaseTable(table.TableName, table);
+                manager.AddExporters(exporter, sheet.DataTypeCode);
+            }
+            manager.GenerateFile(layout, new SELRIVANExcelExporterArgs { TemplatePath = dir, FilePath = dir, FileName = "exported.xls" });
+            Show("31 SELRIVANExcelExporterManager", "exported.xls reads " + Sheets(Path.Combine(dir, "exported.xls")));
+
+            string package = Path.Combine(dir, "format.template");
+            exports.GenerateTemplateFile(format.ExportExcelCode, package);
+            exports.ImportTemplateFile(package);
+            ExportExcelDataSet.SELRIVAN_EXP_ExportExcelRow imported = exports.GetDataByActive().Cast<ExportExcelDataSet.SELRIVAN_EXP_ExportExcelRow>().First(row => row.ExportExcelCode != format.ExportExcelCode);
+            Show("31 GenerateTemplateFile/ImportTemplateFile", format.ExportExcelCode + " packaged (" + new FileInfo(package).Length + " encrypted bytes), imported as " + imported.ExportExcelCode + " \""
+                + imported.FormatName + "\" " + imported.SheetName + " " + imported.SheetMaxX + "x" + imported.SheetMaxY + ", template " + imported.TemplateFileName
+                + (templates.GetDataByActiveCode(imported.ExportExcelCode)[0].Attachment.SequenceEqual(File.ReadAllBytes(template)) ? " (same bytes)" : " (other bytes)"));
 
             // 32: addresses, subject and body encoded in the settings' mail encoding
             MailMessage message = new MailMessage();
@@ -130,7 +213,8 @@ namespace LibraryJobs
             outlook.SetMailBody(item, File.ReadAllText(doc));
             outlook.AddAttachment(item, doc);
             outlook.Display(item);
-            Show("34 MBCMSOutlook", "mail item to taro@example.com with " + Path.GetFileName(doc) + " displayed");
+            Office.Outlook.MailItem shown = Office.Outlook.Application.Displayed.Last();
+            Show("34 MBCMSOutlook", "Outlook displayed a mail item to " + shown.To + ", subject " + shown.Subject + ", attachment " + string.Join(", ", shown.Attachments.Files));
 
             // 35: a link's actual path, copy, move, tree delete
             string data = Path.Combine(dir, "data"), link = Path.Combine(dir, "link");
@@ -162,6 +246,9 @@ namespace LibraryJobs
             dashboard.OpenForm(Mode.View, new Hashtable());
             dashboard.Show();
             dashboard.DetailFind();
+            Form editor = (Form)CX.CreateInstance(SELRIVANAppDef.MBCEXPORTEREDITORFORM_CLASS);
+            ((IMBCSimpleEditorForm)editor).OpenForm(new Hashtable { { "Contents", CX.GetXMLString(layout) } });
+            editor.Show();
 
             Timer report = new Timer { Interval = 2000 };
             report.Tick += (s, e) =>
@@ -169,13 +256,16 @@ namespace LibraryJobs
                 report.Stop();
                 Show("SELRIVANMasterDetailFormBase", masterDetail.Text + ": " + masterDetail.Rows(masterDetail.ListDataSet) + " entries; groups of the selected entry: " + masterDetail.Rows(masterDetail.DetailListDataSet));
                 Show("SELRIVANDashboardFormBase", dashboard.Text + ": " + dashboard.Counts());
+                DevExpress.XtraGrid.Views.Grid.GridView sheets = (DevExpress.XtraGrid.Views.Grid.GridView)((DevExpress.XtraGrid.GridControl)editor.Controls.Find("selrivanGridControl1", true)[0]).MainView;
+                Show("SELRIVANExporterEditorForm", editor.Text + ": template " + editor.Controls.Find("dataFileName", true)[0].Text + ", sheets "
+                    + string.Join(", ", Enumerable.Range(0, sheets.RowCount).Select(i => sheets.GetRowCellValue(i, "FormatSheetName") + " (" + sheets.GetRowCellValue(i, "DataTypeCode") + ")")));
             };
             report.Start();
             int seconds = Array.IndexOf(args, "--close") >= 0 ? int.Parse(args[Array.IndexOf(args, "--close") + 1]) : 0;
             if (seconds > 0)
             {
                 Timer close = new Timer { Interval = seconds * 1000 };
-                close.Tick += (s, e) => { masterDetail.SetCanCloseForm(); dashboard.SetCanCloseForm(); dashboard.Close(); masterDetail.Close(); };
+                close.Tick += (s, e) => { masterDetail.SetCanCloseForm(); dashboard.SetCanCloseForm(); editor.Close(); dashboard.Close(); masterDetail.Close(); };
                 close.Start();
             }
             masterDetail.FormClosed += (s, e) => Application.Exit();

@@ -98,11 +98,15 @@ namespace DevExpress.XtraGrid
         void Rebind()
         {
             if (initCount > 0 || mainView == null) return;
+            // A data source still in its designer initialization (a BindingSource before EndInit) is bound once it is initialized.
+            ISupportInitializeNotification source = dataSource as ISupportInitializeNotification;
+            if (source != null && !source.IsInitialized) { source.Initialized -= SourceInitialized; source.Initialized += SourceInitialized; return; }
             Control d = mainView.Display;
             if (d.Parent != this) { foreach (Control c in new ArrayList(Controls)) Controls.Remove(c); d.Dock = DockStyle.Fill; Controls.Add(d); }
             mainView.BindTo(dataSource, dataMember, ViewBindingContext);
         }
 
+        void SourceInitialized(object sender, EventArgs e) { Rebind(); }
         protected override void OnBindingContextChanged(EventArgs e) { base.OnBindingContextChanged(e); Rebind(); }
         protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); Views.Base.ColumnView v = mainView as Views.Base.ColumnView; if (v != null) v.Grid.Focus(); }
         protected override void OnTabStopChanged(EventArgs e) { base.OnTabStopChanged(e); Views.Base.ColumnView v = mainView as Views.Base.ColumnView; if (v != null) v.Grid.TabStop = TabStop; }
