@@ -36,26 +36,20 @@ namespace SELRIVAN.Tests.Export
         }
 
         /// <summary>Answers message boxes with Yes and gives the file dialog the file, as the user would.</summary>
-        private static System.Windows.Forms.Timer User(Func<string> file)
+        private static DialogAnswerer User(Func<string> file)
         {
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
+            return new DialogAnswerer(f =>
             {
-                foreach (Form f in Application.OpenForms)
+                if (!f.Modal) return false;
+                Button open = null;
+                foreach (Control c in f.Controls)
                 {
-                    if (!f.Modal) continue;
-                    Button open = null;
-                    foreach (Control c in f.Controls)
-                    {
-                        if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown) c.Text = file();
-                        if (c is Button && c.Text == "Open") open = (Button)c;
-                    }
-                    if (open != null) open.PerformClick(); else f.DialogResult = DialogResult.Yes;
-                    return;
+                    if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown) c.Text = file();
+                    if (c is Button && c.Text == "Open") open = (Button)c;
                 }
-            };
-            timer.Start();
-            return timer;
+                if (open != null) open.PerformClick(); else f.DialogResult = DialogResult.Yes;
+                return true;
+            });
         }
 
         /// <summary>Creates the form by name and opens it as MainMenuForm does.</summary>

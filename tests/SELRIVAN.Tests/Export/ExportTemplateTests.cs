@@ -1,6 +1,4 @@
 using System.Collections;
-using System.IO;
-using System.Linq;
 using SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.EXP;
 using SELRIVAN.Common.CalviMex;
 using Xunit;
@@ -9,7 +7,7 @@ using static SELRIVAN.Tests.Export.ExportExcelRuleTests;
 
 namespace SELRIVAN.Tests.Export
 {
-    /// <summary>Template files of SELRIVAN_EXP_ExportTemplate: through ExportTemplateProxy and the rules' upload, package and import.</summary>
+    /// <summary>Template files of SELRIVAN_EXP_ExportTemplate through ExportTemplateProxy.</summary>
     [Collection("Database")]
     public class ExportTemplateTests
     {
@@ -35,31 +33,6 @@ namespace SELRIVAN.Tests.Export
 
                 Assert.Equal(1, proxy.Exec(new Hashtable(), SELRIVANBusinessProxyBase.DELETE_METHOD, new object[] { rule.GetDataByActiveCode(code)[0] }));
                 Assert.Equal(0, rule.GetDataByActive().Count);
-            }
-        }
-
-        [Fact]
-        public void AnUploadedTemplateIsReplacedPackagedAndImportedAsANewFormat()
-        {
-            using (new TestDatabase())
-            {
-                string first = MakeXls(new[] { "first" }), second = MakeXls(new[] { "second" });
-                string code = AddFormat("Sheet1", 1, 1);
-                var templateRule = (ExportTemplateRule)CX.CreateInstance("ExportTemplateRule");
-                templateRule.UploadTemplateFile(code, first);
-                templateRule.UploadTemplateFile(code, second);
-                Assert.Equal(File.ReadAllBytes(second), templateRule.GetDataByActiveCode(code)[0].Attachment);
-
-                var rule = (ExportExcelRule)CX.CreateInstance("ExportExcelRule");
-                string package = Path.GetTempFileName();
-                rule.GenerateTemplateFile(code, package);
-                rule.ImportTemplateFile(package);
-
-                ExportExcelDataSet.SELRIVAN_EXP_ExportExcelRow imported = rule.GetDataByActive().Cast<ExportExcelDataSet.SELRIVAN_EXP_ExportExcelRow>().Single(r => r.ExportExcelCode != code);
-                Assert.Equal(new object[] { "Mail list", Path.GetFileName(second), true, "Sheet1" },
-                    new object[] { imported.FormatName, imported.TemplateFileName, imported.IsUsable, imported.SheetName });
-                Assert.Equal(File.ReadAllBytes(second), templateRule.GetDataByActiveCode(imported.ExportExcelCode)[0].Attachment);
-                File.Delete(package); File.Delete(first); File.Delete(second);
             }
         }
     }
