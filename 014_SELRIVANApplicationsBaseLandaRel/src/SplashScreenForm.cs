@@ -11,6 +11,8 @@ namespace SELRIVAN.Applications.Common.LandaRel
     /// </summary>
     public class SplashScreenForm : Form
     {
+        private bool painted;
+
         public SplashScreenForm()
         {
             Assembly assembly = Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly();
@@ -19,6 +21,7 @@ namespace SELRIVAN.Applications.Common.LandaRel
             label.TextAlign = ContentAlignment.MiddleCenter;
             label.Font = new Font(FontFamily.GenericSansSerif, 12f);
             label.Text = AboutBoxForm.GetTitle(assembly) + "\n\nVersion " + assembly.GetName().Version + "\n\n" + AboutBoxForm.GetCopyright(assembly);
+            label.Paint += (sender, e) => painted = true;
             Controls.Add(label);
             BackColor = Color.White;
             ClientSize = new Size(400, 220);
@@ -27,6 +30,20 @@ namespace SELRIVAN.Applications.Common.LandaRel
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterScreen;
             TopMost = true;
+        }
+
+        /// <summary>
+        /// Under Mono a shown window is mapped and exposed only after Show returns, and the launcher runs no message loop
+        /// while the splash is up: its messages are handled here until the text has been painted (one second at most).
+        /// </summary>
+        public override void Refresh()
+        {
+            base.Refresh();
+            for (int i = 0; i < 100 && !painted; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
         }
     }
 }

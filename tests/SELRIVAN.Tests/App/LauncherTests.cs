@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -44,6 +45,22 @@ namespace SELRIVAN.Tests.App
             }
             Assert.False(asked, "asked for the database");
             return shown;
+        }
+
+        // The launcher shows the splash and refreshes it with no message loop running: its text is on the screen then.
+        [Fact]
+        public void SplashIsOnTheScreenAfterShowAndRefresh()
+        {
+            using (Form splash = (Form)CX.CreateInstance("SplashScreenForm"))
+            using (Bitmap shot = new Bitmap(splash.Width, splash.Height))
+            {
+                splash.Show();
+                splash.Refresh();
+                using (Graphics screen = Graphics.FromImage(shot)) screen.CopyFromScreen(splash.Location, Point.Empty, splash.Size);
+                int[] brightness = Enumerable.Range(0, shot.Width * shot.Height).Select(i => (int)(shot.GetPixel(i % shot.Width, i / shot.Width).GetBrightness() * 10)).Distinct().ToArray();
+                Assert.Contains(10, brightness);
+                Assert.Contains(0, brightness);
+            }
         }
 
         [Fact]
