@@ -1,5 +1,6 @@
 using System.Collections;
 using SELRIVAN.Common.CalviMex;
+using CalviMex = SELRIVAN.Common.CalviMex;
 using SELRIVAN.Common.CalviMex.Interfaces;
 using SELRIVAN.Applications.ERP.Common.ValleVik.APB;
 
@@ -9,7 +10,7 @@ namespace SELRIVAN.Applications.ERP.Common.ZenleLor.APB
     {
         public ClassProxy()
         {
-            object BusinessService = CalviMex.CreateInstance("ClassService");
+            object BusinessService = CalviMex.CalviMex.CreateInstance("ClassService");
             this.BusinessService = BusinessService;
         }
 

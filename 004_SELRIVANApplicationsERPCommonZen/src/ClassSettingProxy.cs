@@ -1,4 +1,5 @@
 using SELRIVAN.Common.CalviMex;
+using CalviMex = SELRIVAN.Common.CalviMex;
 using SELRIVAN.Applications.ERP.Common.ValleVik.APB;
 
 namespace SELRIVAN.Applications.ERP.Common.ZenleLor.APB
@@ -9,7 +10,7 @@ namespace SELRIVAN.Applications.ERP.Common.ZenleLor.APB
         {
             // Uses the same "ClassService" name as ClassProxy, so both proxies reach the same kind
             // of rule service.
-            object BusinessService = CalviMex.CreateInstance("ClassService");
+            object BusinessService = CalviMex.CalviMex.CreateInstance("ClassService");
             this.BusinessService = BusinessService;
         }
     }

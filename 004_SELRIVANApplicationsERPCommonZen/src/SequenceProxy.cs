@@ -1,4 +1,5 @@
 using SELRIVAN.Common.CalviMex;
+using CalviMex = SELRIVAN.Common.CalviMex;
 
 namespace SELRIVAN.Applications.ERP.Common.ZenleLor.APB
 {
@@ -8,7 +9,7 @@ namespace SELRIVAN.Applications.ERP.Common.ZenleLor.APB
         {
             // Creates the rule service by the name "SequenceRule" and stores it as the object the
             // base class passes calls to.
-            object BusinessService = CalviMex.CreateInstance("SequenceRule");
+            object BusinessService = CalviMex.CalviMex.CreateInstance("SequenceRule");
             this.BusinessService = BusinessService;
         }
     }

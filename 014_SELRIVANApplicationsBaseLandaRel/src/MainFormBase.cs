@@ -823,7 +823,11 @@ namespace SELRIVAN.Applications.Base.LandaRel
                     // closes, then exits (Mono's Application.Exit closes this window first).
                     foreach (Form child in this.MdiChildren)
                     {
-                        if (child is MainMenuFormBase) { child.Close(); return; }
+                        if (child is MainMenuFormBase)
+                        {
+                            child.Close();
+                            return;
+                        }
                     }
                     Application.Exit();
                 }

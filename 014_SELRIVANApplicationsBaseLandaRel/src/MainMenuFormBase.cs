@@ -96,12 +96,12 @@ namespace SELRIVAN.Applications.Base.LandaRel
 		{
 		}
 
+		private bool isExiting = false;
+
 		/// <summary>
 		/// 終了時に親MDIフォームも終了するかどうかのチェックをする
 		/// </summary>
 		/// <param name="e"></param>
-		private bool isExiting = false;
-
 		protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
 		{
 			try

@@ -1,4 +1,4 @@
-// README example: calls once each library job that no path of the program reaches (jobs 31-35) and prints its result,
+// README example: calls once each library job that no path of the program reaches and prints its result,
 // then opens one form on each base form of 014 that no form of the program derives from (master/detail, dashboard),
 // with the program's own DataSets and proxies, and the exporter editor dialog. "--close N" closes the forms after N seconds.
 using System;
@@ -77,7 +77,7 @@ namespace LibraryJobs
             using (FileStream file = File.Create(db))
                 empty.CopyTo(file);
             MBCERPCommon.SetDBConnectStringSettingTemporary("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + db);
-            Show("33 MBCERPCommon", "rules now use " + db);
+            Show("MBCERPCommon", "rules now use " + db);
 
             // 31: a format whose uploaded template is filled with a table, saved with a password and printed; the two-sheet
             // exporter on the same template; the format packaged and imported again as a new format
@@ -105,9 +105,9 @@ namespace LibraryJobs
             excelData.Tables.Add(templates.GetDataByActiveCode(format.ExportExcelCode));
             string filled = Path.Combine(dir, "filled.xls");
             exports.ExportTableData(filled, "secret", mail, excelData, true);
-            Show("31 ExportExcelRule.ExportTableData", filled + " saved with a password reads " + Sheets(filled));
+            Show("ExportExcelRule.ExportTableData", filled + " saved with a password reads " + Sheets(filled));
             exports.PrintOutTableData(ExportExcelRule.ExportModeEnum.TableData, new PrinterSettings { Copies = 2 }, mail, excelData);
-            Show("31 ExportExcelRule.PrintOutTableData", "Excel's PrintOut received \"" + Office.Excel.Application.PrintJobs.Last() + "\" (file!sheet from to copies printer collate)");
+            Show("ExportExcelRule.PrintOutTableData", "Excel's PrintOut received \"" + Office.Excel.Application.PrintJobs.Last() + "\" (file!sheet from to copies printer collate)");
 
             SELRIVANExcelExporterDataSet layout = new SELRIVANExcelExporterDataSet();
             layout.HeaderTable.AddHeaderTableRow("template.xls");
@@ -125,13 +125,13 @@ namespace LibraryJobs
                 manager.AddExporters(exporter, sheet.DataTypeCode);
             }
             manager.GenerateFile(layout, new SELRIVANExcelExporterArgs { TemplatePath = dir, FilePath = dir, FileName = "exported.xls" });
-            Show("31 SELRIVANExcelExporterManager", "exported.xls reads " + Sheets(Path.Combine(dir, "exported.xls")));
+            Show("SELRIVANExcelExporterManager", "exported.xls reads " + Sheets(Path.Combine(dir, "exported.xls")));
 
             string package = Path.Combine(dir, "format.template");
             exports.GenerateTemplateFile(format.ExportExcelCode, package);
             exports.ImportTemplateFile(package);
             ExportExcelDataSet.SELRIVAN_EXP_ExportExcelRow imported = exports.GetDataByActive().Cast<ExportExcelDataSet.SELRIVAN_EXP_ExportExcelRow>().First(row => row.ExportExcelCode != format.ExportExcelCode);
-            Show("31 GenerateTemplateFile/ImportTemplateFile", format.ExportExcelCode + " packaged (" + new FileInfo(package).Length + " encrypted bytes), imported as " + imported.ExportExcelCode + " \""
+            Show("GenerateTemplateFile/ImportTemplateFile", format.ExportExcelCode + " packaged (" + new FileInfo(package).Length + " encrypted bytes), imported as " + imported.ExportExcelCode + " \""
                 + imported.FormatName + "\" " + imported.SheetName + " " + imported.SheetMaxX + "x" + imported.SheetMaxY + ", template " + imported.TemplateFileName
                 + (templates.GetDataByActiveCode(imported.ExportExcelCode)[0].Attachment.SequenceEqual(File.ReadAllBytes(template)) ? " (same bytes)" : " (other bytes)"));
 
@@ -141,13 +141,13 @@ namespace LibraryJobs
             SELRIVANMailCommon.SetMailToText("山田 太郎 <taro@example.com>; hanako@example.com", message);
             SELRIVANMailCommon.SetMailSubject("ご案内", message);
             SELRIVANMailCommon.SetPlainTextMailBody("本文です", message);
-            Show("32 SELRIVANMailCommon", "From " + message.From + " | To " + message.To + " | Subject " + message.Subject + " | body " + message.AlternateViews[0].ContentType);
+            Show("SELRIVANMailCommon", "From " + message.From + " | To " + message.To + " | Subject " + message.Subject + " | body " + message.AlternateViews[0].ContentType);
 
             // 33: users, licences (no valid code can be made, so they refuse), organisations and employees
             UserRule users = (UserRule)CX.CreateInstance("UserRule");
             UserDataSet.SELRIVAN_SYS_UserRow user = users.RegistData(Environment.UserName, "pass1", "", true);
             users.ChangePassword(user.UserCode, users.GetPasswordString(user.UserName, "pass1"), users.GetPasswordString(user.UserName, "pass2"));
-            Show("33 UserRule", "user '" + user.UserName + "' (code " + user.UserCode + ") registered and password changed, " + users.GetDataByActiveCode(user.UserCode)[0].PasswordHistory.Split(UserRule.PASSWORDHISTORY_DELIMITER).Length + " passwords in its history");
+            Show("UserRule", "user '" + user.UserName + "' (code " + user.UserCode + ") registered and password changed, " + users.GetDataByActiveCode(user.UserCode)[0].PasswordHistory.Split(UserRule.PASSWORDHISTORY_DELIMITER).Length + " passwords in its history");
 
             AppLicenseBaseRule licences = (AppLicenseBaseRule)CX.CreateInstance("AppLicenseRule");
             AppLicenseDataSet.SELRIVAN_SYS_AppLicenseRow licence = new AppLicenseDataSet().SELRIVAN_SYS_AppLicense.NewSELRIVAN_SYS_AppLicenseRow();
@@ -161,13 +161,13 @@ namespace LibraryJobs
             licence.ActivationCode = licence.InstallDateCode = licence.StartDateCode = licence.EndDateCode = licence.AvailableUserCountCode = licence.IsTrialCode = Guid.NewGuid().ToByteArray();
             licence.Table.Rows.Add(MBCDBCommon.SetCommonFieldDataForAdd(licence));
             licences.DataAdd(licence);
-            Show("33 AppLicenseBaseRule", "STD licence with a typed activation code: valid " + licences.IsValidLicense(licence, DateTime.Now, true) + ", seats " + licences.GetLicenseCount("MAIL") + ", edition in force " + licences.GetGreatestEdition(licences.GetValidLicenseData("MAIL")));
+            Show("AppLicenseBaseRule", "STD licence with a typed activation code: valid " + licences.IsValidLicense(licence, DateTime.Now, true) + ", seats " + licences.GetLicenseCount("MAIL") + ", edition in force " + licences.GetGreatestEdition(licences.GetValidLicenseData("MAIL")));
             try
             {
                 ((UserLicenseRule)CX.CreateInstance("UserLicenseRule")).SyncUserLicense(user.UserCode, "MAIL");
-                Show("33 UserLicenseRule", "seat given");
+                Show("UserLicenseRule", "seat given");
             }
-            catch (Exception ex) { Show("33 UserLicenseRule", "seat refused: " + ex.Message); }
+            catch (Exception ex) { Show("UserLicenseRule", "seat refused: " + ex.Message); }
 
             OrganizationRule organizations = (OrganizationRule)CX.CreateInstance("OrganizationRule");
             OrganizationDataSet.SELRIVAN_RSC_OrganizationDataTable units = new OrganizationDataSet().SELRIVAN_RSC_Organization;
@@ -192,8 +192,8 @@ namespace LibraryJobs
             string chain = "";
             foreach (OrganizationDataSet.SELRIVAN_RSC_OrganizationRow unit in organizations.GetDataWithParent(new OrganizationDataSet().SELRIVAN_RSC_Organization, employee.AssignedDepartmentCode))
                 chain += " < " + unit.Name;
-            Show("33 EmployeeRule/OrganizationRule", "employee " + employee.EmployeeCode + " in" + chain.Substring(2));
-            Show("33 SessionManager", new SessionManager().GetType().Name + " created (it holds only empty caches)");
+            Show("EmployeeRule/OrganizationRule", "employee " + employee.EmployeeCode + " in" + chain.Substring(2));
+            Show("SessionManager", new SessionManager().GetType().Name + " created (it holds only empty caches)");
 
             // 34: Word replaces in a document and saves it; Outlook makes and displays a mail item with an attachment
             string doc = Path.Combine(dir, "letter.doc");
@@ -205,7 +205,7 @@ namespace LibraryJobs
             word.SaveDocument(document);
             word.CloseDocument(document);
             word.QuitWordObject(application);
-            Show("34 MBCMSWord", doc + " now reads \"" + File.ReadAllText(doc) + "\"");
+            Show("MBCMSWord", doc + " now reads \"" + File.ReadAllText(doc) + "\"");
             MBCMSOutlook outlook = new MBCMSOutlook();
             object item = outlook.CreateMailItem(outlook.CreateOutlookObject());
             outlook.SetMailTo(item, "taro@example.com");
@@ -214,7 +214,7 @@ namespace LibraryJobs
             outlook.AddAttachment(item, doc);
             outlook.Display(item);
             Office.Outlook.MailItem shown = Office.Outlook.Application.Displayed.Last();
-            Show("34 MBCMSOutlook", "Outlook displayed a mail item to " + shown.To + ", subject " + shown.Subject + ", attachment " + string.Join(", ", shown.Attachments.Files));
+            Show("MBCMSOutlook", "Outlook displayed a mail item to " + shown.To + ", subject " + shown.Subject + ", attachment " + string.Join(", ", shown.Attachments.Files));
 
             // 35: a link's actual path, copy, move, tree delete
             string data = Path.Combine(dir, "data"), link = Path.Combine(dir, "link");
@@ -223,7 +223,7 @@ namespace LibraryJobs
             System.Diagnostics.Process.Start("ln", "-s \"" + data + "\" \"" + link + "\"").WaitForExit();
             bool copied = SELRIVANFileAPI.CopyFile(Path.Combine(data, "sub", "a.txt"), Path.Combine(dir, "b.txt"), true);
             bool moved = SELRIVANFileAPI.MoveFile(Path.Combine(dir, "b.txt"), Path.Combine(dir, "c.txt"));
-            Show("35 SELRIVANFileAPI", "actual path of link: " + SELRIVANFileAPI.GetActualPath(link) + "; copied " + copied + ", moved " + moved
+            Show("SELRIVANFileAPI", "actual path of link: " + SELRIVANFileAPI.GetActualPath(link) + "; copied " + copied + ", moved " + moved
                 + ", c.txt exists " + SELRIVANFileAPI.ExistFile(Path.Combine(dir, "c.txt")) + ", data tree deleted " + SELRIVANFileAPI.DeleteDirectory(data, true));
 
             // The unused bases: two entries with their groups through the program's proxies, then one form on each base.

@@ -52,7 +52,7 @@ namespace DevExpress.XtraEditors
         public event EventHandler SelectedIndexChanged;
         protected virtual void OnSelectedIndexChanged(EventArgs e) { if (SelectedIndexChanged != null) SelectedIndexChanged(this, e); }
 
-        public object GetItemValue(int index)
+        object GetItemValue(int index)
         {
             if (list == null) return Box.Items[index];
             return Member(list[index], valueMember);

@@ -277,7 +277,6 @@ namespace System.Data.OleDb
         public OleDbParameter Add(string parameterName, OleDbType oleDbType) { return Add(new OleDbParameter(parameterName, oleDbType)); }
         public OleDbParameter Add(string parameterName, OleDbType oleDbType, int size) { return Add(new OleDbParameter(parameterName, oleDbType, size)); }
         public OleDbParameter Add(string parameterName, OleDbType oleDbType, int size, string sourceColumn) { return Add(new OleDbParameter(parameterName, oleDbType, size, sourceColumn)); }
-        public OleDbParameter AddWithValue(string parameterName, object value) { return Add(new OleDbParameter(parameterName, value)); }
         public override int Add(object value) { items.Add((OleDbParameter)value); return items.Count - 1; }
         public override void AddRange(Array values) { foreach (object v in values) Add(v); }
         public override void Clear() { items.Clear(); }

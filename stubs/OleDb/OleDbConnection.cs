@@ -127,18 +127,6 @@ namespace System.Data.OleDb
             OnStateChange(new StateChangeEventArgs(ConnectionState.Open, ConnectionState.Closed));
         }
 
-        // Read by DbCommandBuilder.Get*Command(true): OLE DB markers are positional '?', with no parameter names.
-        public override DataTable GetSchema(string collectionName)
-        {
-            if (!string.Equals(collectionName, DbMetaDataCollectionNames.DataSourceInformation, StringComparison.OrdinalIgnoreCase)) throw new NotSupportedException(collectionName);
-            var t = new DataTable(DbMetaDataCollectionNames.DataSourceInformation);
-            t.Columns.Add(DbMetaDataColumnNames.ParameterMarkerFormat);
-            t.Columns.Add(DbMetaDataColumnNames.ParameterNameMaxLength, typeof(int));
-            t.Columns.Add(DbMetaDataColumnNames.ParameterNamePattern);
-            t.Rows.Add("?", 0, null);
-            return t;
-        }
-
         public override void ChangeDatabase(string value) { throw new NotSupportedException("Jet does not support ChangeDatabase."); }
 
         public new OleDbTransaction BeginTransaction() { return BeginTransaction(IsolationLevel.ReadCommitted); }
@@ -202,38 +190,12 @@ namespace System.Data.OleDb
         internal OleDbException(string message, Exception inner) : base(message, inner) { }
     }
 
-    // DbProviderFactories.GetFactory(anOleDbConnection) returns this factory. GetFactory("System.Data.OleDb") returns it
-    // after Register(): the framework's built-in OleDb entry cannot be replaced through a config file.
+    // DbProviderFactories.GetFactory(anOleDbConnection) returns this factory.
     public sealed class OleDbFactory : DbProviderFactory
     {
         public static readonly OleDbFactory Instance = new OleDbFactory();
         OleDbFactory() { }
 
-        // Replaces the "System.Data.OleDb" row of DbProviderFactories' provider table by this type (idempotent).
-        public static void Register()
-        {
-            DbProviderFactories.GetFactoryClasses();
-            var table = typeof(DbProviderFactories).GetField("_providerTable", Reflection.BindingFlags.NonPublic | Reflection.BindingFlags.Static)?.GetValue(null) as DataTable;
-            if (table == null) throw new NotSupportedException("DbProviderFactories keeps no provider table here; use DbProviderFactories.GetFactory(connection).");
-            string type = typeof(OleDbFactory).AssemblyQualifiedName;
-            lock (table)
-            {
-                DataRow row = table.Rows.Find("System.Data.OleDb");
-                if (row != null && (string)row["AssemblyQualifiedName"] == type) return;
-                if (row != null) table.Rows.Remove(row);
-                row = table.NewRow();
-                row["Name"] = "OleDb Data Provider";
-                row["Description"] = "Jet OLE DB stand-in over SQLite";
-                row["InvariantName"] = "System.Data.OleDb";
-                row["AssemblyQualifiedName"] = type;
-                table.Rows.Add(row);
-                table.AcceptChanges();
-            }
-        }
-        public override DbCommand CreateCommand() { return new OleDbCommand(); }
-        public override DbCommandBuilder CreateCommandBuilder() { return new OleDbCommandBuilder(); }
-        public override DbConnection CreateConnection() { return new OleDbConnection(); }
         public override DbDataAdapter CreateDataAdapter() { return new OleDbDataAdapter(); }
-        public override DbParameter CreateParameter() { return new OleDbParameter(); }
     }
 }

@@ -42,8 +42,11 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.EXP
 
                 //创建一个进程对象
                 ProcessStartInfo info = new ProcessStartInfo(tempFileName);
-                // Under Mono on Linux, shell execute of a document fails ("Access denied") and would hand back no process, so the desktop's xdg-open is started itself.
-                if (Environment.OSVersion.Platform == PlatformID.Unix) info = new ProcessStartInfo("xdg-open", "\"" + tempFileName + "\"");
+                // Under Mono on Linux, shell execute of a document fails ("Access denied"): the desktop's xdg-open opens it.
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                {
+                    info = new ProcessStartInfo("xdg-open", "\"" + tempFileName + "\"");
+                }
                 //使用关联的应用程序打开临时模板文件
                 Process process = Process.Start(info);                               
                 // Process.Start returns null when the file is handed to an application that is

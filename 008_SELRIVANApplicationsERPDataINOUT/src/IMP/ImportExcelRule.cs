@@ -5,6 +5,7 @@ using SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.IMP;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using SELRIVAN.Common;
+using CalviMex = SELRIVAN.Common.CalviMex;
 using SELRIVAN.Applications.ERP.Common;
 
 namespace SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.IMP
@@ -205,7 +206,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.IMP
                                             {
                                                 xlData = string.Empty;
                                             }
-                                            sTemp = SELRIVAN.Common.CalviMex.CalviMex.SetTab(sTemp, xlData.ToString());
+                                            sTemp = CalviMex.CalviMex.SetTab(sTemp, xlData.ToString());
                                             // The raw column always gets the cell value, with
                                             // empty string for an empty cell; the mapped column is
                                             // set only for non-empty values and otherwise keeps

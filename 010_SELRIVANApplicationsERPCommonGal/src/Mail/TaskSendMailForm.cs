@@ -1644,8 +1644,14 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
                     DeleteFileNames.Add(attachmentPath);
 
                     // Under Mono on Linux, shell execute of a document fails ("Access denied"): the desktop's xdg-open opens it.
-                    if (Environment.OSVersion.Platform == PlatformID.Unix) System.Diagnostics.Process.Start("xdg-open", "\"" + attachmentPath.Replace('\\', '/') + "\"");
-                    else System.Diagnostics.Process.Start(attachmentPath);
+                    if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    {
+                        System.Diagnostics.Process.Start("xdg-open", "\"" + attachmentPath.Replace('\\', '/') + "\"");
+                    }
+                    else
+                    {
+                        System.Diagnostics.Process.Start(attachmentPath);
+                    }
                 }
             }
             catch (Exception ex)

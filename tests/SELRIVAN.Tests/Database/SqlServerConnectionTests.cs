@@ -21,11 +21,9 @@ namespace SELRIVAN.Tests.Database
         static DialogResult PressOK(string connectionString)
         {
             using (var form = new GenerateDatabaseConnectStringForm())
-            using (var closer = new Timer { Interval = 200 })
+            using (new DialogAnswerer(f => { if (f == form) return false; f.Close(); return true; }))
             {
                 form.OpenForm(new Hashtable { { "ConnectionString", connectionString } });
-                closer.Tick += (s, e) => { foreach (Form f in new ArrayList(Application.OpenForms)) if (f != form) f.Close(); };
-                closer.Start();
                 form.Show();
                 form.AcceptButton.PerformClick();
                 return form.DialogResult;

@@ -26,11 +26,12 @@ namespace SELRIVAN.Tests.MailList
             return string.Join(",", groups.Items.Cast<object>());
         }
 
-        static void PickGroup(MailListForm list, string code)
+        // Picks the group shown under the given name.
+        static void PickGroup(MailListForm list, string name)
         {
             BaseListBoxControl groups = (BaseListBoxControl)Get(list, "filterGroupList");
             groups.UnSelectAll();
-            for (int i = 0; i < groups.Items.Count; i++) if (Equals(groups.GetItemValue(i), code)) groups.SetSelected(i, true);
+            groups.SetSelected(groups.Items.IndexOf(name), true);
         }
 
         [Fact]
@@ -155,7 +156,7 @@ namespace SELRIVAN.Tests.MailList
             Expect("CUST:2 CUST:3 VIP:1", Members);
 
             Expect("上得意,お客様", () => Groups(list));
-            PickGroup(list, "CUST");
+            PickGroup(list, "お客様");
             Click(list, "barFind");
             Expect("2,3", () => Listed(list));
             Press(list, "buttonClearGroupSelection");
@@ -173,7 +174,7 @@ namespace SELRIVAN.Tests.MailList
             Click(list, "barReleaseSelectedToGroup");
             Expect("CUST:3 VIP:1", Members);
 
-            PickGroup(list, "VIP");
+            PickGroup(list, "上得意");
             Dialog = f =>
             {
                 if (!(f is RenameGroupForm)) return false;
@@ -184,7 +185,7 @@ namespace SELRIVAN.Tests.MailList
             Press(list, "buttonRenameGroup");
             Expect("特別なお客様,お客様", () => Groups(list));
 
-            PickGroup(list, "CUST");
+            PickGroup(list, "お客様");
             Answers.Enqueue(DialogResult.Yes);
             Press(list, "buttonDeleteGroup");
             Expect("VIP:1", Members);
