@@ -256,9 +256,10 @@ namespace LibraryJobs
                 report.Stop();
                 Show("SELRIVANMasterDetailFormBase", masterDetail.Text + ": " + masterDetail.Rows(masterDetail.ListDataSet) + " entries; groups of the selected entry: " + masterDetail.Rows(masterDetail.DetailListDataSet));
                 Show("SELRIVANDashboardFormBase", dashboard.Text + ": " + dashboard.Counts());
+                // the layout's sheets (not the grid's empty new-item row)
                 DevExpress.XtraGrid.Views.Grid.GridView sheets = (DevExpress.XtraGrid.Views.Grid.GridView)((DevExpress.XtraGrid.GridControl)editor.Controls.Find("selrivanGridControl1", true)[0]).MainView;
                 Show("SELRIVANExporterEditorForm", editor.Text + ": template " + editor.Controls.Find("dataFileName", true)[0].Text + ", sheets "
-                    + string.Join(", ", Enumerable.Range(0, sheets.RowCount).Select(i => sheets.GetRowCellValue(i, "FormatSheetName") + " (" + sheets.GetRowCellValue(i, "DataTypeCode") + ")")));
+                    + string.Join(", ", Enumerable.Range(0, sheets.RowCount).Where(i => sheets.GetRowCellValue(i, "FormatSheetName") is string).Select(i => sheets.GetRowCellValue(i, "FormatSheetName") + " (" + sheets.GetRowCellValue(i, "DataTypeCode") + ")")));
             };
             report.Start();
             int seconds = Array.IndexOf(args, "--close") >= 0 ? int.Parse(args[Array.IndexOf(args, "--close") + 1]) : 0;
