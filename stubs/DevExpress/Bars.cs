@@ -65,6 +65,7 @@ namespace DevExpress.XtraBars
                 s.ImageList = ImageList;
                 s.Dock = bar.DockStyle == BarDockStyle.Bottom || bar == StatusBar ? DockStyle.Bottom : DockStyle.Top;
                 if (s is StatusStrip) ((StatusStrip)s).SizingGrip = false;
+                s.ShowItemToolTips = false; // items show their captions and have no hints (Mono's caption tooltips outlive their strip)
                 // items wrap onto further rows rather than into an overflow menu (set after Dock, which resets it)
                 if (s.GetType() == typeof(ToolStrip)) s.LayoutStyle = ToolStripLayoutStyle.Flow;
                 bool menu = s is MenuStrip;

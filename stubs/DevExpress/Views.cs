@@ -295,6 +295,22 @@ namespace DevExpress.XtraGrid.Views.Base
                 return view.LeaveRow(ref rowIndex) && base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
             }
             protected override void OnUserAddedRow(DataGridViewRowEventArgs e) { if (DataSource == null) base.OnUserAddedRow(e); }
+            // A click takes the keyboard before it moves the current cell (Mono's click focuses only within a focused form). Mono's
+            // grid clears the selection as its list's position follows the click: a ctrl-click toggles its row in the selection
+            // before, and a shift-click selects the rows from the last row clicked without shift.
+            int anchor = -1;
+            protected override void OnMouseDown(MouseEventArgs e)
+            {
+                Focus();
+                int row = HitTest(e.X, e.Y).RowIndex;
+                DataGridViewRow[] before = SelectedRows.Cast<DataGridViewRow>().ToArray();
+                base.OnMouseDown(e);
+                Keys keys = ModifierKeys;
+                if (!MultiSelect || row < 0 || row >= Rows.Count) return;
+                if (keys == Keys.Control) foreach (DataGridViewRow r in before.Union(new[] { Rows[row] })) r.Selected = before.Contains(r) != (r.Index == row);
+                if (keys == Keys.Shift && anchor >= 0 && anchor < Rows.Count) foreach (DataGridViewRow r in Rows) r.Selected = r.Index >= Math.Min(anchor, row) && r.Index <= Math.Max(anchor, row);
+                if (keys != Keys.Shift) anchor = row;
+            }
         }
 
         // ---- data ----
