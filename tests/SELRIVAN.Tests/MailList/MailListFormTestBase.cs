@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -89,6 +90,21 @@ namespace SELRIVAN.Tests.MailList
             else if (value is int) ((RadioButton)inner.Controls[(int)value]).Checked = true;
             else inner.Text = (string)value;
         }
+
+        // Clicks a grid cell as the user does, through the X server (xdotool): the pointer moved onto it, the key to hold
+        // pressed, the button clicked and the key let go; then the keys to type are pressed.
+        protected static void ClickCell(DataGridView grid, int row, int column, string hold = null, string keys = null)
+        {
+            Rectangle cell = grid.RectangleToScreen(grid.GetCellDisplayRectangle(column, row, false));
+            Xdo("mousemove " + (cell.X + cell.Width / 2) + " " + (cell.Y + cell.Height / 2) + (hold != null ? " keydown " + hold : ""));
+            Expect(hold != null, () => Control.ModifierKeys != Keys.None);
+            Xdo("click 1");
+            Expect(true, () => grid.CurrentCellAddress == new Point(column, row));
+            if (hold != null) Xdo("keyup " + hold);
+            if (keys != null) Xdo("key " + keys);
+        }
+
+        static void Xdo(string command) { Process.Start("xdotool", command).WaitForExit(); }
 
         protected static void Pump(int ms)
         {

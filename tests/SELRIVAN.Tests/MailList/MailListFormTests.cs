@@ -55,12 +55,12 @@ namespace SELRIVAN.Tests.MailList
             }
         }
 
-        // Types into a grid cell as a user does: the cell focused, its editor shown and typed into; the next cell taken
-        // commits the one before, and leaving the row validates it.
+        // Types into a grid cell as a user does: the cell clicked once, its editor opened by a key and typed into; the next cell
+        // taken commits the one before, and leaving the row validates it.
         static void TypeCell(DataGridView grid, int row, string field, string text)
         {
-            grid.CurrentCell = grid.Rows[row].Cells[grid.Columns.Cast<DataGridViewColumn>().Single(c => c.DataPropertyName == field).Index];
-            grid.BeginEdit(true);
+            ClickCell(grid, row, grid.Columns.Cast<DataGridViewColumn>().Single(c => c.DataPropertyName == field).Index, null, "F2");
+            Expect(true, () => grid.EditingControl != null);
             grid.EditingControl.Text = text;
         }
 
@@ -71,12 +71,11 @@ namespace SELRIVAN.Tests.MailList
             foreach (string[] cell in new[] { new[] { "MailAddress", address }, new[] { "LastName", last }, new[] { "FirstName", first } }) TypeCell(grid, row, cell[0], cell[1]);
         }
 
-        // Selects rows of the list grid as a user's ctrl-clicks do.
+        // Selects rows of the list grid as a user does: the first clicked, the others ctrl-clicked.
         static void SelectRows(MailListForm list, params int[] rows)
         {
             DataGridView cells = ((Control)Get(list, "selrivanGridControl1")).Controls.OfType<DataGridView>().Single();
-            cells.ClearSelection();
-            foreach (int row in rows) cells.Rows[row].Selected = true;
+            foreach (int row in rows) ClickCell(cells, row, 1, row == rows[0] ? null : "ctrl");
         }
 
         [Fact]
