@@ -106,6 +106,8 @@ namespace SELRIVAN.Tests.MailList
             Expect(1, () => Shown.Count);
             Assert.Contains("TARO@example.com", Shown[0]);
             Assert.Equal(saved, Entries());
+            // after the message box, one click on the duplicate address and typing corrects it; cancel drops the correction
+            TypeCell(cells, cells.NewRowIndex - 1, "MailAddress", "saburo@example.com");
             Answers.Enqueue(DialogResult.Yes);
             Click(list, "barCancel");
             Expect("1,2,3,4,5", () => Listed(list));
