@@ -79,7 +79,7 @@ namespace LibraryJobs
             MBCERPCommon.SetDBConnectStringSettingTemporary("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + db);
             Show("MBCERPCommon", "rules now use " + db);
 
-            // 31: a format whose uploaded template is filled with a table, saved with a password and printed; the two-sheet
+            // A format whose uploaded template is filled with a table, saved with a password and printed; the two-sheet
             // exporter on the same template; the format packaged and imported again as a new format
             string template = Path.Combine(dir, "template.xls");
             HSSFWorkbook book = new HSSFWorkbook();
@@ -135,7 +135,7 @@ namespace LibraryJobs
                 + imported.FormatName + "\" " + imported.SheetName + " " + imported.SheetMaxX + "x" + imported.SheetMaxY + ", template " + imported.TemplateFileName
                 + (templates.GetDataByActiveCode(imported.ExportExcelCode)[0].Attachment.SequenceEqual(File.ReadAllBytes(template)) ? " (same bytes)" : " (other bytes)"));
 
-            // 32: addresses, subject and body encoded in the settings' mail encoding
+            // Addresses, subject and body encoded in the settings' mail encoding
             MailMessage message = new MailMessage();
             SELRIVANMailCommon.SetMailFromText("差出人 <from@example.com>", message);
             SELRIVANMailCommon.SetMailToText("山田 太郎 <taro@example.com>; hanako@example.com", message);
@@ -143,7 +143,7 @@ namespace LibraryJobs
             SELRIVANMailCommon.SetPlainTextMailBody("本文です", message);
             Show("SELRIVANMailCommon", "From " + message.From + " | To " + message.To + " | Subject " + message.Subject + " | body " + message.AlternateViews[0].ContentType);
 
-            // 33: users, licences (no valid code can be made, so they refuse), organisations and employees
+            // Users, licences (no valid code can be made, so they refuse), organisations and employees
             UserRule users = (UserRule)CX.CreateInstance("UserRule");
             UserDataSet.SELRIVAN_SYS_UserRow user = users.RegistData(Environment.UserName, "pass1", "", true);
             users.ChangePassword(user.UserCode, users.GetPasswordString(user.UserName, "pass1"), users.GetPasswordString(user.UserName, "pass2"));
@@ -195,7 +195,7 @@ namespace LibraryJobs
             Show("EmployeeRule/OrganizationRule", "employee " + employee.EmployeeCode + " in" + chain.Substring(2));
             Show("SessionManager", new SessionManager().GetType().Name + " created (it holds only empty caches)");
 
-            // 34: Word replaces in a document and saves it; Outlook makes and displays a mail item with an attachment
+            // Word replaces in a document and saves it; Outlook makes and displays a mail item with an attachment
             string doc = Path.Combine(dir, "letter.doc");
             File.WriteAllText(doc, "{NAME} 様 ご案内");
             MBCMSWord word = new MBCMSWord();
@@ -216,7 +216,7 @@ namespace LibraryJobs
             Office.Outlook.MailItem shown = Office.Outlook.Application.Displayed.Last();
             Show("MBCMSOutlook", "Outlook displayed a mail item to " + shown.To + ", subject " + shown.Subject + ", attachment " + string.Join(", ", shown.Attachments.Files));
 
-            // 35: a link's actual path, copy, move, tree delete
+            // A link's actual path, copy, move, tree delete
             string data = Path.Combine(dir, "data"), link = Path.Combine(dir, "link");
             Directory.CreateDirectory(Path.Combine(data, "sub"));
             File.WriteAllText(Path.Combine(data, "sub", "a.txt"), "a");
@@ -333,10 +333,7 @@ namespace LibraryJobs
 
         public string Counts()
         {
-            string counts = "";
-            foreach (string listName in DetailListNames)
-                counts += listName + " " + ((DataSet)DetailListDataSets[listName]).Tables[0].Rows.Count + " rows; ";
-            return counts;
+            return string.Join("; ", DetailListNames.Cast<string>().Select(listName => listName + " " + ((DataSet)DetailListDataSets[listName]).Tables[0].Rows.Count + " rows"));
         }
     }
 }

@@ -42,6 +42,9 @@ namespace DevExpress.XtraTabbedMdi
         {
             foreach (Control c in parent.Controls) if (c is MdiClient) { parent.Controls.SetChildIndex(strip, parent.Controls.GetChildIndex(c)); parent.Controls.SetChildIndex(c, 0); return; }
         }
+        // a closed child keeps its place in MdiChildren until it is disposed: its tab goes when it closes
+        Form closed;
+        void OnClosed(object sender, FormClosedEventArgs e) { closed = (Form)sender; OnActivate(sender, e); }
         void OnActivate(object sender, EventArgs e)
         {
             PlaceStrip();
@@ -49,7 +52,9 @@ namespace DevExpress.XtraTabbedMdi
             foreach (Form child in parent.MdiChildren)
             {
                 Form c = child;
-                if (c.IsDisposed) continue;
+                if (c.IsDisposed || c == closed) continue;
+                c.FormClosed -= OnClosed;
+                c.FormClosed += OnClosed;
                 c.FormBorderStyle = FormBorderStyle.None;
                 c.Dock = DockStyle.Fill;
                 ToolStripButton b = new ToolStripButton(c.Text) { Checked = c == parent.ActiveMdiChild };

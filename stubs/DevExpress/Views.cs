@@ -385,6 +385,8 @@ namespace DevExpress.XtraGrid.Views.Base
         void OnListChanged(object sender, ListChangedEventArgs e)
         {
             int n = RowCount;
+            // a reload drops the open editor with what was typed into it
+            if (e.ListChangedType == ListChangedType.Reset && Grid.IsCurrentCellInEditMode) Grid.CancelEdit();
             if (e.ListChangedType == ListChangedType.Reset || e.ListChangedType == ListChangedType.ItemDeleted) selected.RemoveWhere(h => h >= n);
             if (n != lastCount) { lastCount = n; if (RowCountChanged != null) RowCountChanged(this, EventArgs.Empty); }
         }

@@ -11,7 +11,7 @@ namespace SELRIVAN.Tests.App
 {
     public class ExitTests
     {
-        // Job 7: the main menu's 終了 asks first; No keeps the main window, Yes ends Application.Run.
+        // The main menu's 終了 asks first; No keeps the main window, Yes ends Application.Run.
         [Fact]
         public void MainMenuExitNoKeepsTheMainWindowYesEndsTheProgram()
         {

@@ -13,7 +13,7 @@ using CX = SELRIVAN.Common.CalviMex.CalviMex;
 
 namespace SELRIVAN.Tests.Database
 {
-    // Job 8, SQL Server branch: the connection form's OK opens its SQLOLEDB string (here on the MariaDB database that .ci/run
+    // 接続設定, SQL Server branch: the connection form's OK opens its SQLOLEDB string (here on the MariaDB database that .ci/run
     // makes from the schema) and keeps it as the registry's ConnectionString; the mail list proxies add and find an entry there.
     [Collection("WinForms")]
     public class SqlServerConnectionTests

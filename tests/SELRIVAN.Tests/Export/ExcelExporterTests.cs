@@ -9,7 +9,7 @@ using Xunit;
 
 namespace SELRIVAN.Tests.Export
 {
-    /// <summary>The multi-sheet exporter (job 31): SELRIVANExcelExporterManager.GenerateFile with SELRIVANExcelExporter per data type.</summary>
+    /// <summary>The multi-sheet exporter: SELRIVANExcelExporterManager.GenerateFile with SELRIVANExcelExporter per data type.</summary>
     public class ExcelExporterTests : IDisposable
     {
         private readonly string _dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());

@@ -19,7 +19,7 @@ using CX = SELRIVAN.Common.CalviMex.CalviMex;
 
 namespace SELRIVAN.Tests.Import
 {
-    /// <summary>Job 20 as the user runs it: MailListForm's import button, the import form, the sheet dialog and the result form.</summary>
+    /// <summary>The import as the user runs it: MailListForm's import button, the import form, the sheet dialog and the result form.</summary>
     [Collection("Database")]
     public class MailListImportFormTests : IDisposable
     {

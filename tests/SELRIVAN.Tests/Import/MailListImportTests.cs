@@ -12,7 +12,7 @@ using CX = SELRIVAN.Common.CalviMex.CalviMex;
 
 namespace SELRIVAN.Tests.Import
 {
-    /// <summary>Job 20 (import a mail list from an .xls) through the proxies the import form uses.</summary>
+    /// <summary>The import of a mail list from an .xls through the proxies the import form uses.</summary>
     [Collection("Database")]
     public class MailListImportTests : IDisposable
     {

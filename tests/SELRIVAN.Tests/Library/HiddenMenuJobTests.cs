@@ -40,7 +40,7 @@ namespace SELRIVAN.Tests.Library
             return seen;
         }
 
-        // Job 8, Access: provider Access, 接続文字列セット opens the dialog named "GenerateAccessConnectStringForm", the
+        // 接続設定 with provider Access, 接続文字列セット opens the dialog named "GenerateAccessConnectStringForm", the
         // chosen file becomes the Jet string that the OK hands back (the string the tests' adapters open).
         [Fact]
         public void AccessChoiceGivesTheJetStringOfTheChosenFile()
@@ -60,7 +60,7 @@ namespace SELRIVAN.Tests.Library
             }
         }
 
-        // Job 9: the program's hidden パスワード変更 changes the login user's password; a wrong current password changes nothing.
+        // The program's hidden パスワード変更 changes the login user's password; a wrong current password changes nothing.
         [Fact]
         public void ChangePasswordChangesTheLoginUsersPassword()
         {

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace SELRIVAN.Tests.Library
 {
-    // Jobs 32-35: the library's callers-only jobs, each called as a caller would.
+    // The library's callers-only jobs, each called as a caller would.
     [Collection("Database")]
     public class LibraryJobTests
     {

@@ -7,7 +7,7 @@ using CX = SELRIVAN.Common.CalviMex.CalviMex;
 
 namespace SELRIVAN.Tests.Library
 {
-    // Job 33's licence checks stay in force: no valid code can be made here, so every branch is seen refusing.
+    // The licence rule's checks stay in force: no valid code can be made here, so every branch is seen refusing.
     [Collection("Database")]
     public class LicenceRuleTests
     {

@@ -14,7 +14,7 @@ using Mode = SELRIVAN.Applications.Base.LandaRel.MBCDBFormBase.FormModeEnum;
 
 namespace SELRIVAN.Tests.MailList
 {
-    // Jobs 11, 12, 14 (a) and 15: the detail form as MailListForm's 新規 and 編集 open it.
+    // The detail form as MailListForm's 新規 and 編集 open it.
     public class MailListDataFormTests : MailListFormTestBase
     {
         MailListForm list;

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace SELRIVAN.Tests.MailList
 {
-    // Jobs 10, 13, 14 (c) and 16-19 on the list form opened as the main menu opens it.
+    // Search, list edit, groups and deletion on the list form opened as the main menu opens it.
     public class MailListFormTests : MailListFormTestBase
     {
         static readonly string[] TextFilters = { "filterMailListCode", "filterLastNameYomi", "filterLastName", "filterFirstName", "filterMailAddress", "filterRemark" };
@@ -106,11 +106,18 @@ namespace SELRIVAN.Tests.MailList
             Expect(1, () => Shown.Count);
             Assert.Contains("TARO@example.com", Shown[0]);
             Assert.Equal(saved, Entries());
-            // after the message box, one click on the duplicate address and typing corrects it; cancel drops the correction
+            // after the message box, one click on the duplicate address and typing corrects it; cancel, with a typed cell
+            // still open, drops the correction and the typing and shows the stored rows again
             TypeCell(cells, cells.NewRowIndex - 1, "MailAddress", "saburo@example.com");
+            TypeCell(cells, 1, "Remark", "破棄");
             Answers.Enqueue(DialogResult.Yes);
             Click(list, "barCancel");
             Expect("1,2,3,4,5", () => Listed(list));
+            Control found = (Control)Get(list, "selrivanGridControl1");
+            Expect(5, () => found.Visible ? found.Controls.OfType<DataGridView>().Single().Rows.Count : 0);
+            Assert.Equal(2, Shown.Count);
+            Assert.True(((DevExpress.XtraBars.BarItem)Get(list, "barFind")).Enabled);
+            Assert.Equal(saved, Entries());
         }
 
         // 選択アドレスのグループ登録 on the given rows, answered in GroupAssignmentForm.

@@ -18,7 +18,7 @@ using S = SELRIVAN.Tests.Send.SendSetup;
 
 namespace SELRIVAN.Tests.Send
 {
-    /// <summary>Jobs 21-28: the send form and the mail list form driven as a user drives them.</summary>
+    /// <summary>The send form and the mail list form driven as a user drives them.</summary>
     [Collection("Database")]
     public class TaskSendMailTests
     {
@@ -28,7 +28,7 @@ namespace SELRIVAN.Tests.Send
 
         static string Addresses(System.Collections.Generic.IEnumerable<string> a) { return string.Join(",", a.OrderBy(x => x)); }
 
-        // Job 22: the dialog shows the resource defaults, refuses a missing sender address and stores the fields.
+        // 送信設定: the dialog shows the resource defaults, refuses a missing sender address and stores the fields.
         [Fact]
         public void SettingsShowDefaultsRefuseAMissingSenderAndAreStored()
         {
@@ -54,7 +54,7 @@ namespace SELRIVAN.Tests.Send
             }
         }
 
-        // Job 23: a merge field is appended, a file added twice stays one attachment, one is removed, one opened.
+        // A merge field is appended, a file added twice stays one attachment, one is removed, one opened.
         [Fact]
         public void ComposeAddsMergeFieldAndAddsRemovesAndOpensAttachments()
         {
@@ -88,7 +88,7 @@ namespace SELRIVAN.Tests.Send
             }
         }
 
-        // Job 24: the recipient list of a group leaves out rejected addresses; the preview merges row by row.
+        // The recipient list of a group leaves out rejected addresses; the preview merges row by row.
         [Fact]
         public void PreviewListsNonRejectedRecipientsAndMergesTheBody()
         {
@@ -109,7 +109,7 @@ namespace SELRIVAN.Tests.Send
             }
         }
 
-        // Job 25: one mail to the test address, merged with the test names; the result tab stays hidden.
+        // テスト送信: one mail to the test address, merged with the test names; the result tab stays hidden.
         [Fact]
         public void TestSendMailsTheTestAddressOnly()
         {
@@ -124,7 +124,7 @@ namespace SELRIVAN.Tests.Send
             }
         }
 
-        // Job 26: two groups get one merged mail per non-rejected member, subject and sender encoded as the code
+        // メール送信: two groups get one merged mail per non-rejected member, subject and sender encoded as the code
         // encodes them, with the attachment; every row is listed as sent.
         [Fact]
         public void SendToGroupsMailsEachNonRejectedMemberOnce()
@@ -181,7 +181,7 @@ namespace SELRIVAN.Tests.Send
             }
         }
 
-        // Send loop and job 27: an SMTP failure is written to each row's Status; the unsent rows are put into a
+        // The send loop: an SMTP failure is written to each row's Status; the unsent rows are put into a
         // new group, a selected one released from it.
         [Fact]
         public void FailedRowsKeepTheErrorAndAreRegroupedAsUnsent()
@@ -209,7 +209,7 @@ namespace SELRIVAN.Tests.Send
             }
         }
 
-        // Job 28: the result tab exports every row to .xls.
+        // The result tab exports every row to .xls.
         [Fact]
         public void ResultsExportToXls()
         {
@@ -224,7 +224,7 @@ namespace SELRIVAN.Tests.Send
             }
         }
 
-        // Job 21: the mail list form exports the found list by the file name's extension.
+        // The mail list form exports the found list by the file name's extension.
         [Fact]
         public void MailListExportsToEachFormat()
         {
