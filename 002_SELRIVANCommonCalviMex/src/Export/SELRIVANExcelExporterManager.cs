@@ -68,8 +68,9 @@ namespace SELRIVAN.Common.CalviMex.Export
             {
                 // Every registered exporter forwards its child-data requests through this manager,
                 // so subscribers to OnGettingChildData see them with the manager as sender. The
-                // subscription is added on every GenerateFile call.
+                // subscription is removed and added again on every GenerateFile call, so it stays attached once.
                 SELRIVANExcelExporter exporter = (SELRIVANExcelExporter)entry.Value;
+                exporter.OnAssignChildData -= new SELRIVANExcelExporter.SELRIVANExcelExporterChildDataEventHandler(this.exporter_OnAssignChildData);
                 exporter.OnAssignChildData += new SELRIVANExcelExporter.SELRIVANExcelExporterChildDataEventHandler(this.exporter_OnAssignChildData);
             }
 
@@ -158,10 +159,10 @@ namespace SELRIVAN.Common.CalviMex.Export
                                     if (dv.Count > 0)
                                     {
                                         SELRIVANExcelExporterDataSet.DetailTableRow row = (SELRIVANExcelExporterDataSet.DetailTableRow)dv[0].Row;
-                                        // The target's cursor moves past the merged block. For
+                                        // The target's cursor moves to the last merged row. For
                                         // example, destNo 10 and sheetCount 3 fill rows 10–12 and
-                                        // set CursorY to 13.
-                                        row.CursorY = destNo + sheetCount;
+                                        // set CursorY to 12.
+                                        row.CursorY = destNo + sheetCount - 1;
 
                                     }
                                 }
@@ -429,7 +430,9 @@ namespace SELRIVAN.Common.CalviMex.Export
             do
             {
                 // 一時ファイル作成
-                newPath = Path.GetTempPath() + Path.GetFileName(Path.GetTempFileName()) + ".xlt";
+                string tempFile = Path.GetTempFileName();
+                newPath = Path.GetTempPath() + Path.GetFileName(tempFile) + ".xlt";
+                File.Delete(tempFile);
             } while (SELRIVANFileCommon.ExistFile(newPath));
 
             // Overwrite is allowed because the loop has just confirmed that the path does not

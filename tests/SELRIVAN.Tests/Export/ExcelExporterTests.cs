@@ -77,13 +77,16 @@ namespace SELRIVAN.Tests.Export
         [Fact]
         public void EachDetailSheetIsFilledByTheExporterOfItsDataTypeAndAMergedSheetJoinsItsTarget()
         {
-            Template(new[] { "Cover", "$Cover.Title$ of $Common.Today$" }, new[] { "Lines", "$Order.No$", "$Order.Customer$" });
+            Template(new[] { "Cover", "$Cover.Title$ of $Common.Today$" }, new[] { "Lines", "$Order.No$", "$Order.Customer$" }, new[] { "Notes", "$Note.Text$" });
             Detail("Cover", "COVER", 1, null);
             Detail("Lines", "ORDER", 2, "Cover");
+            Detail("Notes", "NOTE", 1, "Cover");
             _manager.AddExporters(Exporter("Cover", Table("Title", "Orders")), "COVER");
             _manager.AddExporters(Exporter("Order", Table("No,Customer", "1,Ann", "2,Bob")), "ORDER");
+            _manager.AddExporters(Exporter("Note", Table("Text", "Thanks")), "NOTE");
 
-            Assert.Equal(new[] { "[Cover]", "Orders of " + DateTime.Today + "||", "1|Ann|", "2|Bob|" }, Output());
+            // The second merged block follows the first with no blank row between them.
+            Assert.Equal(new[] { "[Cover]", "Orders of " + DateTime.Today + "||", "1|Ann|", "2|Bob|", "Thanks||" }, Output());
         }
 
         [Fact]
