@@ -72,9 +72,9 @@ namespace SELRIVAN.Common.CalviMex
                             in1 = string.Format(FROMFORMAT_VALUE, encodingText.ToUpper(), Convert.ToBase64String(bts1));
                         }
                         string in2 = string.Empty;
-                        // Text after '>' is encoded separately. When '>' is the last character,
-                        // in2 stays empty.
-                        if (sAddress.IndexOf(">") < sAddress.Length - 1)
+                        // Text after '>' is encoded separately. When nothing but blanks follows
+                        // '>', in2 stays empty.
+                        if (sAddress.Substring(sAddress.IndexOf(">") + 1).Trim().Length > 0)
                         {
                             in2 = sAddress.Substring(sAddress.IndexOf(">") + 1, sAddress.Length - sAddress.IndexOf(">") - 1).Trim();
 

@@ -34,6 +34,9 @@ namespace SELRIVAN.Tests.Library
                 Assert.Equal(Encoded("iso-2022-jp", "差出人"), message.From.DisplayName);
                 Assert.Equal(new[] { "taro@example.com", "hanako@example.com" }, new[] { message.To[0].Address, message.To[1].Address });
                 Assert.Equal(Encoded("iso-2022-jp", "山田 太郎"), message.To[0].DisplayName);
+                // Blanks after '>' add nothing behind the address.
+                SELRIVANMailCommon.SetMailToText("山田 次郎 <jiro@example.com> ", "iso-2022-jp", message);
+                Assert.Equal("jiro@example.com", message.To[2].Address);
                 Assert.Equal(Encoded("iso-2022-jp", "ご案内"), message.Subject);
                 Assert.Equal("iso-2022-jp", message.AlternateViews[0].ContentType.CharSet);
                 Assert.Equal(Encoding.GetEncoding("iso-2022-jp").GetBytes("本文です"), ((MemoryStream)message.AlternateViews[0].ContentStream).ToArray());
