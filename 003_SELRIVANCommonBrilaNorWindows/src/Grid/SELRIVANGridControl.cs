@@ -253,8 +253,8 @@ namespace SELRIVAN.Common.BrilaNor.Windows.Grid
         /// </summary>
         public void EndEditControl()
         {
-            // Every view must be a GridView, or this cast throws.
-            foreach (GridView view in base.Views)
+            // Every view must be a ColumnView, or this cast throws.
+            foreach (ColumnView view in base.Views)
             {
                 view.CloseEditor();
                 // Closes the active editor first so the pending cell value is written before the
@@ -267,7 +267,7 @@ namespace SELRIVAN.Common.BrilaNor.Windows.Grid
         /// </summary>
         public void CancelEditControl()
         {
-            foreach (GridView view in base.Views)
+            foreach (ColumnView view in base.Views)
             {
                 view.CloseEditor();
                 // Closes the editor, then discards the pending changes to the current row.
