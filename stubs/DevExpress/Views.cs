@@ -405,6 +405,8 @@ namespace DevExpress.XtraGrid.Views.Base
 
         internal IList List { get { return cm != null ? cm.List : null; } }
         public int RowCount { get { IList l = List; return l == null ? 0 : l.Count; } }
+        // No row is grouped here, so every visible row is a data row.
+        public int DataRowCount { get { return RowCount; } }
 
         public int FocusedRowHandle
         {

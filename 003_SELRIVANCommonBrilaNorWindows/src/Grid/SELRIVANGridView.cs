@@ -208,12 +208,12 @@ namespace SELRIVAN.Common.BrilaNor.Windows.Grid
             string copyValue = string.Empty;
             int[] selectedRows = new int[] { };
 
-            // AllRow takes handles 0 to RowCount-1 in view order, so hidden or filtered rows are
-            // not included.
+            // AllRow takes data row handles 0 to DataRowCount-1 in view order, so hidden or filtered
+            // rows are not included.
             if (param.CopyType == SELRIVANGridCopyParameter.CopyTypeEnum.AllRow)
             {
                 ArrayList rowList = new ArrayList();
-                for (int rowCount = 0; rowCount < this.RowCount; rowCount++)
+                for (int rowCount = 0; rowCount < this.DataRowCount; rowCount++)
                 {
                     rowList.Add(rowCount);
                 }
