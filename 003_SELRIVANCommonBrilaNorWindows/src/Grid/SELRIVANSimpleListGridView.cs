@@ -378,6 +378,10 @@ namespace SELRIVAN.Common.BrilaNor.Windows.Grid
         {
             // The flag stops CellValueChanged, raised while the list is re-applied, from
             // overwriting _TempSelectedList with a partial state.
+            if (this._TempSelectedList == null)
+            {
+                return;
+            }
             _IsRowCountChanging = true;
             this.SetSelectedList(this._TempSelectedList);
             _IsRowCountChanging = false;
@@ -639,7 +643,7 @@ namespace SELRIVAN.Common.BrilaNor.Windows.Grid
                     }
 
                     this.ClearSelectedList();
-                    for (int i = startIndex; i <= endIndex; i++)
+                    for (int i = Math.Max(startIndex, 0); i <= endIndex; i++)
                     {
                         DataRowView tempRow = (DataRowView)this.GetRow(i);
                         _SelectedRowCache[tempRow.Row] = tempRow.Row;
@@ -653,6 +657,8 @@ namespace SELRIVAN.Common.BrilaNor.Windows.Grid
                     _SelectedRowCache[row] = row;
                     #endregion
                 }
+
+                _TempSelectedList = this.SelectedList;
             }
 
             this.RefreshData();
