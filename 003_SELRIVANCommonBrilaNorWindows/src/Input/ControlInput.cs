@@ -75,9 +75,9 @@ namespace SELRIVAN.Common.BrilaNor.Windows.Input
         private string TREENODE_FIELD = "TreeNode";
 
         /// <summary>
-        /// Collects distinct non-null group values in first-seen order; each group then overwrites
-        /// the view's RowFilter, so the view is left filtered to the last group and no nodes are
-        /// added.
+        /// Collects distinct non-null group values in first-seen order; each group then filters
+        /// the view to build one node per group with its rows as children, and the view's
+        /// original RowFilter is restored afterwards.
         /// </summary>
         public void SetGroupTree(object dataObject, string valueField, string textField, string groupField)
         {
@@ -108,12 +108,23 @@ namespace SELRIVAN.Common.BrilaNor.Windows.Input
                         }
                     }
 
+                    string originalFilter = view.RowFilter;
                     foreach (string groupValue in groups)
                     {
                         // Single quotes are doubled so a value like O'Neil stays inside the filter
                         // literal.
                         view.RowFilter = groupField + " = '" + groupValue.Replace("'", "''") + "'";
+                        TreeNode groupNode = new TreeNode(groupValue);
+                        groupNode.Name = groupValue;
+                        foreach (DataRowView groupRowView in view)
+                        {
+                            TreeNode childNode = new TreeNode(Convert.ToString(groupRowView[textField]));
+                            childNode.Name = Convert.ToString(groupRowView[valueField]);
+                            groupNode.Nodes.Add(childNode);
+                        }
+                        Nodes.Add(groupNode);
                     }
+                    view.RowFilter = originalFilter;
                 }
             }
         }
@@ -214,10 +225,9 @@ namespace SELRIVAN.Common.BrilaNor.Windows.Input
                             TreeNode node = (TreeNode)args[TREENODE_FIELD];
                             if (node != null)
                             {
-                                // Adding a node to this.Nodes removes it from the detached root;
-                                // this loop relies on that collection not being modified while it
-                                // is enumerated, which throws and is swallowed by the catch.
-                                foreach (TreeNode n in node.Nodes)
+                                // Adding a node to this.Nodes removes it from the detached root,
+                                // so the loop runs over a snapshot of that collection.
+                                foreach (TreeNode n in node.Nodes.Cast<TreeNode>().ToArray())
                                 {
                                     this.Nodes.Add(n);
                                 }
