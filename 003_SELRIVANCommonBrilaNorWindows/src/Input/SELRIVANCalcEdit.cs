@@ -36,7 +36,8 @@ namespace SELRIVAN.Common.BrilaNor.Windows.Input
             EditorButton btnCalc = new EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo);            
             EditorButton btnClear = new EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Delete);
             // The Combo button opens the calculator and the Delete button clears the value;
-            // OnClickButton tells them apart by Kind.
+            // OnClickButton tells them apart by Kind. They replace the buttons the base creates.
+            Properties.Buttons.Clear();
             Properties.Buttons.AddRange(new EditorButton[] { btnCalc, btnClear });
             this.Properties.PropertiesChanged += new EventHandler(Properties_PropertiesChanged);
         }
@@ -238,7 +239,7 @@ namespace SELRIVAN.Common.BrilaNor.Windows.Input
         /// </summary>
         public SELRIVANRepositoryCalcEdit()
         {
-            RepositoryItemSELRIVANTextEdit.Register();
+            RepositoryItemSELRIVANCalcEdit.Register();
         }
 
         /// <summary>
