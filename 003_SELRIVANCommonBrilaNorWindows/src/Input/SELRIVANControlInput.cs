@@ -46,11 +46,11 @@ namespace SELRIVAN.Common.BrilaNor.Windows.Input
         {
             EnterMoveNextControl = true;
 
-            // A drop-down and a Close button are added on top of any buttons the base already
-            // creates.
+            // The buttons the base creates are replaced by a drop-down and a Close button.
             EditorButton editorButton = new EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.DropDown);
             EditorButton editorButton2 = new EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Close);
 
+            Properties.Buttons.Clear();
             Properties.Buttons.AddRange(new EditorButton[] { editorButton, editorButton2 });
 
             // Keeps button enablement in step with ReadOnly whenever properties change.
