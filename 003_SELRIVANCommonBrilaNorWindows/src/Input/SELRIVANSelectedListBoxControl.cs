@@ -148,6 +148,7 @@ namespace SELRIVAN.Common.BrilaNor.Windows.Input
                         // hashtable keeps each row index only once.
                         rowIndex = 0;
                         BindingSource bs = (BindingSource)DataSource;
+                        if (bs == null || bs.DataSource == null) return; //nothing bound yet, kept for later
                         DataSet ds = (DataSet)bs.DataSource;
                         DataView dv = ds.Tables[bs.DataMember].DefaultView;
                         foreach (DataRowView rv in dv)
