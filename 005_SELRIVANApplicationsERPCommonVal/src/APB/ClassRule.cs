@@ -576,7 +576,7 @@ namespace SELRIVAN.Applications.ERP.Common.ValleVik.APB
                 //Check Master
                 foreach (DataRow dataRow in dataset.Rows)
                 {
-                    int resultUpdate = DataUpdate(dataRow);
+                    int resultUpdate = DataUpdate(dataRow, isOverride);
 
                     result += resultUpdate;
                 }
@@ -614,7 +614,7 @@ namespace SELRIVAN.Applications.ERP.Common.ValleVik.APB
                 //Check Master
                 foreach (DataRow dataRow in dataset.Rows)
                 {
-                    int resultDelete = DataDelete(dataRow);
+                    int resultDelete = DataDelete(dataRow, isOverride);
 
                     result += resultDelete;
                 }
@@ -828,7 +828,7 @@ namespace SELRIVAN.Applications.ERP.Common.ValleVik.APB
                 code = (string)row[CODE_FIELD];
             }
 
-            result = GetUpdateDate(code).Value;
+            result = GetUpdateDate(code) ?? DateTime.MinValue;
 
             return result;
         }
