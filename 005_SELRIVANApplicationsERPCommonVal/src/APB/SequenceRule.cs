@@ -81,7 +81,7 @@ namespace SELRIVAN.Applications.ERP.Common.ValleVik.APB
                     dbCommand.Transaction = transaction;
             }
 
-            return GetNewNumber(MYSEQUENCE_CODE);
+            return GetNewNumber(connection, transaction, MYSEQUENCE_CODE, null, null);
         }
 
         public string GetNewNumber(string code)
@@ -360,7 +360,7 @@ namespace SELRIVAN.Applications.ERP.Common.ValleVik.APB
                 DataTable dataTable = dataSet.Tables[TABLE_NAME];
                 foreach (DataRow dataRow in dataTable.Rows)
                 {
-                    int rowCount = this.DataUpdate(dataRow);
+                    int rowCount = this.DataUpdate(dataRow, isOverride);
                     returnValues += rowCount;
                 }
             }
@@ -380,7 +380,7 @@ namespace SELRIVAN.Applications.ERP.Common.ValleVik.APB
                 DataTable dataTable = dataSet.Tables[TABLE_NAME];
                 foreach (DataRow dataRow in dataTable.Rows)
                 {
-                    int rowCount = this.DataDelete(dataRow);
+                    int rowCount = this.DataDelete(dataRow, isOverride);
                     returnValues += rowCount;
                 }
             }
@@ -490,8 +490,8 @@ namespace SELRIVAN.Applications.ERP.Common.ValleVik.APB
                 code = (string)row[CODE_FIELD];
             }
 
-            // Reading .Value throws when the stored update date is null.
-            returnValues = this.GetUpdateDate(code).Value;
+            // A null stored update date gives DateTime.MinValue.
+            returnValues = this.GetUpdateDate(code) ?? DateTime.MinValue;
             return returnValues;
         }
 
