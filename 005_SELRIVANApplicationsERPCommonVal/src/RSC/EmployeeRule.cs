@@ -227,7 +227,7 @@ namespace SELRIVAN.Applications.ERP.Common.ValleVik.RSC
                 DataTable table = dataSet.Tables[TABLE_NAME];
                 foreach (DataRow row in table.Rows)
                 {
-                    int resultItem = DataUpdate(row);
+                    int resultItem = DataUpdate(row, isOverride);
                     result += resultItem;
                 }
             }
@@ -250,7 +250,7 @@ namespace SELRIVAN.Applications.ERP.Common.ValleVik.RSC
                 DataTable table = dataSet.Tables[TABLE_NAME];
                 foreach (DataRow row in table.Rows)
                 {
-                    int resultItem = DataDelete(row);
+                    int resultItem = DataDelete(row, isOverride);
                     result += resultItem;
                 }
             }
@@ -331,7 +331,7 @@ namespace SELRIVAN.Applications.ERP.Common.ValleVik.RSC
 
         /// <summary>
         /// Uses the original code when the row has one, so a row whose code was edited still finds
-        /// its stored record. The DateTime cast throws if no stored date comes back.
+        /// its stored record. A code with no stored date gives DateTime.MinValue.
         /// </summary>
         public DateTime GetUpdateDateByCode(DbConnection connection, DbTransaction transaction, DataRow row)
         {
@@ -353,7 +353,7 @@ namespace SELRIVAN.Applications.ERP.Common.ValleVik.RSC
             {
                 strCode = (string)row[CODE_FIELD];
             }
-            dtmResult = (DateTime)GetUpdateDate(strCode);
+            dtmResult = GetUpdateDate(strCode) ?? DateTime.MinValue;
             return dtmResult;
         }
 
