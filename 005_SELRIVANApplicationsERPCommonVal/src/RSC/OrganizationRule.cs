@@ -306,7 +306,7 @@ namespace SELRIVAN.Applications.ERP.Common.ValleVik.RSC
 
                 foreach (DataRow row in table.Rows)
                 {
-                    int returnRow = this.DataUpdate(row);
+                    int returnRow = this.DataUpdate(row, isOverride);
                     retValue += returnRow;
                 }
             }
@@ -339,7 +339,7 @@ namespace SELRIVAN.Applications.ERP.Common.ValleVik.RSC
 
                 foreach (DataRow row in table.Rows)
                 {
-                    int returnRow = this.DataDelete(row);
+                    int returnRow = this.DataDelete(row, isOverride);
                     retValue += returnRow;
                 }
             }
@@ -508,9 +508,9 @@ namespace SELRIVAN.Applications.ERP.Common.ValleVik.RSC
                 code = (string)row[CODE_FIELD];
             }
 
-            // The stored update date is unwrapped with Value, so a record with no update date, or
-            // a code that is not found, throws instead of returning DateTime.MinValue.
-            retDate = GetUpdateDate(code).Value;
+            // A record with no stored update date, or a code that is not found, gives
+            // DateTime.MinValue.
+            retDate = GetUpdateDate(code) ?? DateTime.MinValue;
 
             return retDate;
         }
