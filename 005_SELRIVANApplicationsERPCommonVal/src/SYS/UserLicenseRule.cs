@@ -384,7 +384,7 @@ namespace SELRIVAN.Applications.ERP.Common.ValleVik.SYS
                 DataTable dataTable = dataSet.Tables[TABLE_NAME];
                 foreach (DataRow row in dataTable.Rows)
                 {
-                    int affected = this.DataUpdate(row);
+                    int affected = this.DataUpdate(row, isOverride);
                     rowsAffected += affected;
                 }
             }
@@ -405,7 +405,7 @@ namespace SELRIVAN.Applications.ERP.Common.ValleVik.SYS
                 DataTable dataTable = dataSet.Tables[TABLE_NAME];
                 foreach (DataRow row in dataTable.Rows)
                 {
-                    int affected = this.DataDelete(row);
+                    int affected = this.DataDelete(row, isOverride);
                     rowsAffected += affected;
                 }
             }
