@@ -622,7 +622,7 @@ namespace SELRIVAN.Applications.ERP.Common.ValleVik.SYS
                 System.Data.DataTable dataTable = dataSet.Tables[TABLE_NAME];
                 foreach (System.Data.DataRow dataRow in dataTable.Rows)
                 {
-                    int updateCount = DataUpdate(dataRow);
+                    int updateCount = DataUpdate(dataRow, isOverride);
                     result += updateCount;
                 }
             }
@@ -657,7 +657,7 @@ namespace SELRIVAN.Applications.ERP.Common.ValleVik.SYS
                 System.Data.DataTable dataTable = dataSet.Tables[TABLE_NAME];
                 foreach (System.Data.DataRow dataRow in dataTable.Rows)
                 {
-                    int deleteCount = DataDelete(dataRow);
+                    int deleteCount = DataDelete(dataRow, isOverride);
                     result += deleteCount;
                 }
             }
@@ -838,7 +838,7 @@ namespace SELRIVAN.Applications.ERP.Common.ValleVik.SYS
                 key = (string)(row[CODE_FIELD]);
             }
 
-            result = GetUpdateDate(key).Value;
+            result = GetUpdateDate(key).GetValueOrDefault(System.DateTime.MinValue);
 
             return result;
         }
