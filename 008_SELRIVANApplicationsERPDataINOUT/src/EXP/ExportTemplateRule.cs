@@ -445,7 +445,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.EXP
                 System.Data.DataTable table = dataSet.Tables[TABLE_NAME];
                 foreach (System.Data.DataRow row in table.Rows)
                 {
-                    int currentResult = DataUpdate(row);
+                    int currentResult = DataUpdate(row, isOverride);
                     result += currentResult;
                 }
             }
@@ -472,7 +472,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.EXP
                 System.Data.DataTable table = dataSet.Tables[TABLE_NAME];
                 foreach (System.Data.DataRow row in table.Rows)
                 {
-                    int currentResult = DataDelete(row);
+                    int currentResult = DataDelete(row, isOverride);
                     result += currentResult;
                 }
             }
@@ -616,8 +616,8 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.EXP
             {
                 code = (string)row[CODE_FIELD];
             }
-            // Value throws InvalidOperationException when the query returns no date for the code.
-            updateDate = this.GetUpdateDate(code).Value;
+            // A code for which the query returns no date gives DateTime.MinValue.
+            updateDate = this.GetUpdateDate(code) ?? DateTime.MinValue;
 
             return updateDate;
         }
