@@ -506,13 +506,13 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.IMP
         {
             int result = 0;
             // Only the table named TABLE_NAME is processed. Other tables in the set are ignored,
-            // and the isOverride argument is not passed on to the per-row update.
+            // and the isOverride argument is passed on to the per-row update.
             if (dataSet.Tables.Contains(ImportDataRule.TABLE_NAME))
             {
                 DataTable table = dataSet.Tables[ImportDataRule.TABLE_NAME];
                 foreach (DataRow row in table.Rows)
                 {
-                    int count = this.DataUpdate(row);
+                    int count = this.DataUpdate(row, isOverride);
                     result += count;
                 }
             }
@@ -538,14 +538,14 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.IMP
         public int DataDelete(DataSet dataSet, bool isOverride)
         {
             int result = 0;
-            // Only the table named TABLE_NAME is processed, and isOverride is not passed on to the
+            // Only the table named TABLE_NAME is processed, and isOverride is passed on to the
             // per-row delete.
             if (dataSet.Tables.Contains(ImportDataRule.TABLE_NAME))
             {
                 DataTable table = dataSet.Tables[ImportDataRule.TABLE_NAME];
                 foreach (DataRow row in table.Rows)
                 {
-                    int count = this.DataDelete(row);
+                    int count = this.DataDelete(row, isOverride);
                     result += count;
                 }
             }
@@ -730,7 +730,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.IMP
             }
             else // 그렇지 않으면 현재 코드로 수정일을 가져옴
                 code = (string)row[ImportDataRule.CODE_FIELD];
-            result = this.GetUpdateDate(code).Value;
+            result = this.GetUpdateDate(code) ?? DateTime.MinValue;
             return result;
         }
 
