@@ -854,15 +854,17 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
             {
                 // This message box is raised from the worker thread, not from the UI thread.
                 ErrorMessageBox(ex);
+                e.Result = ex;
             }
         }
 
         private void DeleteGroup_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // RunWorkerCompleted runs even when DoWork failed, so the group list is reloaded and
-            // the success message shown in every case.
+            // RunWorkerCompleted runs even when DoWork failed, so the group list is reloaded in
+            // every case and the success message is shown only when no error occurred.
             InitGroup();
-            InfoMessageBox(string.Format(SELRIVANMessage.INFO_COMPLETED_DELETE, SELRIVANMessage.INFO_MAILLISTGROUP));
+            if (e.Error == null && !(e.Result is Exception))
+                InfoMessageBox(string.Format(SELRIVANMessage.INFO_COMPLETED_DELETE, SELRIVANMessage.INFO_MAILLISTGROUP));
         }
 
         /// <summary>
