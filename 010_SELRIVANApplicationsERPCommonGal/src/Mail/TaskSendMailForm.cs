@@ -1377,13 +1377,13 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
                     //選択行のデータを抽出
                     MailListDataSet targetMaillist = (MailListDataSet)CalviMex.CalviMex.CreateInstance("MailListDataSet");
                     MailListDataSet.SELRIVAN_MAIL_MailListDataTable targetTable = targetMaillist.SELRIVAN_MAIL_MailList;
-                    // GetSelectedRows returns view row handles, used directly as binding-source
-                    // indices; negative handles are skipped.
+                    // GetSelectedRows returns view row handles, resolved to rows through the
+                    // view; negative handles are skipped.
                     foreach (int rowIndex in gridViewResult.GetSelectedRows())
                     {
-                        if (rowIndex != -1)
+                        if (rowIndex >= 0)
                         {
-                            DataRowView pdf = (DataRowView)mailListBindingSourceStatus[rowIndex];
+                            DataRowView pdf = (DataRowView)gridViewResult.GetRow(rowIndex);
                             MailListDataSet.SELRIVAN_MAIL_MailListRow row = (MailListDataSet.SELRIVAN_MAIL_MailListRow)pdf.Row;
                             targetTable.ImportRow(row);
                         }
@@ -1450,9 +1450,9 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
                     MailListDataSet.SELRIVAN_MAIL_MailListDataTable targetTable = targetMaillist.SELRIVAN_MAIL_MailList;
                     foreach (int rowIndex in gridViewResult.GetSelectedRows())
                     {
-                        if (rowIndex != -1)
+                        if (rowIndex >= 0)
                         {
-                            DataRowView pdf = (DataRowView)mailListBindingSourceStatus[rowIndex];
+                            DataRowView pdf = (DataRowView)gridViewResult.GetRow(rowIndex);
                             MailListDataSet.SELRIVAN_MAIL_MailListRow row = (MailListDataSet.SELRIVAN_MAIL_MailListRow)pdf.Row;
                             targetTable.ImportRow(row);
                         }
