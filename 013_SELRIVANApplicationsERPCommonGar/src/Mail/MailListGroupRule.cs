@@ -348,14 +348,14 @@ namespace SELRIVAN.Applications.ERP.Common.GarriVo.Mail
     {
       int intResult = 0;
       // Only the MailListGroup table is saved; a dataset without it returns 0. The isOverride flag
-      // is not passed on to the per-row update.
+      // is passed on to the per-row update.
       if (dataSet.Tables.Contains(TABLE_NAME))
       {
         DataTable tableResult = dataSet.Tables[TABLE_NAME];
 
         foreach (DataRow rowResult in tableResult.Rows)
         {
-          int i = DataUpdate(rowResult);
+          int i = DataUpdate(rowResult, isOverride);
           intResult = intResult + i;
         }
       }
@@ -378,7 +378,7 @@ namespace SELRIVAN.Applications.ERP.Common.GarriVo.Mail
 
         foreach (DataRow rowResult in tableResult.Rows)
         {
-          int i = DataDelete(rowResult);
+          int i = DataDelete(rowResult, isOverride);
           intResult = intResult + i;
         }
       }
@@ -531,9 +531,8 @@ namespace SELRIVAN.Applications.ERP.Common.GarriVo.Mail
       {
         code = (string)row[CODE_FIELD];
       }
-      // The cast assumes GetUpdateDate returns a non-null DateTime for the code; a missing row
-      // would make this cast throw.
-      resultDateTime = (DateTime)GetUpdateDate(code);
+      // A code with no stored date gives DateTime.MinValue.
+      resultDateTime = GetUpdateDate(code) ?? DateTime.MinValue;
 
 
       return resultDateTime;
