@@ -477,7 +477,7 @@ namespace SELRIVAN.Applications.Base.LandaRel.Export {
             // buttonDelete
             // 
             this.buttonDelete.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.buttonDelete.Location = new System.Drawing.Point(-172, 1);
+            this.buttonDelete.Location = new System.Drawing.Point(684, 1);
             this.buttonDelete.Name = "buttonDelete";
             this.buttonDelete.Size = new System.Drawing.Size(117, 27);
             this.buttonDelete.TabIndex = 2;
