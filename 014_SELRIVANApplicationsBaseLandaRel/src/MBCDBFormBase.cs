@@ -2264,6 +2264,7 @@ namespace SELRIVAN.Applications.Base.LandaRel
                 object findForm = GetLoadWaitingForm();
                 if (findForm != null)
                 {
+                    LoadingWaitingForms.Add(findForm);
                     if (findForm is WaitingFormBase)
                     {
                         WaitingFormBase waitingFormBase = (WaitingFormBase)findForm;
@@ -2277,7 +2278,6 @@ namespace SELRIVAN.Applications.Base.LandaRel
                         Form form = (Form)findForm;
                         form.ShowDialog();
                     }
-                    LoadingWaitingForms.Add(findForm);
                 }
             }
             catch (Exception exception)
@@ -2677,7 +2677,8 @@ namespace SELRIVAN.Applications.Base.LandaRel
 
             // In auto-select mode, the enabled list grids are disabled while the detail row loads,
             // so the user cannot switch rows mid-request. SelectWorkerCompleted re-enables them
-            // and restores focus if a grid had it.
+            // and restores focus if a grid had it; when no fetch is started, they are re-enabled
+            // at once.
             if (IsAutoSelectMode)
             {
                 foreach (object obj in ListGrids)
@@ -2726,6 +2727,28 @@ namespace SELRIVAN.Applications.Base.LandaRel
                     }
                 }
             }
+
+            // Without a row to load, no fetch is started, so the grids are enabled again here.
+            if ((rowView == null) || (ListDataSet == null))
+            {
+                RestoreGridEnabled();
+            }
+        }
+
+        private void RestoreGridEnabled()
+        {
+            foreach (Object obj in _GridEnabledObjects)
+            {
+                Control control = (Control)obj;
+                control.Enabled = true;
+                if (_IsLastGridFocused)
+                {
+                    control.Focus();
+                }
+            }
+
+            _IsLastGridFocused = false;
+            _GridEnabledObjects.Clear();
         }
 
         protected virtual void SelectData(DataRow row)
@@ -2766,6 +2789,7 @@ namespace SELRIVAN.Applications.Base.LandaRel
             else
             {
                 CompleteLoadData();
+                RestoreGridEnabled();
             }
         }
         protected virtual void SelectWorkerCompleted(object sender, Hashtable methodResult)
@@ -2783,18 +2807,7 @@ namespace SELRIVAN.Applications.Base.LandaRel
 
                 // The grids are re-enabled even when the fetch failed or was cancelled. Otherwise
                 // the list would stay locked.
-                foreach (Object obj in _GridEnabledObjects)
-                {
-                    Control control = (Control)obj;
-                    control.Enabled = true;
-                    if (_IsLastGridFocused)
-                    {
-                        control.Focus();
-                    }
-                }
-
-                _IsLastGridFocused = false;
-                _GridEnabledObjects.Clear();
+                RestoreGridEnabled();
             }
             catch (Exception exception)
             {
@@ -3098,7 +3111,7 @@ namespace SELRIVAN.Applications.Base.LandaRel
             {
                 foreach (DataColumn column in row.Table.PrimaryKey)
                 {
-                    row[column] = null;
+                    row[column] = DBNull.Value;
                 }
             }
         }
@@ -3634,13 +3647,18 @@ namespace SELRIVAN.Applications.Base.LandaRel
             {
                 if (ConfirmCancelEdit())
                 {
+                    bool wasAdding = (FormMode == FormModeEnum.Add);
                     FormMode = FormModeEnum.View;
 
                     if (SelectedBindingSource != null)
                     {
-                        // CancelEdit discards the pending edit, or the row that AddNew created,
-                        // before the View state is redrawn.
+                        // CancelEdit discards the pending edit, and the row that AddNew created is
+                        // removed, before the View state is redrawn.
                         SelectedBindingSource.CancelEdit();
+                        if (wasAdding && (SelectedBindingSource.Current != null))
+                        {
+                            SelectedBindingSource.RemoveCurrent();
+                        }
                     }
 
                     CompleteLoadData();
