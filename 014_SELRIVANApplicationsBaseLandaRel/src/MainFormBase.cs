@@ -364,6 +364,7 @@ namespace SELRIVAN.Applications.Base.LandaRel
 
             // コントロールイベント定義
             this.Load += new EventHandler(MainFormBase_Load);
+            this.Load += new EventHandler(MainForm_Load);
 			this.FormClosing += new FormClosingEventHandler(MainForm_FormClosing);
             this.FormClosed += new FormClosedEventHandler(MainForm_FormClosed);
 		}
