@@ -1032,11 +1032,11 @@ namespace SELRIVAN.Applications.Base.LandaRel
 									if (changedTable.TableName == data.TableName)
 									{
 										// Deletes are matched on the changed table's primary key;
-										// a table with no key leaves isEqual true for every row,
-										// so every row of the matching table is deleted.
+										// a table with no key matches no row, so nothing is
+										// deleted.
 										foreach (DataRow row in data.Rows)
 										{
-											bool isEqual = true;
+											bool isEqual = changedTable.PrimaryKey.Length > 0;
 											foreach (DataColumn column in changedTable.PrimaryKey)
 											{
 												if (!changedRow [column.ColumnName].Equals (row [column.ColumnName]))
@@ -1132,6 +1132,9 @@ namespace SELRIVAN.Applications.Base.LandaRel
 				object loadWaitingForm = GetLoadWaitingForm();
 				if (loadWaitingForm != null)
 				{
+					// The form is listed before its dialog is shown, so a completion arriving
+					// while the dialog is open closes it.
+					LoadingWaitingForms.Add (loadWaitingForm);
 					if (loadWaitingForm is WaitingFormBase)
 					{
 						WaitingFormBase waitingForm = (WaitingFormBase)loadWaitingForm;
@@ -1147,10 +1150,6 @@ namespace SELRIVAN.Applications.Base.LandaRel
 						System.Windows.Forms.Form waitingForm = (System.Windows.Forms.Form)loadWaitingForm;
 						waitingForm.ShowDialog ();
 					}
-					// The form is added to the list only after ShowDialog returns, so a completion
-					// arriving while the dialog is still open closes nothing that was added for
-					// this call.
-					LoadingWaitingForms.Add (loadWaitingForm);
 				}
 			}
 			catch (Exception exception)
@@ -1410,10 +1409,8 @@ namespace SELRIVAN.Applications.Base.LandaRel
 				}
 				#endregion Khôi phục trạng thái ban đầu của GridView
 
-				// This reads bindingSource without a null check, so every list that reaches this
-				// point must have a BindingSource registered, unlike the guarded uses further
-				// down.
-				int rowCount = bindingSource.Count;
+				// A list with no BindingSource registered counts the rows of its table instead.
+				int rowCount = bindingSource != null ? bindingSource.Count : listTable.Rows.Count;
 				if (tabPageControls != null && tabPageControls.Count > 0)
 				{
 					foreach (DictionaryEntry dictionary in tabPageControls)
@@ -1814,12 +1811,18 @@ namespace SELRIVAN.Applications.Base.LandaRel
 				}
 				else
 				{
-					// After Clear above this list is empty, so the per-list branch sets read-only
-					// on no control.
-					foreach (object controlObject in detailListTabstopDisabledControls)
+					// The per-list branch walks the controls registered for this list.
+					ArrayList detailControls = (ArrayList)DetailControlss[listName];
+					if (detailControls != null)
 					{
-						Control control = (Control)controlObject;
-						DetailSetReadOnlyToObject (detailListTabstopDisabledControls, control, readOnly);
+						foreach (object controlObject in detailControls)
+						{
+							if (controlObject is Control)
+							{
+								Control control = (Control)controlObject;
+								DetailSetReadOnlyToObject (detailListTabstopDisabledControls, control, readOnly);
+							}
+						}
 					}
 				}
 			}
@@ -1921,14 +1924,14 @@ namespace SELRIVAN.Applications.Base.LandaRel
 		/// <param name="e">e</param>
 		protected virtual void DetailExport_Click(object sender, EventArgs e)
 		{
-			// Export buttons are looked up in the view-button registry, so an export button finds
-			// its list only if it is also registered there; otherwise the list name is empty.
-			string listName = GetListNameFromHash(sender, DetailViewButtonss);
+			// Export buttons are looked up in the export-button registry; an unregistered
+			// button gives an empty list name.
+			string listName = GetListNameFromHash(sender, DetailExportButtonss);
 			DetailExportMethod(listName);
 		}
 		protected virtual void DetailBarExport_Click(object sender, ItemClickEventArgs e)
 		{
-			string listName = GetListNameFromHash(e.Item, DetailViewButtonss);
+			string listName = GetListNameFromHash(e.Item, DetailExportButtonss);
 			DetailExportMethod(listName);
 		}
 		/// <summary>
