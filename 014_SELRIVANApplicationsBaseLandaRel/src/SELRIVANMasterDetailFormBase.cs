@@ -1091,6 +1091,9 @@ namespace SELRIVAN.Applications.Base.LandaRel
                 waitingForm = GetLoadWaitingForm();
                 if (waitingForm != null)
                 {
+                    // Registered waiting forms are closed by the find callback, by a find cancel
+                    // and by a proxy error.
+                    LoadingWaitingForms.Add(waitingForm);
                     if (waitingForm is WaitingFormBase)
                     {
                         WaitingFormBase useWaitingForm = (WaitingFormBase)waitingForm;
@@ -1104,9 +1107,6 @@ namespace SELRIVAN.Applications.Base.LandaRel
                         Form useWaitingForm = (Form)waitingForm;
                         useWaitingForm.ShowDialog();
                     }
-                    // Registered waiting forms are closed by the find callback, by a find cancel
-                    // and by a proxy error.
-                    LoadingWaitingForms.Add(waitingForm);
                 }
             }
             catch (Exception ex)
@@ -1257,7 +1257,7 @@ namespace SELRIVAN.Applications.Base.LandaRel
                 if (DetailListBindingSource != null)
                 {
                     // SuspendBinding stops bound controls from reacting row by row while the table
-                    // is cleared and refilled. ResumeBinding is not called here.
+                    // is cleared and refilled. ResumeBinding follows once the table is refilled.
                     DetailListBindingSource.SuspendBinding();
                 }
 
@@ -1315,6 +1315,11 @@ namespace SELRIVAN.Applications.Base.LandaRel
                 // Merge into the just-cleared table effectively reloads it, and it keeps the list
                 // table's own schema and bindings.
                 listTable.Merge(copyTable);
+
+                if (DetailListBindingSource != null)
+                {
+                    DetailListBindingSource.ResumeBinding();
+                }
 
                 foreach (object O in DetailListGrids)
                 {
@@ -1796,7 +1801,7 @@ namespace SELRIVAN.Applications.Base.LandaRel
             {
                 foreach (DataColumn keyColumn in row.Table.PrimaryKey)
                 {
-                    row[keyColumn] = null;
+                    row[keyColumn] = DBNull.Value;
                 }
             }
         }
