@@ -216,7 +216,7 @@ namespace SELRIVAN.Common.EvtaRen
         public const string IMPORTEXCELPROXY_CLASS = "ImportExcelProxy";
 
 		public const string MBCEXCELEXPORTER_CLASS = "SELRIVANExcelExporter";
-		public const string MBCEXCELEXPORTERMANAGER_CLASS = " SELRIVANExcelExporterManager";
+		public const string MBCEXCELEXPORTERMANAGER_CLASS = "SELRIVANExcelExporterManager";
 		public const string MBCEXPORTEREDITORFORM_CLASS = "SELRIVANExporterEditorForm";
         public const string SIMPLEEXPORTTEMPLATEFORM_CLASS = "SimpleExportTemplateForm";
         public const string EXPORTTEMPLATEFORM_CLASS = "ExportTemplateForm";
