@@ -2020,7 +2020,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.EXP
 
                 foreach (DataRow row in table.Rows)
                 {
-                    int count = this.DataDelete(row);
+                    int count = this.DataDelete(row, isOverride);
 
                     result += count;
                 }
@@ -2222,9 +2222,8 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.DalleRex.EXP
                 code = (string)row[CODE_FIELD];
             }
 
-            // The cast assumes GetUpdateDate returns a value. The method returns DateTime.MinValue
-            // only as the initial value before this assignment.
-            updateDate = (DateTime)this.GetUpdateDate(code);
+            // A code for which GetUpdateDate returns no value gives DateTime.MinValue.
+            updateDate = this.GetUpdateDate(code) ?? DateTime.MinValue;
 
             return updateDate;
         }

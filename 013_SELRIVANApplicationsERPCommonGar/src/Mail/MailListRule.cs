@@ -845,8 +845,8 @@ namespace SELRIVAN.Applications.ERP.Common.GarriVo.Mail
 				DataTable dataTable = dataSet.Tables[TABLE_NAME];
 				foreach (DataRow row in dataTable.Rows)
 				{
-					// As with updates, isOverride is not passed on to the per-row delete.
-					int rows = DataDelete(row);
+					// As with updates, isOverride is passed on to the per-row delete.
+					int rows = DataDelete(row, isOverride);
 					count = count + rows;
 				}
 			}
@@ -1131,8 +1131,8 @@ namespace SELRIVAN.Applications.ERP.Common.GarriVo.Mail
 				idValue = (string)row[CODE_FIELD];
 			}
 
-			// The cast assumes GetUpdateDate returns a DateTime.
-			date = (DateTime)GetUpdateDate(idValue);
+			// A code with no stored date gives DateTime.MinValue.
+			date = GetUpdateDate(idValue) ?? DateTime.MinValue;
 
 			return date;
 		}
