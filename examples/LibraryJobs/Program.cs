@@ -1,5 +1,5 @@
 // README example: calls once each library job that no path of the program reaches and prints its result,
-// then opens one form on each base form of 014 that no form of the program derives from (master/detail, dashboard),
+// then opens one form on each LandaRel base form that no form of the program derives from (master/detail, dashboard),
 // with the program's own DataSets and proxies, and the exporter editor dialog. "--close N" closes the forms after N seconds.
 using System;
 using System.Collections;

@@ -1,4 +1,4 @@
-// Stand-in for the Windows kernel32/shlwapi file functions that SELRIVANFileAPI calls (001/File/WinAPI),
+// Stand-in for the Windows kernel32/shlwapi file functions that SELRIVANFileAPI calls (MELVOVIK/File/WinAPI),
 // written for this project over System.IO so that it runs under Mono. Only the called functions; return
 // and failure values as kernel32 gives them. A symbolic link is read as a reparse point (readlink).
 using System;

@@ -1,5 +1,5 @@
 // Stand-in for Microsoft Excel's automation objects, found by Interaction.CreateObject("Excel.Application").
-// Own code written from the callers' late-bound use (015 MBCMSExcel); only the members they call.
+// Own code written from the callers' late-bound use (ValmeRix MBCMSExcel); only the members they call.
 // Workbooks are real .xls/.xlsx files read and written with NPOI. Limits of the stand-in:
 // - SaveAs writes the workbook in its own format (xls or xlsx), whatever the extension.
 // - A SaveAs password: on .xls NPOI stores it as the workbook's write-protect password (it cannot write an

@@ -1,5 +1,5 @@
 // Stand-in for Microsoft Outlook's automation objects, found by Interaction.CreateObject("Outlook.Application").
-// Own code written from the callers' late-bound use (015 MBCMSOutlook); only the members they call.
+// Own code written from the callers' late-bound use (ValmeRix MBCMSOutlook); only the members they call.
 // Nothing is sent or shown: Display records the mail item in Application.Displayed (a test can read it there).
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 // Stand-in for Microsoft Word's automation objects, found by Interaction.CreateObject("Word.Application").
-// Own code written from the callers' late-bound use (015 MBCMSWord); only the members they call.
+// Own code written from the callers' late-bound use (ValmeRix MBCMSWord); only the members they call.
 // A document is a plain text file (UTF-8): Open reads its text, Save/SaveAs write the text back. There is no
 // formatting, so revisions are only flags and a Find with a Highlight criterion matches nothing.
 // Find.Execute(Replace) replaces in the whole text (as from an insertion point at the start; Wrap has no effect).

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace SELRIVAN.Tests.BrilaNor
 {
-    // The 003 controls driven as the forms drive them: bound to a DataSet through a BindingSource, on a shown form.
+    // The BrilaNor controls driven as the forms drive them: bound to a DataSet through a BindingSource, on a shown form.
     [Collection("WinForms")]
     public class BrilaNorControlTests
     {

@@ -14,7 +14,7 @@ using CX = SELRIVAN.Common.CalviMex.CalviMex;
 
 namespace SELRIVAN.Tests.Export
 {
-    /// <summary>The template maintenance forms of 006, opened as MainMenuForm opens them, driven through their tool strip.</summary>
+    /// <summary>The template maintenance forms of RenvoNo, opened as MainMenuForm opens them, driven through their tool strip.</summary>
     [Collection("WinForms")]
     public class ExportTemplateFormTests
     {

@@ -17,7 +17,7 @@ using Mode = SELRIVAN.Common.ValnoVel.ValnoVelBase.FormModeEnum;
 
 namespace SELRIVAN.Tests.Library
 {
-    // Forms on the two 014 bases that no form of the program derives from, with the mail list proxies (as examples/LibraryJobs).
+    // Forms on the two LandaRel bases that no form of the program derives from, with the mail list proxies (as examples/LibraryJobs).
     public class EntryGroupsForm : SELRIVANMasterDetailFormBase
     {
         public EntryGroupsForm()
