@@ -981,7 +981,7 @@ namespace SELRIVAN.Applications.Base.LandaRel
                     else if (dataObject is DataRow)
                     {
                         DataRow updatedRow = (DataRow)dataObject;
-                        DataTable updatedTable = (DataTable)updatedRow.Table;
+                        DataTable updatedTable = updatedRow.Table;
 
                         // For Add and Update, Merge matches rows on the primary key. Without a
                         // primary key on the list table, Merge appends the rows.

@@ -585,7 +585,7 @@ namespace SELRIVAN.Applications.ERP.Common.GarriVo.Mail
       if (row.Table.Columns.Contains("UpdateDate") &&
           row.Table.PrimaryKey.Length > 0)
       {
-        object objUpdateDate = (object)GetUpdateDateByCode(connection, transaction, row);
+        object objUpdateDate = GetUpdateDateByCode(connection, transaction, row);
         // A row is treated as stale only when a stored time and a row time can both be compared;
         // the row time is the Original version when one exists, otherwise the current value. If
         // the row has an Original version whose UpdateDate is DBNull, or has no Original and a
