@@ -1383,8 +1383,8 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
                     {
                         if (rowIndex >= 0)
                         {
-                            DataRowView pdf = (DataRowView)gridViewResult.GetRow(rowIndex);
-                            MailListDataSet.SELRIVAN_MAIL_MailListRow row = (MailListDataSet.SELRIVAN_MAIL_MailListRow)pdf.Row;
+                            DataRowView rowView = (DataRowView)gridViewResult.GetRow(rowIndex);
+                            MailListDataSet.SELRIVAN_MAIL_MailListRow row = (MailListDataSet.SELRIVAN_MAIL_MailListRow)rowView.Row;
                             targetTable.ImportRow(row);
                         }
                     }
@@ -1452,8 +1452,8 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
                     {
                         if (rowIndex >= 0)
                         {
-                            DataRowView pdf = (DataRowView)gridViewResult.GetRow(rowIndex);
-                            MailListDataSet.SELRIVAN_MAIL_MailListRow row = (MailListDataSet.SELRIVAN_MAIL_MailListRow)pdf.Row;
+                            DataRowView rowView = (DataRowView)gridViewResult.GetRow(rowIndex);
+                            MailListDataSet.SELRIVAN_MAIL_MailListRow row = (MailListDataSet.SELRIVAN_MAIL_MailListRow)rowView.Row;
                             targetTable.ImportRow(row);
                         }
                     }
@@ -1611,8 +1611,8 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
                 if (dataAttachments.SelectedIndex != -1)
                 {
                     //ファイルを出力して、ファイルを開く
-                    DataRowView pdf = (DataRowView)attachmentBindingSource1.Current;
-                    MailAttachmentDataSet.SELRIVAN_Mail_AttachmentRow row = (MailAttachmentDataSet.SELRIVAN_Mail_AttachmentRow)pdf.Row;
+                    DataRowView rowView = (DataRowView)attachmentBindingSource1.Current;
+                    MailAttachmentDataSet.SELRIVAN_Mail_AttachmentRow row = (MailAttachmentDataSet.SELRIVAN_Mail_AttachmentRow)rowView.Row;
 
                     //一時ファイルパスを作成
                     string name = System.IO.Path.GetTempPath();
