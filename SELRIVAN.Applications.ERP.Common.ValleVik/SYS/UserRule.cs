@@ -838,7 +838,7 @@ namespace SELRIVAN.Applications.ERP.Common.ValleVik.SYS
                 key = (string)(row[CODE_FIELD]);
             }
 
-            result = GetUpdateDate(key).GetValueOrDefault(System.DateTime.MinValue);
+            result = GetUpdateDate(key) ?? DateTime.MinValue;
 
             return result;
         }
