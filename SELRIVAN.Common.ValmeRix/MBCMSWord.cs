@@ -283,12 +283,12 @@ namespace SELRIVAN.Common.ValmeRix
 
         public object GetAllRange(object document)
         {
-            // The range runs from position 0 to the Words count minus one. Count arrives as a
-            // late-bound object, so the subtraction goes through Operators.SubtractObject. With
-            // 120 words, End is 119.
+            // The range runs from position 0 to the Characters count minus one, which leaves out
+            // the final paragraph mark. Count arrives as a late-bound object, so the subtraction
+            // goes through Operators.SubtractObject. With 120 characters, End is 119.
             return NewLateBinding.LateGet(document, null, "Range", new object[] {
                 0,
-                Operators.SubtractObject(NewLateBinding.LateGet(NewLateBinding.LateGet(document, null, "Words", new object[] { }, null, null, null), null, "Count", new object[] { }, null, null, null), 1)
+                Operators.SubtractObject(NewLateBinding.LateGet(NewLateBinding.LateGet(document, null, "Characters", new object[] { }, null, null, null), null, "Count", new object[] { }, null, null, null), 1)
             }, new string[] { 
                 "Start",
                 "End"

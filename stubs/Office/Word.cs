@@ -67,7 +67,7 @@ namespace Office.Word
 
         public string Name { get { return Path.GetFileName(FullName); } }
         public Range Content { get { return new Range(this, 0, Text.Length); } }
-        public Words Words { get { return new Words(this); } }
+        public Characters Characters { get { return new Characters(this); } }
 
         public Range Range(object Start = null, object End = null)
         {
@@ -103,11 +103,12 @@ namespace Office.Word
         public string Text { get { return doc.Text.Substring(start, end - start); } }
     }
 
-    public class Words
+    /// <summary>Word counts the final paragraph mark that ends every document; the stand-in's text leaves it implicit.</summary>
+    public class Characters
     {
         readonly Document doc;
-        internal Words(Document doc) { this.doc = doc; }
-        public int Count { get { return Regex.Matches(doc.Text, @"\w+|[^\w\s]").Count; } }
+        internal Characters(Document doc) { this.doc = doc; }
+        public int Count { get { return doc.Text.Length + 1; } }
     }
 
     /// <summary>An insertion point at the start of the document (wdSelectionIP).</summary>

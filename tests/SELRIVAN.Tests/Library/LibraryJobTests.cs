@@ -105,6 +105,7 @@ namespace SELRIVAN.Tests.Library
                 word.ReplaceTextJP(application, word.GetSelection(document), "{NAME}", "山田", null, true);
                 word.SaveDocument(document);
                 Assert.Equal("山田 様 ご案内", word.GetText(word.GetContent(document)));
+                Assert.Equal("山田 様 ご案内", word.GetText(word.GetAllRange(document)));
                 word.CloseDocument(document);
                 word.QuitWordObject(application);
                 Assert.Equal("山田 様 ご案内", File.ReadAllText(file));
