@@ -63,7 +63,7 @@ namespace Util
         [DllImport("libc", EntryPoint = "readlink")]
         static extern int readlink(string path, byte[] buf, int size);
 
-        // FSCTL_GET_REPARSE_POINT: a symbolic link gives mount-point reparse data ("\??\" + absolute target).
+        // FSCTL_GET_REPARSE_POINT: a symbolic link gives symbolic-link reparse data (flags 0, "\??\" + absolute target).
         public static int DeviceIoControl(IntPtr hDevice, int dwIoControlCode, IntPtr lpInBuffer, int nInBufferSize,
             IntPtr lpOutBuffer, int nOutBufferSize, out int lpBytesReturned, IntPtr lpOverlapped)
         {
@@ -80,15 +80,16 @@ namespace Util
             }
             catch (Exception) { return 0; }
             byte[] sub = Encoding.Unicode.GetBytes(@"\??\" + target), print = Encoding.Unicode.GetBytes(target);
-            int size = 16 + sub.Length + 2 + print.Length + 2;
+            int size = 20 + sub.Length + 2 + print.Length + 2;
             if (size > nOutBufferSize) return 0;
-            Marshal.WriteInt32(lpOutBuffer, 0, unchecked((int)0xA0000003));
+            Marshal.WriteInt32(lpOutBuffer, 0, unchecked((int)0xA000000C));
             short[] head = { (short)(size - 8), 0, 0, (short)sub.Length, (short)(sub.Length + 2), (short)print.Length };
             for (int i = 0; i < head.Length; i++) Marshal.WriteInt16(lpOutBuffer, 4 + 2 * i, head[i]);
-            byte[] body = new byte[size - 16];
+            Marshal.WriteInt32(lpOutBuffer, 16, 0);
+            byte[] body = new byte[size - 20];
             sub.CopyTo(body, 0);
             print.CopyTo(body, sub.Length + 2);
-            Marshal.Copy(body, 0, lpOutBuffer + 16, body.Length);
+            Marshal.Copy(body, 0, lpOutBuffer + 20, body.Length);
             lpBytesReturned = size;
             return 1;
         }

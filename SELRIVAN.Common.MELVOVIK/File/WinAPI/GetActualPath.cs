@@ -29,6 +29,7 @@ namespace SELRIVAN.Common.MELVOVIK.File.WinAPI
         public const int FILE_FLAG_OPEN_REPARSE_POINT = 0x00200000;
         public const int FILE_FLAG_BACKUP_SEMANTICS = 0x02000000;
         public const int FSCTL_GET_REPARSE_POINT = 0x000900A8;
+        public const uint IO_REPARSE_TAG_SYMLINK = 0xA000000C;
 
         /// <summary>
         /// 必要に応じてパスの先頭に「\\?\」を付与して返す
@@ -108,10 +109,13 @@ namespace SELRIVAN.Common.MELVOVIK.File.WinAPI
                                 outBuffer, typeof(REPARSE_GUID_DATA_BUFFER));
 
                         // SubstituteNameOffset and SubstituteNameLength are byte counts measured
-                        // from the start of PathBuffer, which is why the UTF-16 decoding uses them
-                        // directly. For example, offset 0 and length 20 give 10 characters.
+                        // from the start of the names, which is why the UTF-16 decoding uses them
+                        // directly. For example, offset 0 and length 20 give 10 characters. A
+                        // symbolic link's names follow its 4-byte flags field; a mount point's
+                        // start PathBuffer.
+                        int namesOffset = buffer.ReparseTag == IO_REPARSE_TAG_SYMLINK ? 4 : 0;
                         result = System.Text.Encoding.Unicode.GetString(
-                            buffer.PathBuffer, (int)buffer.SubstituteNameOffset, (int)buffer.SubstituteNameLength);
+                            buffer.PathBuffer, namesOffset + (int)buffer.SubstituteNameOffset, (int)buffer.SubstituteNameLength);
                         if (result.StartsWith(NonInterpretedPathPrefix))
                         {
                             result = result.Substring(NonInterpretedPathPrefix.Length);
@@ -141,7 +145,8 @@ namespace SELRIVAN.Common.MELVOVIK.File.WinAPI
         #region kernel32.dll
         /// <summary>
         /// Laid out to match the native reparse data header: tag (4 bytes), length and reserved (2
-        /// each), then the four name offsets and lengths (2 each). That puts PathBuffer at byte 16.
+        /// each), then the four name offsets and lengths (2 each). That puts PathBuffer at byte 16,
+        /// where a symbolic link's data has its flags (4 bytes) before the names.
         /// </summary>
         struct REPARSE_GUID_DATA_BUFFER
         {
@@ -305,7 +310,8 @@ namespace SELRIVAN.Common.MELVOVIK.File.WinAPI
         /// <summary>
         /// Empties the directory so that RemoveDirectory can then succeed. Files are deleted
         /// whether or not withSubDirectory is set, but subdirectories are only entered and removed
-        /// when it is true.
+        /// when it is true. A linked subdirectory (a reparse point) is removed without being
+        /// entered, so nothing outside the tree is deleted.
         /// </summary>
         private static void DeleteDirectoryExec(string path, bool withSubDirectory)
         {
@@ -327,7 +333,10 @@ namespace SELRIVAN.Common.MELVOVIK.File.WinAPI
                             var subDirPath = path + System.IO.Path.DirectorySeparatorChar + data.cFileName;
 
                             // A child must be emptied before RemoveDirectory can remove it.
-                            SELRIVANFileAPI.DeleteDirectoryExec(subDirPath, withSubDirectory);
+                            if ((data.dwFileAttributes & System.IO.FileAttributes.ReparsePoint) != System.IO.FileAttributes.ReparsePoint)
+                            {
+                                SELRIVANFileAPI.DeleteDirectoryExec(subDirPath, withSubDirectory);
+                            }
                             SELRIVANFileAPI.RemoveDirectory(subDirPath);
                         }
                     }
@@ -349,7 +358,10 @@ namespace SELRIVAN.Common.MELVOVIK.File.WinAPI
                             {
                                 var subDirPath = path + System.IO.Path.DirectorySeparatorChar + data.cFileName;
 
-                                SELRIVANFileAPI.DeleteDirectoryExec(subDirPath, withSubDirectory);
+                                if ((data.dwFileAttributes & System.IO.FileAttributes.ReparsePoint) != System.IO.FileAttributes.ReparsePoint)
+                                {
+                                    SELRIVANFileAPI.DeleteDirectoryExec(subDirPath, withSubDirectory);
+                                }
                                 SELRIVANFileAPI.RemoveDirectory(subDirPath);
                             }
                         }

@@ -130,6 +130,10 @@ namespace SELRIVAN.Tests.Library
             File.WriteAllText(Path.Combine(dir, "data", "sub", "a.txt"), "a");
             string link = Path.Combine(dir, "link");
             System.Diagnostics.Process.Start("ln", "-s \"" + Path.Combine(dir, "data") + "\" \"" + link + "\"").WaitForExit();
+            // a link in the tree to a folder outside it: deleting the tree removes the link, not the folder's files
+            Directory.CreateDirectory(Path.Combine(dir, "outside"));
+            File.WriteAllText(Path.Combine(dir, "outside", "keep.txt"), "k");
+            System.Diagnostics.Process.Start("ln", "-s \"" + Path.Combine(dir, "outside") + "\" \"" + Path.Combine(dir, "data", "sub", "out") + "\"").WaitForExit();
             try
             {
                 Assert.Equal(Path.Combine(dir, "data"), SELRIVANFileAPI.GetActualPath(link));
@@ -138,6 +142,7 @@ namespace SELRIVAN.Tests.Library
                 Assert.True(SELRIVANFileAPI.ExistFile(Path.Combine(dir, "c.txt")) && !SELRIVANFileAPI.ExistFile(Path.Combine(dir, "b.txt")));
                 Assert.True(SELRIVANFileAPI.DeleteDirectory(Path.Combine(dir, "data"), true));
                 Assert.False(Directory.Exists(Path.Combine(dir, "data")));
+                Assert.True(File.Exists(Path.Combine(dir, "outside", "keep.txt")));
             }
             finally { Directory.Delete(dir, true); }
         }
