@@ -387,7 +387,7 @@ namespace SELRIVAN.Applications.ERP.Data.INOUT.RenvoNo.EXP
             // 
             // selrivanCalcEdit9
             // 
-            this.selrivanCalcEdit9.DataBindings.Add( new System.Windows.Forms.Binding( "EditValue", this.bindingSourceSelected1, "SheetMaxY", true ) );
+            this.selrivanCalcEdit9.DataBindings.Add( new System.Windows.Forms.Binding( "EditValue", this.bindingSourceSelected1, "MaxItems2", true ) );
             this.selrivanCalcEdit9.Location = new System.Drawing.Point( 353, 195 );
             this.selrivanCalcEdit9.Name = "selrivanCalcEdit9";
             this.selrivanCalcEdit9.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;

@@ -96,11 +96,14 @@ namespace SELRIVAN.Tests.Export
                     control("selrivanCalcEdit1").Text = "3";
                     control("selrivanCalcEdit2").Text = "4";
                     control("selrivanMemoEdit1").Text = "memo";
+                    if (formName == "ExportTemplateForm") control("selrivanCalcEdit9").Text = "10";
                     click("menuAdd");
                     Until(() => rule.GetDataByActive().Count == 1);
                     ExportExcelDataSet.SELRIVAN_EXP_ExportExcelRow row = rule.GetDataByActive()[0];
                     Assert.Equal(new object[] { "EXSTEMP_0001", "Mail list", "LIST", "Sheet1", 3m, 4m, "memo", false },
                         new object[] { row.ExportExcelCode, row.FormatName, row.FormatTypeCode, row.SheetName, row.SheetMaxX, row.SheetMaxY, row.Remark, row.IsUsable });
+                    // the detail data count box (ExportTemplateForm's only) stores the second detail sheet's count
+                    if (formName == "ExportTemplateForm") Assert.Equal(10m, row.MaxItems2);
                     Settle();
                     form.Close();
 
