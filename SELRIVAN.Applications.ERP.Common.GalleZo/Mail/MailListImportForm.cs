@@ -767,13 +767,13 @@ namespace SELRIVAN.Applications.ERP.Common.GalleZo.Mail
 		{
 			try
 			{
+				// Commit a cell that is still being edited, so a column number typed but not
+				// yet confirmed is checked and included in FieldNameList.
+				this.selrivanGridView1.CloseEditor();
+				this.selrivanGridView1.UpdateCurrentRow();
+
 				if (this.IsValid(false))
 				{
-					// Commit a cell that is still being edited, so a column number typed but not
-					// yet confirmed is included in FieldNameList.
-					this.selrivanGridView1.CloseEditor();
-					this.selrivanGridView1.UpdateCurrentRow();
-
 					string fileName = this.dataImportFileName.Text;
 					bool overrideFlag = this.dataOverrideData.Checked;
 

@@ -129,10 +129,59 @@ namespace SELRIVAN.Tests.Import
             }
         }
 
-        /// <summary>Picks the first group, numbers the columns 姓=1, 名=firstName, メール=3 and names the file; true when the import button is on.</summary>
+        // インポート開始 pressed while a column number typed into its cell is still unconfirmed: that number is checked too.
+        [Fact]
+        public void AColumnNumberStillBeingTypedIsCheckedBeforeImporting()
+        {
+            MailListImportTests.WriteXls(_xls, "名簿", new[] { new[] { "姓", "名", "メール" }, new[] { "山田", "太郎", "taro@example.com" } });
+            MBCDBFormBase list = (MBCDBFormBase)CX.CreateInstance("MailListForm");
+            list.CheckPermission = false;
+            list.OpenForm();
+            list.Show();
+            string shown = null;
+            bool pressed = false, sheets = false;
+            try
+            {
+                using (new DialogAnswerer(form =>
+                {
+                    if (DialogAnswerer.MessageBoxText(form) != null)
+                    {
+                        shown = DialogAnswerer.MessageBoxText(form);
+                        form.DialogResult = DialogResult.OK;
+                    }
+                    else if (form is SelectExcelSheetForm) { sheets = true; form.DialogResult = DialogResult.Cancel; }
+                    else if (form is MailListImportForm && (shown != null || sheets)) form.BeginInvoke((Action)form.Close);
+                    else if (form is MailListImportForm && !pressed && Get<ClassDataSet>(form, "importColumnClassDataSet").SELRIVAN_APB_Class.Count > 0 && Fill((MailListImportForm)form, 2, false))
+                    {
+                        // 名's number typed as 1, 姓's number, in its cell, which keeps its editor open
+                        DataGridView cells = Get<Control>(form, "dataImportColumnNoTable").Controls.OfType<DataGridView>().Single();
+                        DataGridViewRow firstName = cells.Rows.Cast<DataGridViewRow>().Single(r => ((DataRowView)r.DataBoundItem)["ClassName"].Equals("FirstName"));
+                        cells.CurrentCell = firstName.Cells.Cast<DataGridViewCell>().Single(c => c.OwningColumn.DataPropertyName == "ViewOrder");
+                        cells.BeginEdit(true);
+                        cells.EditingControl.Text = "1";
+                        pressed = true;
+                        form.BeginInvoke((Action)Get<BarItem>(form, "barImport").PerformClick);
+                    }
+                    else return false;
+                    return true;
+                }))
+                {
+                    Get<BarItem>(list, "barImport").PerformClick();
+                }
+                Assert.Equal(SELRIVAN.Common.EvtaRen.SELRIVANMessage.ERR_DUPLICATEIMPORTCOLUMNNO, shown);
+                Assert.False(sheets);
+            }
+            finally
+            {
+                list.Dispose();
+            }
+        }
+
+        /// <summary>Picks the first group (if there is one), numbers the columns 姓=1, 名=firstName, メール=3 and names the file; true when the import button is on.</summary>
         private bool Fill(MailListImportForm form, int firstName, bool overwrite)
         {
-            Get<SELRIVANSelectedListBoxControl>(form, "dataGroupList").SetSelected(0, true);
+            SELRIVANSelectedListBoxControl groups = Get<SELRIVANSelectedListBoxControl>(form, "dataGroupList");
+            if (groups.Items.Count > 0) groups.SetSelected(0, true);
             Get<SELRIVANCheckEdit>(form, "dataOverrideData").Checked = overwrite;
             ClassDataSet.SELRIVAN_APB_ClassDataTable columns = Get<ClassDataSet>(form, "importColumnClassDataSet").SELRIVAN_APB_Class;
             foreach (ClassDataSet.SELRIVAN_APB_ClassRow c in columns)
