@@ -410,10 +410,12 @@ namespace SELRIVAN.Applications.ERP.Common.GarriVo.Mail
 				// データセットを順に見ていく
 				foreach (DataTable table in dataSet.Tables)
 				{
-					foreach (DataRow row in table.Rows)
+					// A copy of the rows is walked, because a deleted row leaves the table once it
+					// is written.
+					foreach (DataRow row in new System.Collections.ArrayList(table.Rows))
 					{
-						// Rows are routed by RowState. Only Added, Detached and Modified rows are
-						// written, and all other rows are skipped.
+						// Rows are routed by RowState. Only Added, Detached, Modified and Deleted
+						// rows are written, and unchanged rows are skipped.
 						if (row.RowState == DataRowState.Added
 							|| row.RowState == DataRowState.Detached)
 						{
@@ -423,7 +425,7 @@ namespace SELRIVAN.Applications.ERP.Common.GarriVo.Mail
 						{
 							DataUpdate(conn, trans, row);
 						}
-						else if(row.RowState == DataRowState.Detached)
+						else if(row.RowState == DataRowState.Deleted)
 						{
 							DataDelete(conn, trans, row);
 						}

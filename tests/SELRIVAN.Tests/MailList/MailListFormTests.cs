@@ -1,9 +1,12 @@
 using System;
+using System.Collections;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using SELRIVAN.Applications.ERP.Common.GalleZo.Mail;
+using SELRIVAN.Applications.ERP.Common.GarriVo.Mail;
+using SELRIVAN.Applications.ERP.Common.MelriTro.Mail;
 using Xunit;
 
 namespace SELRIVAN.Tests.MailList
@@ -118,6 +121,18 @@ namespace SELRIVAN.Tests.MailList
             Assert.Equal(2, Shown.Count);
             Assert.True(((DevExpress.XtraBars.BarItem)Get(list, "barFind")).Enabled);
             Assert.Equal(saved, Entries());
+        }
+
+        // The list save (UpdateListData through the proxy) writes a changed row and removes a deleted one in its transaction.
+        [Fact]
+        public void ListSaveUpdatesChangedRowsAndRemovesDeletedRows()
+        {
+            MailListDataSet list = new MailListDataSet();
+            list.Merge(new MailListRule().GetDataByActive());
+            list.SELRIVAN_MAIL_MailList.FindByMailListCode("1").Remark = "変更";
+            list.SELRIVAN_MAIL_MailList.FindByMailListCode("2").Delete();
+            new MailListProxy().Exec(new Hashtable(), "UpdateListData", new object[] { list });
+            Assert.Equal("1=taro@example.com:山田 太郎:変更 3=jiro@example.org:山本 次郎:送らない:x", Entries());
         }
 
         // 選択アドレスのグループ登録 on the given rows, answered in GroupAssignmentForm.
